@@ -1,0 +1,1065 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using LanlaZa.ApplicationServices;
+using LanlaZa.EditorInput;
+using Teigha.DatabaseServices;
+using Teigha.Runtime;
+using Application = LanlaZa.ApplicationServices.Core.Application;
+
+namespace TranslationUi
+{
+    public partial class CadExtension : IExtensionApplication
+    {
+        /// <summary>
+        /// Translates the translatable block references. When entityIds is null, every entity
+        /// matching the selection filter is used. In that case the "nothing translatable" message
+        /// is also shown; for an explicit id list it is not.
+        /// </summary>
+        public void TranslateSelection(ObjectId[] entityIds = null)
+        {
+            Application.MainWindow.Focus();
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            KeyDownMessageFilter keyFilter = new KeyDownMessageFilter();
+            System.Windows.Forms.Application.AddMessageFilter(keyFilter);
+            this.processState = ProcessState.Idle;
+            this.commandDepth = 0;
+            this.activeOps = 0;
+            this.isBusy = false;
+            this.cancelRequested = false;
+            DocumentLock obj = mdiActiveDocument.LockDocument();
+            try
+            {
+                CommandContext obj2 = new CommandContext();
+                obj2.owner = this;
+                ObjectId[] objectIds = null;
+                if (entityIds == null)
+                {
+                    TypedValue[] array = new TypedValue[1];
+                    array[0] = new TypedValue(0, StringTable.StringAt12084Len208());
+                    SelectionFilter filter = new SelectionFilter(array);
+                    PromptSelectionResult promptSelectionResult = editor.SelectAll(filter);
+                    if (promptSelectionResult.Status != PromptStatus.OK)
+                    {
+                        editor.WriteMessage(string.Format(GetText(33), Environment.NewLine));
+                        // Every early return must remove the key filter itself. The removal at the
+                        // end of the method sits after the finally block and is not reached on a
+                        // return.
+                        System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
+                        return;
+                    }
+                    else
+                    {
+                        objectIds = promptSelectionResult.Value.GetObjectIds();
+                    }
+                }
+                else
+                {
+                    objectIds = entityIds;
+                }
+                // Only entities that pass FilterTranslatable continue to the next steps.
+                obj2.entityIds = this.FilterTranslatable(objectIds);
+                int conflictCount;
+                if (obj2.entityIds.Length == 0)
+                {
+                    System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
+                    if (entityIds == null)
+                    {
+                        MessageBox.Show(GetText(88), (string)StringTable.StringAt802Len20());
+                    }
+                    return;
+                }
+
+                // A true result from the environment check aborts the command before any conflict
+                // handling or translation.
+                if (this.CheckRuntimeEnvironment())
+                {
+                    System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
+                    return;
+                }
+
+                (int, ObjectId[]) conflictResult = this.FindConflictingEntities(obj2.entityIds, this.ActiveProfile);
+                conflictCount = conflictResult.Item1;
+                ObjectId[] conflictingIds = conflictResult.Item2;
+                if (conflictCount > 0)
+                {
+                    // InstallPath selects the conflict mode. Index 0 overwrites, 1 skips, and 2
+                    // asks the user. Any other value leaves processState Idle and keeps the
+                    // conflicting entities in the list.
+                    string[] modeOptions = new string[] { (string)StringTable.StringAt600Len2(), (string)StringTable.StringAt660Len2(), (string)StringTable.StringAt1854Len2() }; switch (Array.IndexOf(modeOptions, InstallPath))
+                    {
+                        case 0:
+                            processState = ProcessState.Overwrite;
+                            break;
+                        case 1:
+                            processState = ProcessState.Skip;
+                            break;
+                        case 2:
+                            {
+                                int num;
+                                // A conflict count of exactly 2 skips the question and behaves as
+                                // the answer No, which means Skip.
+                                if (conflictCount != 2)
+                                {
+                                    num = ((MessageBox.Show(string.Format(GetText(184), this.ActiveProfile, Environment.NewLine), (string)StringTable.StringAt802Len20(), MessageBoxButtons.YesNo) == DialogResult.Yes) ? 1 : 0);
+                                }
+                                else
+                                {
+                                    num = 0;
+                                }
+                                if (num != 0)
+                                {
+                                    processState = ProcessState.Overwrite;
+                                }
+                                else
+                                {
+                                    processState = ProcessState.Skip;
+                                }
+
+                                break;
+                            }
+                    }
+
+                    // In Skip mode the conflicting entities are dropped. List.Remove removes only
+                    // the first occurrence of each id.
+                    if (processState == ProcessState.Skip)
+                    {
+                        List<ObjectId> list = obj2.entityIds.ToList<ObjectId>();
+                        foreach (ObjectId item in conflictingIds)
+                        {
+                            list.Remove(item);
+                        }
+
+                        obj2.entityIds = list.ToArray();
+                    }
+                }
+
+                    // If Skip removed every entity, there is nothing left to translate.
+                    if (obj2.entityIds.Length == 0)
+                    {
+                        System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
+                        return;
+                    }
+
+                    try
+                    {
+                        // A failure here is ignored so that it cannot stop the translation.
+                        Cucinc(new StringBuilder((string)StringTable.StringAt8668Len96()));
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+
+                    bool flag = true;
+                    // flag records whether the status bar meter could be set up. When it could
+                    // not, position updates and the final restore are both skipped.
+                    try
+                    {
+                        SetStatusBarProgressMeter(string.Format(GetText(11), ""), 0, 100);
+                    }
+                    catch (System.Exception)
+                    {
+                        flag = false;
+                    }
+
+                    obj2.collectedKeys = this.CollectTranslatableStrings(obj2.entityIds);
+                    int num2 = 0;
+                    int num3 = (int)((double)obj2.collectedKeys.Count / 127.0) + 1;
+                    if (obj2.collectedKeys.Count % 127 < 0)
+                    {
+                        num2 = num3 + 1;
+                    }
+                    else
+                    {
+                        // Example: 300 collected keys gives num3 = (int)(300 / 127.0) + 1 = 3.
+                        // Because a remainder is never negative for a non-negative count, num2 = 3
+                        // + 2 = 5. That value is the denominator of the progress percentage.
+                        num2 = num3 + 2;
+                    }
+
+                    // activeOps starts at 1 before the worker runs, so the first poll already
+                    // counts as progress.
+                    this.activeOps++;
+                    editor.WriteMessage((string)StringTable.StringAt1308Len2() + GetText(146) + (string)StringTable.StringAt1308Len2());
+                    Task task = Task.Factory.StartNew(new Action(obj2.RunRefresh));
+                    int num4 = 0;
+                    // This polls the worker every 80 ms. It pumps UI messages in between so the
+                    // status bar and the key filter stay responsive. The loop also ends early when
+                    // isBusy is set.
+                    while (!task.IsCompleted && !this.isBusy)
+                    {
+                        // num4 follows activeOps one step per poll. The meter is only repositioned
+                        // when the worker has reported new progress since the last poll.
+                        if (num4 != this.activeOps)
+                        {
+                            if (flag)
+                            {
+                                // The percentage is activeOps over num2 and is capped at 100.
+                                // Example: activeOps 2 with num2 5 gives 40. The worker can push
+                                // activeOps past num2, and the cap keeps the meter in range when
+                                // that happens.
+                                int num5 = (int)((double)this.activeOps / (double)num2 * 100.0);
+                                if (num5 > 100)
+                                {
+                                    num5 = 100;
+                                }
+
+                                SetStatusBarProgressMeterPos(num5);
+                            }
+
+                            num4++;
+                        }
+
+                        Thread.Sleep(80);
+                        object obj3 = this.moduleHandle;
+                        bool flag2 = false;
+                        try
+                        {
+                            // DoEvents runs under the moduleHandle lock. This keeps message
+                            // pumping from overlapping other code that takes the same lock.
+                            Monitor.Enter(obj3, ref flag2);
+                            System.Windows.Forms.Application.DoEvents();
+                        }
+                        finally
+                        {
+                            if (flag2)
+                            {
+                                Monitor.Exit(obj3);
+                            }
+                        }
+
+                        // Once the key filter has flagged a key, the user is asked to confirm
+                        // cancellation. Yes sets cancelRequested and leaves the loop. Any other
+                        // answer clears the flag, so a later key press asks again.
+                        if (keyFilter.SuppressKeys)
+                        {
+                            DialogResult result = DialogResult.No;
+                            object obj4 = this.moduleHandle;
+                            bool flag3 = false;
+                            try
+                            {
+                                Monitor.Enter(obj4, ref flag3);
+                                ConfirmDialog confirmDialog = new ConfirmDialog(GetText(92), GetText(144), true, "");
+                                result = confirmDialog.ResolveResult();
+                            }
+                            finally
+                            {
+                                if (flag3)
+                                {
+                                    Monitor.Exit(obj4);
+                                }
+                            }
+
+                            if (result == DialogResult.Yes)
+                            {
+                                this.cancelRequested = true;
+                                break;
+                            }
+
+                            keyFilter.SuppressKeys = false;
+                        }
+                    }
+
+                    // The worker is awaited even after a cancel break, so the document lock is
+                    // released only after it stops. Its failure is reported here and is not
+                    // rethrown.
+                    try
+                    {
+                        task.Wait();
+                    }
+                    catch (AggregateException ex3)
+                    {
+                        System.Exception innerException = ex3.InnerException;
+                        MessageBox.Show((string)StringTable.StringAt8404Len14() + ((innerException != null) ? innerException.ToString() : null));
+                    }
+
+                    // Progress and status bar state are cleared before the result message is
+                    // written.
+                    ProgressSink.Clear();
+                    if (flag)
+                    {
+                        RestoreStatusBar();
+                    }
+
+                    if (this.cancelRequested)
+                    {
+                        editor.WriteMessage(string.Format(GetText(51), Environment.NewLine));
+                    }
+                    else
+                    {
+                        editor.WriteMessage(string.Format(GetText(32), Environment.NewLine));
+                    }
+
+                    editor.WriteMessage((string)StringTable.StringAt1308Len2());
+                    System.Windows.Forms.Application.DoEvents();
+                }
+                finally
+                {
+                    // obj is a DocumentLock (disposable) - dispose it at end.
+                    if (obj != null) obj.Dispose();
+                }
+
+            // This runs only on the normal path, after the document lock has been released. It
+            // returns the shared state to its idle values for the next run.
+            System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
+            this.commandDepth = 0;
+            this.activeOps = 0;
+            this.processState = ProcessState.Idle;
+        }
+
+        /// <summary>
+        /// Temporarily switches the active profile to the fixed default key or to the user's
+        /// choice, then translates everything. With useDefaultKey the previous profile is restored
+        /// afterwards. With a prompted choice the new profile remains active.
+        /// </summary>
+        public void ApplyDefaultTranslation(bool useDefaultKey = false, bool forceUpdate = false)
+        {
+            Application.MainWindow.Focus();
+            // The forward map is loaded lazily on first use.
+            if (this.SourceMappings.Count == 0)
+            {
+                this.SourceMappings = this.LoadForwardMap();
+            }
+
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            string text = "";
+            if (useDefaultKey)
+            {
+                text = this.ActiveProfile;
+            }
+
+            this.ActiveProfile = (useDefaultKey ? (string)StringTable.StringAt582Len6() : this.PromptForKey(this.ActiveProfile));
+            // An empty language makes TranslateEntities use the profile that was just set.
+            this.TranslateEntities("", forceUpdate, null);
+            if (useDefaultKey)
+            {
+                this.ActiveProfile = text;
+            }
+        }
+
+        /// <summary>
+        /// Returns selectedIds unless the entities outside the selection have pending changes for
+        /// the language and the user agrees to include them. In that case all ids are returned. A
+        /// null selection always yields all ids.
+        /// </summary>
+        private ObjectId[] ResolveSelection(ObjectId[] allIds, ObjectId[] selectedIds, string language)
+        {
+            bool flag = false;
+            bool flag2 = false;
+            if (selectedIds != null)
+            {
+                ObjectId[] array = allIds.Except(selectedIds).ToArray<ObjectId>();
+                if (this.HasPendingChanges(array, language))
+                {
+                    flag = true;
+                }
+
+                if (flag)
+                {
+                    ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(GetText(147), Environment.NewLine), GetText(148), false, GetText(147));
+                    if (confirmDialog.ResolveResult() == DialogResult.Yes)
+                    {
+                        flag2 = true;
+                    }
+                }
+
+                if (flag2)
+                {
+                    return allIds;
+                }
+
+                return selectedIds;
+            }
+            else
+            {
+                return allIds;
+            }
+        }
+
+        /// <summary>
+        /// Applies the language to the chosen entities. The database language is recorded and the
+        /// drawing regenerated only if at least one entity changed. If none changed, a message is
+        /// shown, with a separate text for the default key.
+        /// </summary>
+        public void TranslateEntities(string language = "", bool forceUpdate = false, ObjectId[] selectedIds = null)
+        {
+            Application.MainWindow.Focus();
+            // A blank or whitespace language falls back to the active profile.
+            language = (String.IsNullOrWhiteSpace(language) ? this.ActiveProfile : language);
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            DocumentLock documentLock = mdiActiveDocument.LockDocument();
+            try
+            {
+                TypedValue[] array = new TypedValue[1];
+                array[0] = new TypedValue(0, StringTable.StringAt12084Len208());
+                SelectionFilter filter = new SelectionFilter(array);
+                PromptSelectionResult promptSelectionResult = editor.SelectAll(filter);
+                if (promptSelectionResult.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                else
+                {
+                    ObjectId[] objectIds = promptSelectionResult.Value.GetObjectIds();
+                    ObjectId[] targetIds = null;
+                    if (selectedIds == null)
+                    {
+                        targetIds = objectIds;
+                    }
+                    else
+                    {
+                        targetIds = this.ResolveSelection(objectIds, selectedIds, language);
+                    }
+
+                    bool flag = false;
+                    // Every entity is visited; the loop does not stop at the first change.
+                    foreach (ObjectId id in targetIds)
+                    {
+                        if (this.ApplyTranslation(id, language, forceUpdate))
+                            flag = true;
+                    }
+
+                    if (!flag)
+                    {
+                        if (language == (string)StringTable.StringAt582Len6())
+                        {
+                            MessageBox.Show(GetText(138), (string)StringTable.StringAt802Len20());
+                        }
+                        else
+                        {
+                            MessageBox.Show(GetText(22), (string)StringTable.StringAt802Len20());
+                        }
+                    }
+                    else
+                    {
+                        this.UpdateDatabaseLanguage(database, language);
+                        // Triggers a full update of the current document's display.
+                        editor.Regen();
+                    }
+                }
+            }
+            finally
+            {
+                if (documentLock != null)
+                {
+                    documentLock.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Prints the part before the first '&gt;' of each target mapping value, one per line.
+        /// </summary>
+        private void ListEntries()
+        {
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            foreach (KeyValuePair<string, string> keyValuePair in this.TargetMappings)
+            {
+                string[] array = keyValuePair.Value.Split(new char[] { '>' });
+                editor.WriteMessage(array[0]);
+                editor.WriteMessage(Environment.NewLine);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a source key. The known keys are listed inline only when there are fewer than
+        /// 15. Otherwise a shorter prompt is used and the list is available on request. On cancel,
+        /// on no match, or when the choice equals the active source, currentKey is returned
+        /// unchanged.
+        /// </summary>
+        private string PromptForKey(string currentKey)
+        {
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            string text = string.Format(GetText(3), Environment.NewLine);
+            PromptStringOptions promptStringOptions;
+            if (SourceMappings.Count < 15)
+            {
+                text = text + (string)StringTable.StringAt2972Len4();
+                foreach (KeyValuePair<string, string> keyValuePair in this.SourceMappings)
+                {
+                    string[] array = keyValuePair.Key.Split(new char[] { '>' });
+                    text = text + array[0] + (string)StringTable.StringAt2232Len2();
+                }
+                // Removes the last character of the trailing separator before the closing text is
+                // appended.
+                text = text.Substring(0, text.Length - 1) + (string)StringTable.StringAt6380Len26();
+            }
+            else
+            {
+                text = text + (string)StringTable.StringAt5992Len28();
+            }
+
+            // With no mappings there is nothing to choose from, so the current key is kept.
+            if (SourceMappings.Count > 0)
+                promptStringOptions = new PromptStringOptions(text);
+            else
+                return currentKey;
+
+            string text2 = "";
+            text2 = this.SourceMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == currentKey).Key;
+            if (currentKey != (string)StringTable.StringAt582Len6() && !string.IsNullOrEmpty(text2))
+                promptStringOptions.DefaultValue = text2;
+            // A single mapping always becomes the default, overriding the earlier default.
+            if (this.SourceMappings.Count == 1)
+            {
+                KeyValuePair<string, string> keyValuePair = this.SourceMappings.First<KeyValuePair<string, string>>();
+                promptStringOptions.DefaultValue = keyValuePair.Key;
+            }
+
+            PromptResult @string = editor.GetString(promptStringOptions);
+            if (@string.Status == PromptStatus.OK)
+            {
+                if (@string.StringResult == (string)StringTable.StringAt5546Len2())
+                {
+                    this.ListEntries();
+                    // After listing the entries the prompt is shown again. This repeats for as
+                    // long as the listing keyword is entered.
+                    return this.PromptForKey(currentKey);
+                }
+
+                using (Dictionary<string, string>.Enumerator enumerator2 = this.TargetMappings.GetEnumerator())
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        KeyValuePair<string, string> entry = enumerator2.Current;
+                        string[] array2 = entry.Value.Split(new char[] { '>' });
+                        // Input matches either the full name before '>' or its abbreviation made
+                        // of only the uppercase letters and digits. Example: "English (UK)"
+                        // abbreviates to "EUK".
+                        string str = new string(array2[0].Where((char c) => char.IsUpper(c) || char.IsDigit(c)).ToArray<char>());
+                        if (!(array2[0] == @string.StringResult) && !(str == @string.StringResult))
+                        {
+                            continue;
+                        }
+
+                        string id = this.TargetMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == entry.Value).Key;
+                        if (id == this.ActiveSource)
+                        {
+                            MessageBox.Show(string.Format(GetText(149), id), GetText(151));
+                            return currentKey;
+                        }
+
+                        return id;
+                    }
+                }
+
+                editor.WriteMessage(GetText(97));
+                editor.WriteMessage(Environment.NewLine);
+                return currentKey;
+            }
+            else
+            {
+                return currentKey;
+            }
+        }
+
+        /// <summary>
+        /// Asks for a target value. This works like PromptForKey, but also accepts the GetText(29)
+        /// option, returned lowercased, and it rejects the active profile.
+        /// </summary>
+        private string PromptForValue(string currentValue)
+        {
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            string ttxt = string.Format(GetText(30), Environment.NewLine);
+            ttxt = ttxt + GetText(29) + (string)StringTable.StringAt2232Len2();
+
+            PromptStringOptions promptStringOptions;
+
+            if (SourceMappings.Count < 15)
+            {
+                foreach (KeyValuePair<string, string> keyValuePair in this.SourceMappings)
+                {
+                    string[] array = keyValuePair.Key.Split(new char[] { '>' });
+                    ttxt = ttxt + array[0] + (string)StringTable.StringAt2232Len2();
+                }
+                ttxt = ttxt.Substring(0, ttxt.Length - 1) + (string)StringTable.StringAt6380Len26();
+            }
+            else
+            {
+                ttxt = ttxt + (string)StringTable.StringAt5546Len24();
+            }
+            promptStringOptions = new PromptStringOptions(ttxt);
+
+            // The default is the key whose value equals currentValue. If no key has that value,
+            // the default is the GetText(29) option.
+            if (this.SourceMappings.ContainsValue(currentValue))
+            {
+                promptStringOptions.DefaultValue = this.SourceMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == currentValue).Key;
+            }
+            else
+            {
+                promptStringOptions.DefaultValue = GetText(29);
+            }
+            PromptResult @string = editor.GetString(promptStringOptions);
+            if (@string.Status == PromptStatus.OK)
+            {
+                if (@string.StringResult == (string)StringTable.StringAt5546Len2())
+                {
+                    this.ListEntries();
+                    return this.PromptForValue(currentValue);
+                }
+                else if (@string.StringResult == GetText(29))
+                {
+                    return GetText(29).ToLower();
+                }
+
+                using (Dictionary<string, string>.Enumerator enumerator2 = this.TargetMappings.GetEnumerator())
+                {
+                    while (enumerator2.MoveNext())
+                    {
+                        KeyValuePair<string, string> entry = enumerator2.Current;
+                        string[] array2 = entry.Value.Split(new char[] { '>' });
+                        string str = new string(array2[0].Where((char c) => char.IsUpper(c) || char.IsDigit(c)).ToArray<char>());
+                        if (!(array2[0] == @string.StringResult) && !(str == @string.StringResult))
+                        {
+                            continue;
+                        }
+
+                        string id = this.TargetMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == entry.Value).Key;
+                        if (id == this.ActiveProfile)
+                        {
+                            MessageBox.Show(string.Format(GetText(150), id), GetText(152));
+                            return currentValue;
+                        }
+
+                        return id;
+                    }
+                }
+
+                editor.WriteMessage(GetText(97));
+                editor.WriteMessage(Environment.NewLine);
+                return currentValue;
+            }
+            else
+            {
+                return currentValue;
+            }
+        }
+
+        /// <summary>
+        /// Checks every attribute of the block without stopping early. Any error is written to the
+        /// command line and the result is then false.
+        /// </summary>
+        private bool HasAttributeNamed(ObjectId blockId, string name)
+        {
+            bool result = false;
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            Transaction transaction = database.TransactionManager.StartTransaction();
+            try
+            {
+                BlockReference blockReference = (BlockReference)transaction.GetObject(blockId, OpenMode.ForRead);
+                AttributeCollection attributeCollection = blockReference.AttributeCollection;
+                foreach (object obj in attributeCollection)
+                {
+                    ObjectId attributeId = (ObjectId)obj;
+                    if (this.AttributeHasName(attributeId, name))
+                        result = true;
+                }
+
+                transaction.Commit();
+            }
+            catch (System.Exception ex)
+            {
+                editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.ToString());
+                transaction.Dispose();
+            }
+            finally
+            {
+                if (transaction != null) transaction.Dispose();
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// On any error this returns true, so a block that cannot be read still counts as
+        /// translatable.
+        /// </summary>
+        private bool HasTranslatableAttributes(ObjectId blockId)
+        {
+            bool result = false;
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            Transaction transaction = database.TransactionManager.StartTransaction();
+            try
+            {
+                BlockReference blockReference = (BlockReference)transaction.GetObject(blockId, OpenMode.ForRead);
+                AttributeCollection attributeCollection = blockReference.AttributeCollection;
+                foreach (object obj in attributeCollection)
+                {
+                    ObjectId attributeId = (ObjectId)obj;
+                    if (this.IsTranslatableAttribute(attributeId))
+                    {
+                        result = true;
+                    }
+                }
+
+                transaction.Commit();
+            }
+            catch (System.Exception ex)
+            {
+                editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.ToString());
+                transaction.Dispose();
+                return true;
+            }
+            finally
+            {
+                if (transaction != null) transaction.Dispose();
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns an empty string when the key is absent.
+        /// </summary>
+        private string GetExtensionValue(ObjectId entityId, string key)
+        {
+            string result = "";
+            Dictionary<string, string> dictionary = this.GetExtensionData(entityId);
+            if (dictionary.ContainsKey(key))
+            {
+                result = dictionary[key];
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns an empty list when the key is absent.
+        /// </summary>
+        private List<string> GetExtensionList(ObjectId entityId, string key)
+        {
+            List<string> result = new List<string>();
+            Dictionary<string, List<string>> dictionary = this.GetExtensionListData(entityId, this.GetEntityTranslationKeys(entityId, true));
+            if (dictionary.ContainsKey(key))
+            {
+                result = dictionary[key];
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Copies the config file from a subfolder of the assembly folder's parent into the host
+        /// folder, overwriting any existing copy.
+        /// </summary>
+        public void EnsureConfigFile()
+        {
+            string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            directoryName = Path.GetDirectoryName(directoryName);
+            if (File.Exists(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30())))
+            {
+                File.Copy(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30()), Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30()), true);
+            }
+        }
+
+        /// <summary>
+        /// Each non-blank line has the form "name&gt;...|value". The key is the part before the
+        /// first '&gt;', and the value is the part after the first '|'. A duplicate name or a
+        /// missing '|' throws. The config file is then restored and parsed once more; a second
+        /// failure is not caught.
+        /// </summary>
+        public Dictionary<string, string> LoadForwardMap()
+        {
+            Dictionary<string, string> dictionary = new Dictionary<string, string>();
+            try
+            {
+                foreach (string text in File.ReadLines(Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30())))
+                {
+                    if (!string.IsNullOrWhiteSpace(text))
+                    {
+                        string[] array = text.Split(new char[] { '|' });
+                        string[] array2 = array[0].Split(new char[] { '>' });
+                        dictionary.Add(array2[0], array[1]);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                this.EnsureConfigFile();
+                dictionary = new Dictionary<string, string>();
+                foreach (string text2 in File.ReadLines(Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30())))
+                {
+                    if (!string.IsNullOrWhiteSpace(text2))
+                    {
+                        string[] array3 = text2.Split(new char[] { '|' });
+                        string[] array4 = array3[0].Split(new char[] { '>' });
+                        dictionary.Add(array4[0], array3[1]);
+                    }
+                }
+            }
+
+            return dictionary;
+        }
+
+        /// <summary>
+        /// Keyed by the text after the first '|', with the whole line as the value. A duplicate key
+        /// throws and is not caught here.
+        /// </summary>
+        public Dictionary<string, string> LoadReverseMap()
+        {
+            Dictionary<string, string> dictionary = new Dictionary<string, string>();
+            string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            foreach (string text in File.ReadLines(Path.Combine(directoryName, (string)StringTable.StringAt4638Len38())))
+            {
+                if (!string.IsNullOrWhiteSpace(text))
+                {
+                    string[] array = text.Split(new char[] { '|' });
+                    string[] array2 = array[0].Split(new char[] { '>' });
+                    dictionary.Add(array[1], text);
+                }
+            }
+
+            return dictionary;
+        }
+
+        private bool HasMappedValue(string key)
+        {
+            return this.SourceMappings.ContainsValue(key);
+        }
+
+        /// <summary>
+        /// Appends only values not yet mapped. TargetMappings must contain the key, or the indexer
+        /// throws.
+        /// </summary>
+        public void AppendMapping(string key)
+        {
+            if (!this.HasMappedValue(key))
+            {
+                string text = Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30());
+                using (StreamWriter streamWriter = File.AppendText(text))
+                {
+                    streamWriter.WriteLine((string)StringTable.StringAt1308Len2() + this.TargetMappings[key]);
+                }
+
+                string content = File.ReadAllText(text);
+                // Trailing newlines are trimmed so that the next append's leading separator starts
+                // a new line without leaving a blank line behind.
+                File.WriteAllText(text, content.TrimEnd(Environment.NewLine.ToCharArray()));
+                // The forward map is reloaded so it includes the new entry.
+                this.SourceMappings = this.LoadForwardMap();
+            }
+        }
+
+        /// <summary>
+        /// Returns the pre-selection when it can be used. Otherwise it clears the pre-selection and
+        /// prompts. All returns inside the try still release the document lock.
+        /// </summary>
+        public PromptSelectionResult SelectEntities(string message, SelectionFilter filter, bool singleOnly = false, bool selectAll = false)
+        {
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            PromptSelectionResult result;
+            Editor editor = mdiActiveDocument.Editor;
+            DocumentLock documentLock = mdiActiveDocument.LockDocument();
+            try
+            {
+                PromptSelectionOptions promptSelectionOptions = new PromptSelectionOptions();
+                promptSelectionOptions.MessageForAdding = message;
+                promptSelectionOptions.SingleOnly = singleOnly;
+                promptSelectionOptions.SinglePickInSpace = true;
+                if (selectAll)
+                {
+                    result = editor.SelectAll(filter);
+                }
+                else
+                {
+                    if (editor.SelectImplied().Status == PromptStatus.OK)
+                    {
+                        object systemVariable = Application.GetSystemVariable((string)StringTable.StringAt4890Len18());
+                        // The system variable defaults to 1 when it cannot be read. Only the value
+                        // 1 lets the pre-selection be reused.
+                        int num = 1;
+                        if (systemVariable != null)
+                        {
+                            num = Convert.ToInt32(systemVariable);
+                        }
+
+                        PromptSelectionResult promptSelectionResult = editor.SelectImplied();
+                        if (num == 1)
+                        {
+                            ObjectId[] objectIds = promptSelectionResult.Value.GetObjectIds();
+                            ObjectId[] array = this.FilterSelectedIds(objectIds);
+                            if (array.Length != 0)
+                            {
+                                // This is a reference comparison. It holds only when
+                                // FilterSelectedIds returns the same array instance, in which case
+                                // the original result is reused.
+                                if (objectIds == array)
+                                {
+                                    result = promptSelectionResult;
+                                    return result;
+                                }
+
+                                // The pre-selection is replaced with only the entities that passed
+                                // the filter.
+                                editor.RemoveImpliedSelection(objectIds);
+                                editor.AddImpliedSelection(array);
+                                result = editor.SelectImplied();
+                                return result;
+                            }
+                            else
+                            {
+                                editor.RemoveImpliedSelection(objectIds);
+                                result = editor.GetSelection(promptSelectionOptions, filter);
+                                return result;
+                            }
+                        }
+                        else
+                        {
+                            ObjectId[] objectIds2 = promptSelectionResult.Value.GetObjectIds();
+                            editor.RemoveImpliedSelection(objectIds2);
+                            result = editor.GetSelection(promptSelectionOptions, filter);
+                            return result;
+                        }
+                    }
+                    else
+                    {
+                        result = editor.GetSelection(promptSelectionOptions, filter);
+                    }
+                }
+            }
+            finally
+            {
+                if (documentLock != null)
+                {
+                    documentLock.Dispose();
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// An entity counts as translatable only when its extension data contains the default key;
+        /// null data gives false.
+        /// </summary>
+        public bool IsTranslatable(ObjectId entityId)
+        {
+            Dictionary<string, string> dictionary = this.GetExtensionData(entityId);
+            if (dictionary != null)
+            {
+                if (dictionary.ContainsKey((string)StringTable.StringAt582Len6()))
+                {
+                    return true;
+                }
+
+                return false;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        [CommandMethod("TRANSLATOR", "_SETTRANSLATABLE", "SETTRANSLATABLE", CommandFlags.Modal)]
+        public void SetTranslatable()
+        {
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            string message = string.Format(GetText(103), GetText(60), GetText(31));
+            string keywordList = string.Format((string)StringTable.StringAt5284Len14(), GetText(60), GetText(31));
+            PromptKeywordOptions promptKeywordOptions = new PromptKeywordOptions(message, keywordList);
+            promptKeywordOptions.Keywords.Default = GetText(60);
+            PromptResult keywords = editor.GetKeywords(promptKeywordOptions);
+            if (keywords.Status == PromptStatus.OK)
+            {
+                string text = keywords.StringResult;
+                // For file-path input, hex escapes captured by the pattern are turned back into
+                // characters before the keywords are compared.
+                if (this.IsFilePath(text))
+                    text = Regex.Replace(text, (string)StringTable.StringAt14474Len42(), (Match match) => ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
+                // The GetText(60) keyword prompts for a selection, and the GetText(31) keyword
+                // applies to all matching entities.
+                if (text == GetText(60))
+                    this.ApplyTranslatableFlag(false);
+                if (text == GetText(31))
+                    this.ApplyTranslatableFlag(true);
+            }
+        }
+
+        public void ApplyTranslatableFlag(bool selectAll = false)
+        {
+            Application.MainWindow.Focus();
+            Database database = HostApplicationServices.WorkingDatabase;
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            DocumentLock documentLock = mdiActiveDocument.LockDocument();
+            try
+            {
+                SelectionFilter filter = new SelectionFilter(new TypedValue[]
+                {
+                    new TypedValue(0, StringTable.StringAt12084Len208())
+                });
+                PromptSelectionResult promptSelectionResult = null;
+                if (selectAll)
+                {
+                    promptSelectionResult = editor.SelectAll(filter);
+                }
+                else
+                {
+                    promptSelectionResult = SelectEntities(string.Format(GetText(54), Environment.NewLine), filter, false, false);
+                }
+
+                // A cancelled or empty selection ends the command with a message and leaves every
+                // entity unmarked.
+                if (promptSelectionResult.Status != PromptStatus.OK)
+                {
+                    editor.WriteMessage(string.Format(GetText(25), Environment.NewLine));
+                    return;
+                }
+                ObjectId[] objectIds = promptSelectionResult.Value.GetObjectIds();
+                MarkTranslatable(objectIds);
+            }
+            finally
+            {
+                if (documentLock != null) documentLock.Dispose();
+            }
+        }
+
+        [CommandMethod("TRANSLATOR", "_UNSETTRANSLATABLE", "UNSETTRANSLATABLE", CommandFlags.Modal)]
+        public void UnsetTranslatable()
+        {
+            Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
+            Editor editor = mdiActiveDocument.Editor;
+            string message = string.Format(GetText(104), GetText(60), GetText(31));
+            string keywordList = string.Format((string)StringTable.StringAt5284Len14(), GetText(60), GetText(31));
+            PromptKeywordOptions promptKeywordOptions = new PromptKeywordOptions(message, keywordList);
+            promptKeywordOptions.Keywords.Default = GetText(60);
+            PromptResult keywords = editor.GetKeywords(promptKeywordOptions);
+            if (keywords.Status == PromptStatus.OK)
+            {
+                string text = keywords.StringResult;
+                if (this.IsFilePath(text))
+                    text = Regex.Replace(text, (string)StringTable.StringAt14474Len42(), (Match match) => ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
+                if (text == GetText(60))
+                    this.ApplyUntranslatableFlag(false);
+                if (text == GetText(31))
+                    this.ApplyUntranslatableFlag(true);
+            }
+        }
+    }
+}

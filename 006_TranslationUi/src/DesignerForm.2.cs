@@ -1,0 +1,871 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LanlaZa.ApplicationServices;
+using LanlaZa.EditorInput;
+using Teigha.DatabaseServices;
+
+namespace TranslationUi
+{
+    public partial class DesignerForm : Form
+    {
+        private void LoadRows(List<TextItem> lst)
+        {
+            // An empty list returns before any connection is opened, so no query runs and the grid
+            // keeps its current rows.
+            if (lst.Count == 0) return;
+
+            try
+            {
+                using (SQLiteConnection conn = new SQLiteConnection(projectStore.ConnectionString))
+                {
+                    conn.Open();
+
+                    foreach (var item in lst)
+                    {
+                        List<string> rowValues = new List<string> { item.Content }; // Col 0 is Text
+
+                        // Fetch alternates from DB for this key
+                        string sql = (string)StringTable.StringAt14668Len182();
+                        Dictionary<string, string> alts = new Dictionary<string, string>();
+
+                        using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+                        {
+                            cmd.Parameters.AddWithValue((string)StringTable.StringAt11286Len22(), item.Id);
+                            using (SQLiteDataReader reader = cmd.ExecuteReader())
+                            {
+                                while (reader.Read())
+                                {
+                                    string langId = reader[(string)StringTable.StringAt358Len22()].ToString();
+                                    string val = reader[(string)StringTable.StringAt3118Len30()].ToString();
+                                    alts[langId] = val;
+                                }
+                            }
+                        }
+
+                        // Populate columns based on global header order
+                        foreach (var kvp in Entries.OrderBy(x => x.Value))
+                        {
+                            if (alts.ContainsKey(kvp.Key))
+                                rowValues.Add(alts[kvp.Key]);
+                            else
+                                rowValues.Add("");
+                        }
+
+                        // The row is built cell by cell before it is added, so the number of cells
+                        // is always 1 plus the number of entries in Entries. If that count differs
+                        // from the grid's column count, the add can fail.
+                        DataGridViewRow r = new DataGridViewRow();
+                        foreach (var val in rowValues)
+                        {
+                            r.Cells.Add(new DataGridViewTextBoxCell { Value = val });
+                        }
+                        // The Tag carries the key's database id. Later edits, deletes and
+                        // translations read it back with Convert.ToInt32, so a row whose Tag is
+                        // null has no stored key yet.
+                        r.Tag = item.Id; // Store ID in Tag
+                        dataGrid.Rows.Add(r);
+                    }
+                    conn.Close();
+                }
+            }
+            catch (SQLiteException)
+            {
+                MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+            }
+        }
+
+        private void EditColumnsClick(object v, EventArgs w)
+        {
+            ExportForm dlg = new ExportForm(Entries, false);
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                // The column set changed, so the form is marked modified before the new entries
+                // replace the old ones and the grid is rebuilt from them.
+                IsModified = true;
+                Entries = dlg.Translations;
+                this.LoadRows();
+                LoadItems();
+            }
+        }
+
+        private void ReloadClick(object v, EventArgs w)
+        {
+            ApplyFilter();
+        }
+
+        private void NoOpHandler(object v, EventArgs w)
+        {
+        }
+
+        private void SelectCurrentRow(object v, EventArgs w)
+        {
+            // Rows.Add() with no arguments appends an empty row with no Tag. Moving the current
+            // cell to its first column starts the user on the key text, which CommitCellEdit
+            // treats as a new key.
+            int i = dataGrid.Rows.Add();
+            dataGrid.CurrentCell = dataGrid.Rows[i].Cells[0];
+        }
+
+        private void ClearSearch(object v, EventArgs w)
+        {
+            searchBox.Text = "";
+            SelectAllRows();
+        }
+
+        private void DeleteRow(DataGridViewRow v)
+        {
+            object value = v.Cells[0].Value;
+            // The row is only removed from storage when its key cell holds non-empty text. A null
+            // or empty key means the row was never stored, so it is just dropped from the grid.
+            if (value != null)
+            {
+                if (!string.IsNullOrEmpty(value.ToString()))
+                {
+                    int gh = ClearItem(Convert.ToInt32(v.Tag));
+                    // ClearItem returning 0 means success here. On any other result the row stays
+                    // visible so the grid still matches the database.
+                    if (gh == 0) dataGrid.Rows.Remove(v);
+                    else MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                }
+                else
+                    dataGrid.Rows.Remove(v);
+            }
+            else
+            {
+                dataGrid.Rows.Remove(v);
+            }
+        }
+
+        private void DeleteSelectedRows(object v, EventArgs w)
+        {
+            DataGridViewSelectedRowCollection selectedRows = dataGrid.SelectedRows;
+            int count = selectedRows.Count;
+            if (count == 0)
+            {
+                MessageBox.Show(CadExtension.pv(113));
+                return;
+            }
+
+            ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(117), count), CadExtension.pv(116), true, CadExtension.pv(117));
+            if (mf.ResolveResult() == DialogResult.Yes)
+            {
+                // The new-row placeholder is skipped because it has no stored key and the grid
+                // does not allow it to be removed.
+                foreach (DataGridViewRow t in from DataGridViewRow t in selectedRows
+                                              where !t.IsNewRow
+                                              select t)
+                {
+                    DeleteRow(t);
+                }
+            }
+        }
+
+        private void CommitCellEdit(object v, DataGridViewCellEventArgs w)
+        {
+            int row = w.RowIndex;
+            int col = w.ColumnIndex;
+            DataGridViewRow currentRow = dataGrid.Rows[row];
+
+            // Column 0 holds the key text. All other columns hold per-language translations tied
+            // to that key's id, which is kept in the row Tag.
+            if (col == 0)
+            {
+                // A null Tag means the row has no stored key yet. Non-empty text is inserted only
+                // if no key with the same text exists, and the returned id becomes the row's Tag.
+                if (currentRow.Tag == null)
+                {
+                    object ox = currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value;
+                    if (ox == null || ox.Equals(""))
+                        return;
+
+                    bool fa = ItemExists(ox.ToString());
+                    if (!fa)
+                    {
+                        int id = DeleteItem(ox.ToString());
+                        currentRow.Tag = id;
+                    }
+                    else
+                    {
+                        MessageBox.Show(CadExtension.pv(119), CadExtension.pv(118));
+                        // A duplicate key is rejected by blanking the cell, so the row stays
+                        // unstored and has no Tag.
+                        currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value = "";
+                        return;
+                    }
+                }
+                else
+                {
+                    int id = Convert.ToInt32(currentRow.Tag);
+                    object ox = currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value;
+                    string name = this.GetItemName(id);
+                    // Clearing the key text of a stored row is treated as a delete request. If the
+                    // user declines, the stored name is written back so the cell and the database
+                    // agree.
+                    if (ox == null || ox.Equals(""))
+                    {
+                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(117), 1), CadExtension.pv(116), true, CadExtension.pv(117));
+                        if (mf.ResolveResult() == DialogResult.Yes)
+                        {
+                            int g = ClearItem(id);
+                            if (g == 0)
+                                dataGrid.Rows.Remove(currentRow);
+                            else
+                                MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                        }
+                        else
+                        {
+                            currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value = name;
+                        }
+                        return;
+                    }
+
+                    // Renaming to a text that already exists as another key is refused and the old
+                    // name is restored. Keys therefore stay unique by text.
+                    bool fa = ItemExists(ox.ToString());
+                    if (!fa)
+                    {
+                        int g = UpdateItemOrder(id, ox.ToString());
+                        if (g != 0)
+                        {
+                            MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show(CadExtension.pv(119), CadExtension.pv(118));
+                        currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value = name;
+                    }
+                }
+            }
+            else
+            {
+                object cellValue = dataGrid.Rows[row].Cells[col].Value;
+                // An emptied translation cell only touches storage when a value for this key and
+                // language already exists. An empty cell that was never filled does nothing.
+                if (cellValue == null || cellValue.Equals(""))
+                {
+                    int langId = Convert.ToInt32(currentRow.Tag);
+                    string langName = dataGrid.Columns[col].Name;
+                    if (UpdateItemName(langId, langName))
+                    {
+                        int i = UpdateItemDetail(Convert.ToInt32(currentRow.Tag), langName);
+                        // Here a result below 1 counts as failure. The insert calls further down
+                        // use the opposite convention, where non-zero means failure.
+                        if (i < 1)
+                            MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                    }
+                }
+                else
+                {
+                    object mainKey = currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value;
+                    // Translations are only written for rows whose key text is non-empty, so a
+                    // stored translation always belongs to a named key.
+                    if (mainKey != null && !mainKey.Equals(""))
+                    {
+                        int langId = Convert.ToInt32(currentRow.Tag);
+                        string langName = dataGrid.Columns[col].Name;
+                        object value = dataGrid.Rows[row].Cells[col].Value;
+                        if (value != null || !value.Equals(""))
+                        {
+                            string txt = value.ToString();
+                            // When a value for this key and language already exists it goes
+                            // through InsertItem; otherwise it goes through InsertItemDetail. The
+                            // same split is used in PropagateCell and in the merge.
+                            if (UpdateItemName(langId, langName))
+                            {
+                                int i = InsertItem(langId, langName, txt);
+                                if (i != 0) MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                            }
+                            else
+                            {
+                                int i = InsertItemDetail(langId, langName, txt);
+                                if (i != 0) MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private void ValidateCellEditing(object v, DataGridViewCellCancelEventArgs w)
+        {
+            if (w.ColumnIndex > 0)
+            {
+                object keyValue = dataGrid.Rows[w.RowIndex].Cells[0].Value;
+                if (keyValue == null || keyValue.Equals(""))
+                {
+                    MessageBox.Show(CadExtension.pv(115), CadExtension.pv(106));
+                }
+            }
+            // Every in-place edit is cancelled, including valid ones. All editing goes through the
+            // dialogs in EditCellValue, which then call CommitCellEdit themselves.
+            w.Cancel = true;
+        }
+
+        private void ConfirmRowDelete(object v, DataGridViewRowCancelEventArgs w)
+        {
+            object value = w.Row.Cells[0].Value;
+            if (value != null)
+            {
+                if (!string.IsNullOrEmpty(value.ToString()))
+                {
+                    // Answering No cancels the grid's own row delete, so the row and its stored
+                    // data both stay.
+                    if (MessageBox.Show(string.Format(CadExtension.pv(117), 1), CadExtension.pv(116), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    {
+                        w.Cancel = true;
+                        return;
+                    }
+
+                    int g = ClearItem(Convert.ToInt32(w.Row.Tag));
+                    if (g == 0)
+                        dataGrid.Rows.Remove(w.Row);
+                    else
+                    {
+                        // When the stored delete fails, the grid delete is cancelled too, so the
+                        // row doesn't disappear while its data remains.
+                        w.Cancel = true;
+                        MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fills one translation cell by machine translation of the row's key text into the
+        /// column's language. When x is false, an existing translation is overwritten without
+        /// asking; this is how the bulk paths call it.
+        /// </summary>
+        private void PropagateCell(int v, int w, bool x = true)
+        {
+            DataGridViewRow ap = dataGrid.Rows[v];
+            int ai = Convert.ToInt32(ap.Tag);
+            string psMain = Convert.ToString(ap.Cells[(string)StringTable.StringAt10606Len28()].Value);
+            string psAlt = Convert.ToString(dataGrid.Columns[w].Name);
+            object ox = ap.Cells[w].Value;
+            // An empty cell is filled straight away. The translated text is shown even when the
+            // store call fails, so after an error the grid can differ from the file.
+            if (ox == null || ox.Equals(""))
+            {
+                string bs = Translator.Translate(psMain, psAlt, "");
+                int gh = InsertItemDetail(ai, psAlt, bs);
+                ap.Cells[w].Value = bs;
+                if (gh != 0)
+                {
+                    MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                }
+            }
+            else
+            {
+                bool fa = UpdateItemName(ai, psAlt);
+                if (fa)
+                {
+                    bool cp = false;
+                    if (!x)
+                    {
+                        cp = true;
+                    }
+                    else
+                    {
+                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(122), psMain), CadExtension.pv(121), true, CadExtension.pv(122));
+                        if (mf.ResolveResult() == DialogResult.Yes)
+                        {
+                            cp = true;
+                        }
+                    }
+
+                    if (cp)
+                    {
+                        string bs = Translator.Translate(psMain, psAlt, "");
+                        int gh = InsertItem(ai, psAlt, bs);
+                        ap.Cells[w].Value = bs;
+                        if (gh != 0)
+                        {
+                            MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                        }
+                    }
+                }
+            }
+        }
+
+        private void ShowContextMenu(object v, DataGridViewCellMouseEventArgs w)
+        {
+            if (w.Button != MouseButtons.Right)
+                return;
+
+            if (w.RowIndex < 0 || w.ColumnIndex < 0)
+                return;
+
+            DataGridViewSelectedCellCollection selectedCells = dataGrid.SelectedCells;
+            bool allLanguageCells = true;
+            bool clickedInSelection = false;
+            foreach (DataGridViewCell t in selectedCells)
+            {
+                if (t.ColumnIndex < 1 || t.RowIndex < 0)
+                {
+                    allLanguageCells = false;
+                }
+                if (t.ColumnIndex == w.ColumnIndex && t.RowIndex == w.RowIndex)
+                {
+                    clickedInSelection = true;
+                }
+            }
+
+            // If the click falls outside a multi-cell selection made only of language cells, the
+            // current cell moves to the clicked cell. A multi-cell language selection that
+            // contains the click is kept so it can be translated as a group.
+            if (!(selectedCells.Count != 1 && selectedCells.Count != 0 && allLanguageCells) || !clickedInSelection)
+            {
+                dataGrid.CurrentCell = dataGrid[w.ColumnIndex, w.RowIndex];
+            }
+
+            ContextMenuStrip cms = new ContextMenuStrip();
+            ToolStripMenuItem addRow = new ToolStripMenuItem(CadExtension.pv(110));
+            addRow.Click += (z, x) => SelectCurrentRow(z, x);
+            cms.Items.Add(addRow);
+
+            ToolStripMenuItem deleteRow = new ToolStripMenuItem(CadExtension.pv(111));
+            // The lambdas capture the clicked row and column indices. They only stay correct while
+            // the grid's rows are not reordered or removed before the menu item is clicked.
+            deleteRow.Click += (z, x) => DeleteRow(dataGrid.Rows[w.RowIndex]);
+            cms.Items.Add(deleteRow);
+
+            object ox = dataGrid.Rows[w.RowIndex].Cells[0].Value;
+            if (ox != null)
+            {
+                ToolStripMenuItem autoTranslate = new ToolStripMenuItem(CadExtension.pv(124));
+                autoTranslate.Click += (z, x) =>
+                {
+                    // The clicked row is added to the selection, because ApplyToSelectedRows works
+                    // on SelectedRows and shows a message when none are selected.
+                    dataGrid.Rows[w.RowIndex].Selected = true;
+                    ApplyToSelectedRows(z, x);
+                };
+                cms.Items.Add(autoTranslate);
+            }
+
+            // Single-cell and selection translation are only offered on language columns, since
+            // column 0 is the key itself.
+            if (w.ColumnIndex > 0 && w.ColumnIndex < dataGrid.Columns.Count)
+            {
+                if (ox != null)
+                {
+                    ToolStripMenuItem translateCell = new ToolStripMenuItem(CadExtension.pv(121));
+                    translateCell.Click += (z, x) => PropagateCell(w.RowIndex, w.ColumnIndex);
+                    cms.Items.Add(translateCell);
+
+                    if (allLanguageCells && clickedInSelection)
+                    {
+                        ToolStripMenuItem translateSelection = new ToolStripMenuItem(CadExtension.pv(127));
+                        translateSelection.Click += (z, x) =>
+                        {
+                            // The loop uses the selection captured when the menu opened, not the
+                            // current one, and translates every cell in it without asking.
+                            foreach (DataGridViewCell cell in selectedCells)
+                            {
+                                PropagateCell(cell.RowIndex, cell.ColumnIndex, false);
+                            }
+                        };
+                        cms.Items.Add(translateSelection);
+                    }
+                }
+            }
+
+            cms.Show(Cursor.Position);
+        }
+
+        private static bool IsInteger(string text)
+        {
+            int i;
+            return int.TryParse(text, out i);
+        }
+
+
+        private void ImportSelectedObjects(object v, EventArgs w)
+        {
+            Document doc = LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
+            LanlaZa.EditorInput.Editor ed = doc.Editor;
+            // The busy indicator's edit buttons are disabled for the whole import. Every early
+            // return below re-enables them first, so any new exit path has to do the same.
+            if (busyIndicator != null)
+                busyIndicator.DisableEditButtons();
+            using (DocumentLock docLock = doc.LockDocument())
+            {
+                SelectionFilter filter = new SelectionFilter(new TypedValue[] { new TypedValue(0, StringTable.StringAt9954Len188()) });
+                // The form is hidden while the user picks entities in the drawing and shown again
+                // right after, whatever the outcome.
+                this.Hide();
+                PromptSelectionResult selResult = context.SelectEntities(CadExtension.pv(129), filter, false, false);
+                ed.WriteMessage(Environment.NewLine);
+                this.Show();
+                if (selResult == null)
+                {
+                    if (busyIndicator != null)
+                        busyIndicator.EnableEditButtons();
+                    return;
+                }
+                if (selResult.Status != PromptStatus.OK)
+                {
+                    ed.WriteMessage(string.Format(CadExtension.pv(25), Environment.NewLine));
+                    ed.WriteMessage(Environment.NewLine);
+                    if (busyIndicator != null)
+                        busyIndicator.EnableEditButtons();
+                    return;
+                }
+                SelectionSet selSet = selResult.Value;
+                ObjectId[] ids = selSet.GetObjectIds();
+                if (ids.Length <= 0)
+                {
+                    if (busyIndicator != null)
+                        busyIndicator.EnableEditButtons();
+                    return;
+                }
+                // Selections larger than 50 objects need an explicit Yes, because each object can
+                // add many rows.
+                if (ids.Length > 50)
+                {
+                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(153), ids.Length), CadExtension.pv(154), true, CadExtension.pv(153));
+                    if (mf.ResolveResult() != DialogResult.Yes)
+                    {
+                        if (busyIndicator != null)
+                            busyIndicator.EnableEditButtons();
+                        return;
+                    }
+                }
+                bool duplicateFound = false;
+                bool hasTranslatable = false;
+                bool useTranslatable = false;
+                ids = context.tc(ids);
+                foreach (ObjectId objID in ids)
+                {
+                    if (context.IsTranslatable(objID))
+                    {
+                        hasTranslatable = true;
+                    }
+                }
+
+                if (hasTranslatable)
+                {
+                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(139), Environment.NewLine), CadExtension.pv(140), false, CadExtension.pv(139));
+                    if (mf.ResolveResult() == DialogResult.Yes)
+                    {
+                        useTranslatable = true;
+                    }
+                }
+                // Objects are only read through the translatable path when the user agreed to it;
+                // all other objects use the plain text path.
+                foreach (ObjectId objID in ids)
+                {
+                    List<string> lt = new List<string>();
+                    if (context.IsTranslatable(objID) && useTranslatable)
+                    {
+                        lt = context.tb(objID);
+                    }
+                    else
+                    {
+                        lt = context.ta(objID);
+                    }
+                    foreach (string xe in lt)
+                    {
+                        // Each collected text is split on the separator string. Empty parts,
+                        // single-character parts and parts that parse as an int are skipped, so
+                        // "7" and "x" never become keys.
+                        string[] sStr = xe.Split(new string[] { (string)StringTable.StringAt11742Len4() }, StringSplitOptions.None);
+                        foreach (string sin in sStr)
+                        {
+                            if (sin.Equals(""))
+                                continue;
+                            if (sin.Length <= 1)
+                                continue;
+                            if (IsInteger(sin))
+                                continue;
+                            // Texts that already exist as keys are not added again. A single
+                            // notice after the loop reports that at least one duplicate was
+                            // skipped.
+                            bool fa = ItemExists(sin);
+                            if (!fa)
+                            {
+                                int nId = DeleteItem(sin);
+                                int i = dataGrid.Rows.Add(sin);
+                                DataGridViewRow row = dataGrid.Rows[i];
+                                row.Tag = nId;
+                                dataGrid.CurrentCell = row.Cells[0];
+                            }
+                            else
+                            {
+                                duplicateFound = true;
+                            }
+                        }
+                    }
+                }
+                if (duplicateFound)
+                {
+                    MessageBox.Show(CadExtension.pv(125), CadExtension.pv(118));
+                }
+            }
+            if (busyIndicator != null)
+                busyIndicator.EnableEditButtons();
+        }
+
+        private void EditCellValue(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            if (e.ColumnIndex == 0)
+            {
+                object currentVal = dataGrid.Rows[e.RowIndex].Tag;
+                string currentText = "";
+                // A row without a Tag opens the dialog with empty text, even if the key cell holds
+                // something.
+                if (currentVal != null) currentText = Convert.ToString(dataGrid.Rows[e.RowIndex].Cells[(string)StringTable.StringAt10606Len28()].Value);
+
+                MessageDialog frm = new MessageDialog(currentText);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    string newText = frm.ResultText;
+                    dataGrid.Rows[e.RowIndex].Cells[(string)StringTable.StringAt10606Len28()].Value = newText;
+                    CommitCellEdit(dataGrid, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+                }
+            }
+            else
+            {
+                object langCheck = dataGrid.Rows[e.RowIndex].Cells[0].Value;
+                if (langCheck == null || langCheck.Equals(""))
+                {
+                    MessageBox.Show(CadExtension.pv(115), CadExtension.pv(106));
+                    return;
+                }
+
+                // The key text is passed to the dialog as context for the translation. The check
+                // above guarantees it is non-empty.
+                string bitKey = dataGrid.Rows[e.RowIndex].Cells[(string)StringTable.StringAt10606Len28()].Value.ToString();
+                object cellVal = dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                string currentText = "";
+                if (cellVal != null) currentText = cellVal.ToString();
+
+                string colName = dataGrid.Columns[e.ColumnIndex].Name;
+
+                MessageDialog frm = new MessageDialog(currentText, colName, bitKey);
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    string newText = frm.ResultText;
+                    dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = newText;
+                    CommitCellEdit(dataGrid, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+                }
+            }
+        }
+
+        private void ClearAllData(object v, EventArgs w)
+        {
+            DialogResult result = MessageBox.Show(CadExtension.pv(164), CadExtension.pv(163), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+            if (result == DialogResult.Yes)
+            {
+                // The store is recreated and the grid is rebuilt. This can't be undone once the
+                // user confirms.
+                projectStore.Recreate();
+                this.LoadRows();
+                LoadItems();
+            }
+        }
+
+        private void ApplyToSelectedRows(object v, EventArgs w)
+        {
+            DataGridViewSelectedRowCollection rows = dataGrid.SelectedRows;
+            int count = rows.Count;
+            if (count == 0)
+            {
+                MessageBox.Show(CadExtension.pv(169));
+                return;
+            }
+
+            foreach (DataGridViewRow row in rows)
+            {
+                bool hasExisting = false;
+                bool overwrite = false;
+                int itemId = Convert.ToInt32(row.Tag);
+                string sMain = Convert.ToString(row.Cells[(string)StringTable.StringAt10606Len28()].Value);
+
+                // First pass: it checks whether any non-null cell already has a stored
+                // translation, so the user is asked only once per row whether to overwrite.
+                for (int i = 1; i < dataGrid.ColumnCount; i++)
+                {
+                    string sAlt = dataGrid.Columns[i].Name;
+                    object ds = row.Cells[i].Value;
+                    if (ds != null)
+                    {
+                        if (UpdateItemName(itemId, sAlt))
+                        {
+                            hasExisting = true;
+                        }
+                    }
+                }
+
+                if (hasExisting)
+                {
+                    ConfirmDialog confirm = new ConfirmDialog(string.Format(CadExtension.pv(145), sMain), CadExtension.pv(124), false, CadExtension.pv(145));
+                    if (confirm.ResolveResult() == DialogResult.Yes)
+                    {
+                        overwrite = true;
+                    }
+                }
+                else
+                {
+                    overwrite = true;
+                }
+
+                for (int i = 1; i < dataGrid.ColumnCount; i++)
+                {
+                    string sAlt = dataGrid.Columns[i].Name;
+                    // Second pass: languages without a stored translation are always filled.
+                    // Languages that have one are filled only when overwrite was confirmed.
+                    if (hasExisting)
+                    {
+                        if (UpdateItemName(itemId, sAlt))
+                        {
+                            if (overwrite)
+                            {
+                                PropagateCell(row.Index, i, false);
+                            }
+                        }
+                        else
+                        {
+                            PropagateCell(row.Index, i, false);
+                        }
+                    }
+                    else
+                    {
+                        PropagateCell(row.Index, i, false);
+                    }
+                }
+            }
+        }
+
+        private void ExportToFile(object v, EventArgs w)
+        {
+            LanlaZa.Windows.SaveFileDialog saveDialog = new LanlaZa.Windows.SaveFileDialog(CadExtension.pv(173), (string)StringTable.StringAt5570Len46(), (string)StringTable.StringAt156Len4(), CadExtension.pv(171), LanlaZa.Windows.SaveFileDialog.SaveFileDialogFlags.DefaultIsFolder);
+            if (saveDialog.ShowDialog() == DialogResult.OK)
+            {
+                string fullPath = saveDialog.Filename;
+                string justFile = Path.GetFileName(fullPath);
+                string directory = Path.GetDirectoryName(fullPath);
+                string targetPath = Path.Combine(directory, justFile);
+
+                try
+                {
+                    // The export is a plain copy of the whole SQLite file, and it overwrites an
+                    // existing target. Combining the directory and file name rebuilds the same
+                    // path that was chosen.
+                    File.Copy(projectStore.FilePath, targetPath, true);
+                }
+                catch (System.Exception)
+                {
+                    MessageBox.Show(CadExtension.pv(175));
+                }
+            }
+        }
+
+        private void ImportFromFile(object v, EventArgs w)
+        {
+            LanlaZa.Windows.OpenFileDialog openDialog = new LanlaZa.Windows.OpenFileDialog(CadExtension.pv(174), (string)StringTable.StringAt5570Len46(), (string)StringTable.StringAt156Len4(), CadExtension.pv(172), LanlaZa.Windows.OpenFileDialog.OpenFileDialogFlags.DefaultIsFolder);
+            if (openDialog.ShowDialog() == DialogResult.OK)
+            {
+                string[] fileNames = openDialog.GetFilenames();
+                string sourcePath = fileNames[0];
+                string connectionString = string.Concat((string)StringTable.StringAt4926Len24(), sourcePath, (string)StringTable.StringAt4616Len22());
+                DatabaseManager source = new DatabaseManager(sourcePath, connectionString, projectStore.GetRequiredTables(), context.TargetMappings);
+
+                // The source must pass validation against the required tables and mappings before
+                // anything is written.
+                if (!source.IsValid())
+                {
+                    MessageBox.Show(CadExtension.pv(177));
+                    return;
+                }
+
+                using (SQLiteConnection conn = new SQLiteConnection(string.Concat((string)StringTable.StringAt4926Len24(), projectStore.FilePath, (string)StringTable.StringAt4616Len22())))
+                {
+                    conn.Open();
+
+                    // The whole merge runs in one transaction, so any exception rolls back both
+                    // the inserted keys and the inserted translations.
+                    using (SQLiteTransaction transaction = conn.BeginTransaction())
+                    {
+                        try
+                        {
+                            bool conflictDetected = false;
+                            List<TextItem> sourceItems = source.LoadEntries();
+                            // Missing keys are inserted first. That way the target id lookup below
+                            // finds every key that exists in the source.
+                            foreach (TextItem sourceItem in sourceItems)
+                            {
+                                if (!ItemExists(conn, sourceItem.Content)) DeleteItem(conn, sourceItem.Content);
+                            }
+
+                            var targetItems = DatabaseManager.LoadEntries(conn);
+                            List<SentenceTranslation> details = source.LoadDetails(sourceItems);
+                            List<SentenceTranslation> conflicts = new List<SentenceTranslation>();
+
+                            foreach (var detail in details)
+                            {
+                                string keyText = sourceItems.FirstOrDefault(item => item.Id == detail.id_Key).Content;
+                                // Source and target ids differ, so each translation is matched to
+                                // its key by text. Example: source key 3 "Door" may be target key
+                                // 17.
+                                int keyId = targetItems.FirstOrDefault(item => item.Content == keyText).Id;
+
+                                // New translations are inserted right away. Ones that already
+                                // exist are collected and only overwritten if the user agrees to
+                                // all of them at once.
+                                if (!UpdateItemName(conn, keyId, detail.id_Language))
+                                {
+                                    InsertItemDetail(conn, keyId, detail.id_Language, detail.Content);
+                                }
+                                else
+                                {
+                                    conflictDetected = true;
+                                    conflicts.Add(detail);
+                                }
+                            }
+
+                            if (conflictDetected)
+                            {
+                                DialogResult answer = MessageBox.Show(CadExtension.pv(178), CadExtension.pv(172), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                                if (answer == DialogResult.Yes)
+                                {
+                                    foreach (var conflict in conflicts)
+                                    {
+                                        string key = sourceItems.FirstOrDefault(item => item.Id == conflict.id_Key).Content;
+                                        int KeyID = targetItems.FirstOrDefault(item => item.Content == key).Id;
+                                        InsertItem(conn, KeyID, conflict.id_Language, conflict.Content);
+                                    }
+                                }
+                            }
+
+                            transaction.Commit();
+                        }
+                        catch (System.Exception)
+                        {
+                            transaction.Rollback();
+                            MessageBox.Show(CadExtension.pv(176));
+                        }
+                    }
+                    conn.Close();
+                }
+
+                // The store is upgraded and the grid reloaded after the connection has closed,
+                // whether the merge committed or rolled back.
+                projectStore.Upgrade();
+                this.LoadRows();
+                LoadItems();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+        }
+    }
+}

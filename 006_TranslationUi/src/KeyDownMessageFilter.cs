@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+namespace TranslationUi
+{
+    public partial class KeyDownMessageFilter : System.Windows.Forms.IMessageFilter
+    {
+        /// <summary>
+        /// Returning true stops the message from being dispatched, so the helper decides whether a
+        /// key is swallowed.
+        /// </summary>
+        public bool PreFilterMessage(ref System.Windows.Forms.Message m)
+        {
+            return MessageHelper.FilterMessage(this, ref m);
+        }
+        public bool SuppressKeys = false;
+        /// <summary>
+        /// Win32 WM_KEYDOWN message id (0x0100).
+        /// </summary>
+        public const int WmKeyDown = 256;
+
+        internal partial class MessageHelper
+        {
+            internal static int ToInt32(System.IntPtr value) => (int)value;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Xml;
+
+namespace TranslationUi
+{
+    internal static class XmlReaderExtensions
+    {
+        /// <summary>
+        /// The reader must be on, or able to move to, a start element. Otherwise an XmlException is
+        /// thrown. Returns the concatenated text, or an empty string for an empty element.
+        /// </summary>
+        public static string ReadElementText(this XmlReader d)
+        {
+            ReaderCalls.ReadStart(d);
+            // Stops at the end tag or at a child element and leaves the end tag unread.
+            return ReaderCalls.ReadContentText(d);
+        }
+
+        internal class ReaderCalls
+        {
+            public ReaderCalls()
+            {
+            }
+
+            internal static void ReadStart(object d)
+            {
+                ((XmlReader)d).ReadStartElement();
+            }
+
+            internal static string ReadContentText(object d)
+            {
+                return ((XmlReader)d).ReadContentAsString();
+            }
+        }
+    }
+}
