@@ -20,11 +20,11 @@ namespace BarCode
         public static string EncodeBarCode(ResultBuffer Input)
         {
             string strReturnVal = "";
-            if (Input != null && Input.AsArray().Length > 0)
+            if (Input != null && Input.AsArray().Length > 1)
             {
                 ZintNetLib zinLib = new ZintNetLib();
-                // An unrecognised type name leaves this at enum value 0, and encoding then uses
-                // whatever Symbology member that is.
+                // An unrecognised type name leaves this at enum value 0, which is no symbology,
+                // so encoding fails and an empty string is returned.
                 Symbology barcodeType = 0;
 
                 string arg1 = Input.AsArray()[1].Value.ToString();  //barcode type from LISP
