@@ -264,9 +264,12 @@ namespace LanlaZa.EditorInput
 
         public PromptResult GetKeywords(PromptKeywordOptions options)
         {
+            // The keywords are appended to a message that does not list them.
+            string prompt = options.Message.Contains("[") ? options.Message : options.Message + " [" + string.Join("/", options.Keywords) + "]"
+                + (options.Keywords.Default != null ? " <" + options.Keywords.Default + ">" : "") + ": ";
             while (true)
             {
-                string line = Ask(options.Message);
+                string line = Ask(prompt);
                 if (line == null)
                     return new PromptResult(PromptStatus.Cancel);
                 if (line.Length == 0 && options.Keywords.Default != null)

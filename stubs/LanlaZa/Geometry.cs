@@ -87,3 +87,11 @@ namespace Teigha.Geometry
         public double EqualPoint => 1e-10;
     }
 }
+
+namespace LanlaZa.Geometry
+{
+    // The plug-ins import this namespace and use nothing from it; a type makes it exist.
+    internal static class NamespacePlaceholder
+    {
+    }
+}

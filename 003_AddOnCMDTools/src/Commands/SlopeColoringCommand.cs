@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using AddOnCMDTools.Forms;
+using AddOnCMDTools.UI;
 using LanlaZa.ApplicationServices;
 using Teigha.Colors;
 using Teigha.DatabaseServices;

@@ -297,6 +297,8 @@ namespace AddOnCMDTools.Commands
                 TextString = $"{Math.Round(slopePercent, 1)}%",
                 Height = textHeight,
                 Position = new Point3d(normDir.X * (prominence * 0.8), normDir.Y * (prominence * 0.8), 0),
+                // Left/bottom justified text is placed by AlignmentPoint, so it gets the same point.
+                AlignmentPoint = new Point3d(normDir.X * (prominence * 0.8), normDir.Y * (prominence * 0.8), 0),
                 HorizontalMode = TextHorizontalMode.TextLeft,
                 VerticalMode = TextVerticalMode.TextBottom,
                 Rotation = Math.Atan2(normDir.Y, normDir.X),

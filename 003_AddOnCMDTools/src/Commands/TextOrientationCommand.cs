@@ -82,7 +82,7 @@ internal class TextOrientationCommand
         // GetClosestSegmentIndex.
         Point3d pickPt = perClosedPolyline.PickedPoint;
 
-        PromptKeywordOptions pko = new PromptKeywordOptions("\n" + LoadResourcesHelper.GetDllString("Text position relative to segment/arc [Left/Center/Right] <Center>: ", IDS_ALIGN_OPTIONS));
+        PromptKeywordOptions pko = new PromptKeywordOptions("\n" + LoadResourcesHelper.GetDllString("Text position relative to segment/arc [Start/Center/End] <Center>: ", IDS_ALIGN_OPTIONS));
         pko.AllowNone = true;
 
         string kwStart = LoadResourcesHelper.GetDllString("Start", IDS_TOR_SX);

@@ -99,7 +99,9 @@ namespace AddOnCMDTools.Commands
                             info.Layer = ent.Layer;
                         }
                     }
-                    infoTextList.Add(info);
+                    // Only texts are listed; other entities of a preselection are skipped.
+                    if (info.Type != null)
+                        infoTextList.Add(info);
                 }
                 // Committing a read-only transaction closes it without altering the database.
                 tr.Commit();
