@@ -49,6 +49,29 @@ namespace CadHost
                         ? (Entity)new DBText { Position = points[0], Height = height, TextString = parts[3] }
                         : new MText { Location = points[0], TextHeight = height, Contents = parts[3] };
                     break;
+                case "IMAGE":
+                    // IMAGE path x,y width height
+                    var def = new RasterImageDef { SourceFileName = Path.GetFullPath(words[1]) };
+                    using (Transaction tr = db.TransactionManager.StartTransaction())
+                    {
+                        var named = (DBDictionary)tr.GetObject(db.NamedObjectsDictionaryId, OpenMode.ForWrite);
+                        entity = new RasterImage
+                        {
+                            ImageDefId = named.SetAt("IMAGE" + named.Count(), def),
+                            Position = points[0],
+                            Width = double.Parse(words[3], CultureInfo.InvariantCulture),
+                            Height = double.Parse(words[4], CultureInfo.InvariantCulture)
+                        };
+                        tr.AddNewlyCreatedDBObject(def, true);
+                        tr.Commit();
+                    }
+                    break;
+                case "CURSOR":
+                    Application.DocumentManager.MdiActiveDocument.Editor.MoveCursor(points[0]);
+                    return true;
+                case "SETVAR":
+                    Application.SetSystemVariable(words[1], int.TryParse(words[2], out int number) ? (object)number : words[2]);
+                    return true;
                 case "SELECT":
                     Select(words, output);
                     return true;

@@ -77,6 +77,7 @@ namespace Teigha.DatabaseServices
             LayerTableId = Register(new LayerTable(), ObjectId.Null);
             TextStyleTableId = Register(new TextStyleTable(), ObjectId.Null);
             GroupDictionaryId = Register(new DBDictionary(), ObjectId.Null);
+            NamedObjectsDictionaryId = Register(new DBDictionary(), ObjectId.Null);
             BlockTable blocks = (BlockTable)BlockTableId.Object;
             CurrentSpaceId = blocks.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
             ((LayerTable)LayerTableId.Object).Add(new LayerTableRecord { Name = "0" });
@@ -88,6 +89,7 @@ namespace Teigha.DatabaseServices
         public ObjectId LayerTableId { get; }
         public ObjectId TextStyleTableId { get; }
         public ObjectId GroupDictionaryId { get; }
+        public ObjectId NamedObjectsDictionaryId { get; }
         public ObjectId CurrentSpaceId { get; }
 
         /// <summary>Looks an object up by its handle; null when there is none.</summary>

@@ -178,6 +178,20 @@ namespace LanlaZa.EditorInput
         internal void OnKeywordInput(string keyword) => KeywordInput?.Invoke(this, new SelectionTextInputEventArgs(keyword));
     }
 
+    public class InputPointContext
+    {
+        internal InputPointContext(Point3d point) { ComputedPoint = point; }
+        public Point3d ComputedPoint { get; }
+    }
+
+    public class PointMonitorEventArgs : EventArgs
+    {
+        internal PointMonitorEventArgs(Point3d point) { Context = new InputPointContext(point); }
+        public InputPointContext Context { get; }
+    }
+
+    public delegate void PointMonitorEventHandler(object sender, PointMonitorEventArgs e);
+
     public class Editor
     {
         private readonly Document _document;
@@ -202,6 +216,12 @@ namespace LanlaZa.EditorInput
             Output.Write(line ?? "*Cancel*");
             return line == null || line.Trim().Equals("*CANCEL*", StringComparison.OrdinalIgnoreCase) ? null : line.Trim();
         }
+
+        /// <summary>Raised when the cursor moves over the drawing.</summary>
+        public event PointMonitorEventHandler PointMonitor;
+
+        /// <summary>The cursor moves to the point (the host's CURSOR command).</summary>
+        public void MoveCursor(Point3d point) => PointMonitor?.Invoke(this, new PointMonitorEventArgs(point));
 
         public void SetImpliedSelection(ObjectId[] ids) => _pickFirst = ids ?? new ObjectId[0];
 

@@ -194,3 +194,24 @@ namespace Teigha.DatabaseServices
         public override string ToString() => string.Join(" ", _vertices.Select(p => p.ToString()));
     }
 }
+
+namespace Teigha.DatabaseServices
+{
+    /// <summary>The definition of a raster image: its file.</summary>
+    public class RasterImageDef : DBObject
+    {
+        public string SourceFileName { get; set; }
+    }
+
+    /// <summary>A raster image: its lower left corner and its size in drawing units.</summary>
+    public class RasterImage : Entity
+    {
+        public ObjectId ImageDefId { get; set; }
+        public Point3d Position { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public override string DxfName => "IMAGE";
+        public override string ToString() =>
+            $"{((RasterImageDef)ImageDefId.Object).SourceFileName} at {Position} size {Width:0.####} x {Height:0.####}";
+    }
+}
