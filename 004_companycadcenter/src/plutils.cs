@@ -305,9 +305,9 @@ namespace company.cad.center {
                 RegistryKey? CenterKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Profiles", true);
                 if (CenterKey != null)
                 {
-                    // The fallback profile name here, Default, differs from the Default1 used when
-                    // reading.
-                    string? currProfile = CenterKey.GetValue(String.Empty, "Default") as string;
+                    // The unnamed default value of Profiles names the current profile; Default1 is
+                    // used when it is absent, as when reading.
+                    string? currProfile = CenterKey.GetValue(String.Empty, "Default1") as string;
                     if (currProfile != null)
                     {
                         RegistryKey? ConfigKey = CenterKey.OpenSubKey(currProfile + "\\Config", true);

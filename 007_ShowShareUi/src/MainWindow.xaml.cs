@@ -64,7 +64,16 @@ public partial class MainWindow : Window
         // first await and reach the share UI empty.
         Windows.ApplicationModel.DataTransfer.DataRequestDeferral deferral = args.Request.GetDeferral();
 
-        var storageFile = await StorageFile.GetFileFromPathAsync(FilePath);
+        // A missing or unreadable file throws rather than giving null; it then takes the error
+        // branch below.
+        StorageFile storageFile = null;
+        try
+        {
+            storageFile = await StorageFile.GetFileFromPathAsync(FilePath);
+        }
+        catch (Exception)
+        {
+        }
         if (storageFile != null)
         {
             List<IStorageItem> storageItems = new List<IStorageItem>();
