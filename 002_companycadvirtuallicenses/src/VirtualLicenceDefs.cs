@@ -28,6 +28,17 @@ namespace company.cad.virtual_licenses
         usvlFailed = -100
     }
 
+    /// <summary>
+    /// UserSelectVirtualLicense results that the selection window answers on their own.
+    /// </summary>
+    internal enum LicenseErrors : int
+    {
+        /// <summary>
+        /// The group's serial number is protected by a password that was not given.
+        /// </summary>
+        erBucketProtected = UserSelectVirtualLicenseResultCodes.usvlWrongPassword
+    }
+
     internal enum PromptBucketPasswordResultCodes : int
     {
         pbpOk = 0,
@@ -75,7 +86,13 @@ namespace company.cad.virtual_licenses
         rtEmptyTokensGroup,
         rtFailedGetCurrentToken,
         rtTokenMismatch,
-        rtFailedPlugOut
+        rtFailedPlugOut,
+        /// <summary>
+        /// The release failed in the system or in the licence client; the native side leaves the
+        /// Win32 error to read.
+        /// </summary>
+        SystemError,
+        PassportClientError
     }
 
     public enum GetPluggedTokenResultCodes : int
@@ -89,12 +106,16 @@ namespace company.cad.virtual_licenses
     }
 
     /// <summary>
-    /// NotSet is -1 so that 0 and 1 stay the two real choices.
+    /// NotSet is -1 so that 0, 1 and 2 stay the real choices.
     /// </summary>
     public enum TokenPlugOutPropmptOptionValues : int
     {
         KeepAndClose = 0,
         ReleaseAndClose = 1,
+        /// <summary>
+        /// Asks the user on exit whether to release the licence.
+        /// </summary>
+        Ask = 2,
         NotSet = -1
     }
 

@@ -81,6 +81,28 @@ namespace company.cad.virtual_licenses
     }
 
     /// <summary>
+    /// A native list of buckets filled by GetBuckets: the item count, then the pointer to the
+    /// first BucketStruct; DestroyBucketsList frees it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct BucketStructList
+    {
+        public UInt32 Count;
+        public IntPtr ItemsPtr;
+    }
+
+    /// <summary>
+    /// A native list of token groups filled by GetTokenGroups, laid out like BucketStructList;
+    /// DestroyTokenGroupsList frees it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TokensGroupStructList
+    {
+        public UInt32 Count;
+        public IntPtr ItemsPtr;
+    }
+
+    /// <summary>
     /// Three 32-bit ints laid out in order, matching the native colour struct.
     /// </summary>
     public struct TokensGroupColor

@@ -1,6 +1,5 @@
 using company.cad.virtual_licenses.dialogs;
 using company.cad.virtual_licenses.extensions;
-using company.cad.virtual_licenses.flexible_license;
 using company.cad.virtual_licenses.models;
 using System;
 using System.Collections.Generic;

@@ -27,9 +27,9 @@ namespace company.cad.virtual_licenses.models
         #region Label
 
         /// <summary>
-        /// Internal, yet registered as a dependency property so the UI can bind to it.
+        /// Registered as a dependency property so the UI can bind to it.
         /// </summary>
-        internal string Label
+        public string Label
         {
             get { return (string)GetValue(LabelProperty); }
             set { SetValue(LabelProperty, value); }

@@ -11,7 +11,6 @@ using System.Windows.Interop;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-using company.cad.virtual_licenses.commands;
 using company.cad.virtual_licenses.adapters;
 
 namespace company.cad.virtual_licenses.models
@@ -147,7 +146,7 @@ namespace company.cad.virtual_licenses.models
         }
 
 
-        internal ObservableCollection<BucketModel> Buckets
+        public ObservableCollection<BucketModel> Buckets
         {
             get => (ObservableCollection<BucketModel>)GetValue(BucketsProperty);
             private set => SetValue(BucketsProperty, value);
@@ -201,13 +200,13 @@ namespace company.cad.virtual_licenses.models
             set => SetValue(TopErrorTextProperty, value);
         }
 
-        internal BucketModel SelectedBucket
+        public BucketModel SelectedBucket
         {
             get => (BucketModel)GetValue(SelectedBucketProperty);
             set => SetValue(SelectedBucketProperty, value);
         }
 
-        internal bool CanRemoveBucket
+        public bool CanRemoveBucket
         {
             get => (bool)GetValue(CanRemoveBucketPropertyKey.DependencyProperty);
             private set => SetValue(CanRemoveBucketPropertyKey, value);
@@ -250,7 +249,7 @@ namespace company.cad.virtual_licenses.models
             // the constructor remain.
             if (VirtualLicenseGUI_DLL.GetFlexibleLicenseSelectionPreferences(out int preferences) == 0)
             {
-                Preferences.Value = (FlexibleLicenseSelectionPreferenceValues)preferences;
+                Preferences.Value = preferences;
             }
         }
         
@@ -534,7 +533,7 @@ namespace company.cad.virtual_licenses.models
         private bool RemoveStoredBucketData(string key)
         {
             var result = (RemoveStoredBucketResultCodes)VirtualLicenseGUI_DLL.RemoveStoredBucket(key);
-            if (result != RemoveStoredBucketResultCodes.rstOk)
+            if (result != RemoveStoredBucketResultCodes.rsbOk)
             {
                 // The Win32 error is read right after the failed call, before any message box can
                 // change it. It is shown as four hex digits, for example 0x0005.
@@ -889,7 +888,7 @@ namespace company.cad.virtual_licenses.models
             // The struct is zeroed so that result.Value is well defined even when GetBuckets fails
             // without writing it.
             bucketList.Count = 0;
-            bucketList.Ptr = IntPtr.Zero;
+            bucketList.ItemsPtr = IntPtr.Zero;
 
             var result = new LoadBucketsResult();
             result.Selector = e.Argument as IBucketSelector;
@@ -1010,7 +1009,7 @@ namespace company.cad.virtual_licenses.models
 
             TokensGroupStructList tokensGroupsList;
             tokensGroupsList.Count = 0;
-            tokensGroupsList.Ptr = IntPtr.Zero;
+            tokensGroupsList.ItemsPtr = IntPtr.Zero;
 
             result.ResultCode = VirtualLicenseGUI_DLL.GetTokenGroups(bucketKey, out tokensGroupsList);
             if (result.ResultCode == 0)

@@ -166,7 +166,7 @@ namespace company.cad.virtual_licenses.models
             // false means do not release on exit.
             if (this.ShouldRememberChoice)
             {
-                VirtualLicenseGUI_DLL.SaveOnExitChoice(saveOnExitChoice: false);
+                VirtualLicenseGUI_DLL.SaveOnExitChoice(shouldAlwaysReleaseToken: false);
             }
             this.ReturnValue = CLOSE_RETURNVALUE;
             if (Close != null)
@@ -178,7 +178,7 @@ namespace company.cad.virtual_licenses.models
         {
             if (this.ShouldRememberChoice)
             {
-                VirtualLicenseGUI_DLL.SaveOnExitChoice(saveOnExitChoice: true);
+                VirtualLicenseGUI_DLL.SaveOnExitChoice(shouldAlwaysReleaseToken: true);
             }
             this.ReturnValue = RELEASE_LICENSE_RETURNVALUE;
             if (Close != null)

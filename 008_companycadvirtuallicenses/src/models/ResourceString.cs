@@ -38,18 +38,18 @@ namespace company.cad.virtual_licenses.models {
 
 	/// <summary>
 	/// Pairs a description with a TokenPlugOutPropmptOptionValues value; the metadata default is
-	/// NO_VALUE, so an unset descriptor reads as NO_VALUE rather than the enum's first member.
+	/// NotSet, so an unset descriptor reads as NotSet rather than the enum's first member.
 	/// </summary>
 	public class TokenPlugOutOptionDescriptor : DependencyObject {
 		public static readonly DependencyProperty DescriptionProperty = DependencyProperty.Register("Description", typeof(string), typeof(TokenPlugOutOptionDescriptor), new PropertyMetadata());
-		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(TokenPlugOutPropmptOptionValues), typeof(TokenPlugOutOptionDescriptor), new PropertyMetadata(TokenPlugOutPropmptOptionValues.NO_VALUE));
+		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(TokenPlugOutPropmptOptionValues), typeof(TokenPlugOutOptionDescriptor), new PropertyMetadata(TokenPlugOutPropmptOptionValues.NotSet));
 
 		/// <summary>
-		/// The parameterless constructor allows creation from XAML and keeps NO_VALUE.
+		/// The parameterless constructor allows creation from XAML and keeps NotSet.
 		/// </summary>
 		public TokenPlugOutOptionDescriptor() {
 			this.Description = "Description";
-			this.Value = TokenPlugOutPropmptOptionValues.NO_VALUE;
+			this.Value = TokenPlugOutPropmptOptionValues.NotSet;
 		}
 		public TokenPlugOutOptionDescriptor(string desc, TokenPlugOutPropmptOptionValues value) {
 			this.Description = desc;

@@ -57,8 +57,8 @@ namespace company.cad.virtual_licenses.models
         private static HashSet<int> ValidTokenPlugOutPropmptOptionValues = new HashSet<int>()
         {
             (int)TokenPlugOutPropmptOptionValues.Ask,
-            (int)TokenPlugOutPropmptOptionValues.DontAskDontRelease,
-            (int)TokenPlugOutPropmptOptionValues.DontAskRelease
+            (int)TokenPlugOutPropmptOptionValues.KeepAndClose,
+            (int)TokenPlugOutPropmptOptionValues.ReleaseAndClose
         };
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace company.cad.virtual_licenses.models
         private void InitializeTokenPlugOutPromptOptions()
         {
             this.AddTokenPlugOutPromptOption((string)new ResourceString(9054, "Ask"), TokenPlugOutPropmptOptionValues.Ask);
-            this.AddTokenPlugOutPromptOption((string)new ResourceString(9055, "Don't Ask, don't release the license"), TokenPlugOutPropmptOptionValues.DontAskDontRelease);
-            this.AddTokenPlugOutPromptOption((string)new ResourceString(9056, "Don't Ask, release license"), TokenPlugOutPropmptOptionValues.DontAskRelease);
+            this.AddTokenPlugOutPromptOption((string)new ResourceString(9055, "Don't Ask, don't release the license"), TokenPlugOutPropmptOptionValues.KeepAndClose);
+            this.AddTokenPlugOutPromptOption((string)new ResourceString(9056, "Don't Ask, release license"), TokenPlugOutPropmptOptionValues.ReleaseAndClose);
         }
 
         private void InitializeOptionsForShouldShowPromptOnStartup()
@@ -247,7 +247,7 @@ namespace company.cad.virtual_licenses.models
             {
                 throw new InvalidOperationException((string)new ResourceString(9062, "Cannot release license. Currently, you are not owning any flexible license!"));
             }
-            else if (VirtualLicenseGUI_DLL.GetPluggedToken(ref tokenGroupInfo) != 0)
+            else if (VirtualLicenseGUI_DLL.GetPluggedToken(out tokenGroupInfo) != 0)
             {
                 throw new InvalidOperationException((string)new ResourceString(9061, "Failed to get the owned license!"));
             }
@@ -307,10 +307,10 @@ namespace company.cad.virtual_licenses.models
                 else
                 {
                     TokensGroupStruct tokenGroupInfo = new TokensGroupStruct();
-                    GetPluggedTokenResultCodes result = (GetPluggedTokenResultCodes)VirtualLicenseGUI_DLL.GetPluggedToken(ref tokenGroupInfo);
+                    GetPluggedTokenResultCodes result = (GetPluggedTokenResultCodes)VirtualLicenseGUI_DLL.GetPluggedToken(out tokenGroupInfo);
                     switch (result)
                     {
-                        case GetPluggedTokenResultCodes.Success:
+                        case GetPluggedTokenResultCodes.gptOk:
                         {
                             this.LicenseStatus = VirtualLicenseStatus.Plugged;
 
@@ -324,7 +324,7 @@ namespace company.cad.virtual_licenses.models
                         // The held license was taken by another user, so the local plugged token
                         // is released. The user is told either way, and LicenseColor is not
                         // updated.
-                        case GetPluggedTokenResultCodes.LicenseForcedReleasedError:
+                        case GetPluggedTokenResultCodes.gptLicenseNotAvailable:
                         {
                             string caption = (string)new ResourceString(9089, "License not available");
 
@@ -347,7 +347,7 @@ namespace company.cad.virtual_licenses.models
                             return;
                         }
 
-                        // Every result code other than Success and LicenseForcedReleasedError is
+                        // Every result code other than gptOk and gptLicenseNotAvailable is
                         // treated as holding no license.
                         default:
                         {
@@ -479,7 +479,7 @@ namespace company.cad.virtual_licenses.models
         {
             switch ((ReleaseTokenResultCodes)resultCode)
             {
-                case ReleaseTokenResultCodes.Success:
+                case ReleaseTokenResultCodes.rtOk:
                 return;
 
                 case ReleaseTokenResultCodes.SystemError:
