@@ -54,15 +54,13 @@ namespace Teigha.DatabaseServices
         public object Value { get; }
     }
 
-    public class ResultBuffer : IDisposable, IEnumerable
+    public class ResultBuffer
     {
-        private readonly List<TypedValue> _values = new List<TypedValue>();
+        private readonly TypedValue[] _values;
 
-        public ResultBuffer(params TypedValue[] values) { _values.AddRange(values); }
+        public ResultBuffer(params TypedValue[] values) { _values = values; }
 
-        public TypedValue[] AsArray() => _values.ToArray();
-        public IEnumerator GetEnumerator() => _values.GetEnumerator();
-        public void Dispose() { }
+        public TypedValue[] AsArray() => (TypedValue[])_values.Clone();
     }
 
     public class Database
@@ -72,7 +70,7 @@ namespace Teigha.DatabaseServices
 
         public Database()
         {
-            TransactionManager = new TransactionManager(this);
+            TransactionManager = new TransactionManager();
             BlockTableId = Register(new BlockTable(), ObjectId.Null);
             LayerTableId = Register(new LayerTable(), ObjectId.Null);
             TextStyleTableId = Register(new TextStyleTable(), ObjectId.Null);
@@ -111,8 +109,7 @@ namespace Teigha.DatabaseServices
 
     public class TransactionManager
     {
-        private readonly Database _database;
-        internal TransactionManager(Database database) { _database = database; }
+        internal TransactionManager() { }
         public Transaction StartTransaction() => new Transaction();
     }
 

@@ -206,8 +206,6 @@ namespace LanlaZa.EditorInput
 
         public void WriteMessage(string message) => Output.Write(message);
 
-        public void WriteMessage(string format, params object[] args) => Output.Write(string.Format(format, args));
-
         /// <summary>Prints the prompt and reads its answer; null is Esc (or no more input).</summary>
         private string Ask(string prompt)
         {

@@ -15,9 +15,7 @@ namespace LanlaZa.Windows
 
     public enum DockSides
     {
-        None = 0,
-        Left = 0x1000,
-        Right = 0x2000
+        Left = 0x1000
     }
 
     public class PaletteSetBeginCloseEventArgs : EventArgs
