@@ -57,21 +57,8 @@ namespace Teigha.DatabaseServices
 
         public double GetParameterAtPoint(Point3d point)
         {
-            Point3d[] path = Path;
-            double best = double.MaxValue, param = 0;
-            for (int i = 0; i + 1 < path.Length; i++)
-            {
-                Vector3d d = path[i + 1] - path[i];
-                double len2 = d.DotProduct(d);
-                double t = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, (point - path[i]).DotProduct(d) / len2));
-                double dist = (path[i] + d * t).DistanceTo(point);
-                if (dist < best - 1e-12)
-                {
-                    best = dist;
-                    param = (i + t) * ParameterPerSegment;
-                }
-            }
-            return param;
+            Nearest(point, v => v, out int segment, out double t);
+            return (segment + t) * ParameterPerSegment;
         }
 
         public double GetDistanceAtParameter(double param)
@@ -103,23 +90,33 @@ namespace Teigha.DatabaseServices
         public Point3d GetClosestPointTo(Point3d givenPoint, Vector3d direction, bool extend)
         {
             Vector3d n = direction.GetNormal();
-            Func<Vector3d, Vector3d> flat = v => v - n * v.DotProduct(n);
+            Nearest(givenPoint, v => v - n * v.DotProduct(n), out int segment, out double t);
+            return GetPointAtParameter((segment + t) * ParameterPerSegment);
+        }
+
+        /// <summary>
+        /// The segment, and the fraction along it, of the curve's point nearest the given point,
+        /// with vectors measured after passing through flat (a projection, or none).
+        /// </summary>
+        private void Nearest(Point3d point, Func<Vector3d, Vector3d> flat, out int segment, out double t)
+        {
             Point3d[] path = Path;
-            Point3d best = path[0];
-            double bestDist = double.MaxValue;
+            double best = double.MaxValue;
+            segment = 0;
+            t = 0;
             for (int i = 0; i + 1 < path.Length; i++)
             {
-                Vector3d a = flat(path[i] - givenPoint), d = flat(path[i + 1] - path[i]);
+                Vector3d a = flat(path[i] - point), d = flat(path[i + 1] - path[i]);
                 double len2 = d.DotProduct(d);
-                double t = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, -a.DotProduct(d) / len2));
-                double dist = (a + d * t).Length;
-                if (dist < bestDist - 1e-12)
+                double f = len2 == 0 ? 0 : Math.Max(0, Math.Min(1, -a.DotProduct(d) / len2));
+                double dist = (a + d * f).Length;
+                if (dist < best - 1e-12)
                 {
-                    bestDist = dist;
-                    best = path[i] + (path[i + 1] - path[i]) * t;
+                    best = dist;
+                    segment = i;
+                    t = f;
                 }
             }
-            return best;
         }
 
         public override string ToString() => string.Join(" ", Points.Select(p => p.ToString())) + (Closed ? " closed" : "");
