@@ -18,7 +18,7 @@ namespace CadHost
             var db = Application.DocumentManager.MdiActiveDocument.Database;
             string name = words[0].ToUpperInvariant();
             bool closed = words.Length > 1 && words[1].Equals("CLOSED", StringComparison.OrdinalIgnoreCase);
-            Point3d[] points = words.Skip(closed ? 2 : 1).Where(w => w.Contains(",")).Select(Editor.ParsePoint).ToArray();
+            Point3d[] points = words.Skip(closed ? 2 : 1).Where(w => System.Text.RegularExpressions.Regex.IsMatch(w, @"^[-+.\d]+(,[-+.\d]+){1,2}$")).Select(Editor.ParsePoint).ToArray();
             Entity entity;
             switch (name)
             {
