@@ -226,7 +226,7 @@ namespace LanlaZa.EditorInput
         public PromptSelectionResult SelectImplied()
         {
             ObjectId[] ids = _pickFirst.Where(id => id.Object != null && !id.Object.IsErased).ToArray();
-            return new PromptSelectionResult(ids.Length > 0 ? PromptStatus.OK : PromptStatus.Error, ids.Length > 0 ? new SelectionSet(ids) : null);
+            return Selected(ids);
         }
 
         public PromptSelectionResult GetSelection(SelectionFilter filter) => GetSelection(new PromptSelectionOptions(), filter);
@@ -249,7 +249,7 @@ namespace LanlaZa.EditorInput
                     : line.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(FindEntity).Where(e => e != null);
                 ObjectId[] ids = picked.Where(e => filter == null || filter.Accepts(e)).Select(e => e.ObjectId).Distinct().ToArray();
                 WriteMessage("\n" + ids.Length + " found");
-                return new PromptSelectionResult(ids.Length > 0 ? PromptStatus.OK : PromptStatus.Error, ids.Length > 0 ? new SelectionSet(ids) : null);
+                return Selected(ids);
             }
         }
 
@@ -333,6 +333,10 @@ namespace LanlaZa.EditorInput
             string line = Ask(options.Message + ": ");
             return new PromptFileNameResult(string.IsNullOrEmpty(line) ? PromptStatus.Cancel : PromptStatus.OK, line);
         }
+
+        /// <summary>OK with the set, or Error when nothing was selected.</summary>
+        private static PromptSelectionResult Selected(ObjectId[] ids) =>
+            new PromptSelectionResult(ids.Length > 0 ? PromptStatus.OK : PromptStatus.Error, ids.Length > 0 ? new SelectionSet(ids) : null);
 
         private Entity FindEntity(string handle) =>
             long.TryParse(handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long h)
