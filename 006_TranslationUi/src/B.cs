@@ -459,7 +459,7 @@ internal static System.Windows.Forms.DialogResult ShowDialogForm(object target)=
 /// two threads calling this at the same moment could both pass the check. The 5000 passed to
 /// PersistentCache is kept exactly as written.
 /// </summary>
-internal static void InitializeOnce(object instance){if(!isInitialized){ProgressSink=new PersistentCache(GetHostFolder(),5000);isInitialized=true;((CadExtension)instance).InitializeInstance();}}
+internal static void InitializeOnce(object instance){if(!isInitialized){ProgressSink=new PersistentCache(GetHostFolder(),5000);isInitialized=true;((CadExtension)instance).Initialize();}}
 /// <summary>
 /// The instance argument is ignored; only the shared cache is deleted. If InitializeOnce never ran,
 /// ProgressSink may still be unassigned, and calling Delete on it would then throw.
@@ -469,5 +469,5 @@ internal static void ShutdownSharedInstance(object instance){ProgressSink.Delete
 /// The explicit values 0, 1 and 2 fix the numbers behind each state. Any code that stores or
 /// compares the numbers directly keeps working only if these values stay the same.
 /// </summary>
-private enum ProcessState{Idle=0,Running=1,Finished=2}
+private enum ProcessState{Idle=0,Running=1,Finished=2,Overwrite=3,Skip=4,TranslateBlocks=5}
 }}

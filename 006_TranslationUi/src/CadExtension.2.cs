@@ -771,7 +771,7 @@ namespace TranslationUi
             directoryName = Path.GetDirectoryName(directoryName);
             if (File.Exists(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30())))
             {
-                File.Copy(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30()), Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30()), true);
+                File.Copy(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30()), Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30()), true);
             }
         }
 
@@ -786,7 +786,7 @@ namespace TranslationUi
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             try
             {
-                foreach (string text in File.ReadLines(Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30())))
+                foreach (string text in File.ReadLines(Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30())))
                 {
                     if (!string.IsNullOrWhiteSpace(text))
                     {
@@ -801,7 +801,7 @@ namespace TranslationUi
                 Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
                 this.EnsureConfigFile();
                 dictionary = new Dictionary<string, string>();
-                foreach (string text2 in File.ReadLines(Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30())))
+                foreach (string text2 in File.ReadLines(Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30())))
                 {
                     if (!string.IsNullOrWhiteSpace(text2))
                     {
@@ -849,7 +849,7 @@ namespace TranslationUi
         {
             if (!this.HasMappedValue(key))
             {
-                string text = Path.Combine(this.GetHostFolder(), (string)StringTable.StringAt4646Len30());
+                string text = Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30());
                 using (StreamWriter streamWriter = File.AppendText(text))
                 {
                     streamWriter.WriteLine((string)StringTable.StringAt1308Len2() + this.TargetMappings[key]);

@@ -490,7 +490,7 @@ namespace TranslationUi
             DocumentLock l = mdiActiveDocument.LockDocument();
             try
             {
-                Dictionary<string, string> dictionary = this.GetEntityTranslations(d);
+                Dictionary<string, string> dictionary = this.GetExtensionData(d);
                 foreach (KeyValuePair<string, string> keyValuePair in dictionary)
                 {
                     if (e)

@@ -160,6 +160,10 @@ namespace TranslationUi
             return hostFolder;
         }
 
+        void IExtensionApplication.Initialize() => Interop.InitializeOnce(this);
+
+        void IExtensionApplication.Terminate() => Interop.ShutdownSharedInstance(this);
+
         public int Initialize() {
             string fileLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             fileLocation = Directory.GetParent(fileLocation).ToString();
@@ -189,7 +193,7 @@ namespace TranslationUi
             // profile key find an entry.
             if (string.IsNullOrEmpty(ActiveProfile)) ActiveProfile = StringTable.StringAt24Len4();
             if (!SourceMappings.ContainsKey(ActiveProfile)) AppendMapping(ActiveProfile);
-            List<string> profiles = ListProfiles(false, true);
+            List<string> profiles = ListUsedLanguages(false, true);
             foreach (var profile in profiles) {
                 if (!SourceMappings.ContainsKey(profile)) AppendMapping(profile);
             }
@@ -235,7 +239,7 @@ namespace TranslationUi
                 if (result == GetLocalizedText(21)) ChooseScope();
                 if (result == GetLocalizedText(14)) ManageProfiles(false);
                 if (result == GetLocalizedText(12)) ReportStatus();
-                if (result == GetLocalizedText(19)) ChangePromptLanguage();
+                if (result == GetLocalizedText(19)) ShowUsedLanguages();
                 if (result == GetLocalizedText(17)) ManageProfiles(true);
                 if (result == GetLocalizedText(15)) ManageSettings();
                 if (result == GetLocalizedText(16)) return;
@@ -293,12 +297,12 @@ namespace TranslationUi
                     // Entities whose update returns false have no stored translation for this
                     // profile. They are gathered so the user can be offered a fresh translation
                     // for them.
-                    if (!UpdateEntityTranslation(id, profile, true)) noTemplate.Add(id);
+                    if (!ApplyTranslation(id, profile, true)) noTemplate.Add(id);
                 }
 
                 // The regen happens only when at least one entity was updated.
                 if (noTemplate.Count < idArray.Length) {
-                    RefreshLayers(db, profile);
+                    UpdateDatabaseLanguage(db, profile);
                     ed.Regen();
                 }
 
@@ -316,7 +320,7 @@ namespace TranslationUi
                             TranslateSelection(arrayCopy);
                             ActiveProfile = saveProfile;
                             foreach (ObjectId id in arrayCopy) {
-                                UpdateEntityTranslation(id, profile, false);
+                                ApplyTranslation(id, profile, false);
                             }
                         }
                     }
@@ -447,7 +451,7 @@ namespace TranslationUi
         }
 
         private void ApplyMappingToEntity(ObjectId objId) {
-            Dictionary<string, string> mappings = ReadEntityMappings(objId);
+            Dictionary<string, string> mappings = GetExtensionData(objId);
             if (mappings.Count == 0) {
                 MessageBox.Show(string.Format(GetLocalizedText(23), Environment.NewLine));
             } else {
@@ -477,7 +481,7 @@ namespace TranslationUi
                 // they are the unchanged entries that were read.
                 WriteEntityMappings(objId, mappings);
                 if (!string.IsNullOrEmpty(profile)) {
-                    UpdateEntityTranslation(objId, profile, false);
+                    ApplyTranslation(objId, profile, false);
                 }
             }
         }

@@ -145,6 +145,11 @@ namespace TranslationUi
             }
             return ShowDialog();
         }
+        /// <summary>The registry value name for the remembered answer: the hash of the setting source.</summary>
+        private string BuildSettingName()
+        {
+            return StringHasher.Fnv1aHash(settingSource).ToString("X8");
+        }
         private void ConfirmDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The name is built here as well because ShowDialog can be called directly, without

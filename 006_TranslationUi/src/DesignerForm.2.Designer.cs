@@ -75,6 +75,9 @@ namespace TranslationUi
             internal static void ResumeLayout5(object control, bool performLayout) => ((Control)control).ResumeLayout(performLayout);
             internal static void ResumeLayout6(object control, bool performLayout) => ((Control)control).ResumeLayout(performLayout);
 
+            internal static void bwa(object components) => ((IContainer)components).Dispose();
+            internal static void ccp(object form, bool disposing) => ((DesignerForm)form).Dispose(disposing);
+
             internal static void SetVisibleReleasingFd(object form, bool disposing)
             {
                 if (disposing && ((DesignerForm)form).components != null)

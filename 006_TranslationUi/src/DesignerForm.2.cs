@@ -351,7 +351,7 @@ namespace TranslationUi
             // store call fails, so after an error the grid can differ from the file.
             if (ox == null || ox.Equals(""))
             {
-                string bs = Translator.Translate(psMain, psAlt, "");
+                string bs = TMOD.TModule.doTranslation(psMain, psAlt, "");
                 int gh = InsertItemDetail(ai, psAlt, bs);
                 ap.Cells[w].Value = bs;
                 if (gh != 0)
@@ -380,7 +380,7 @@ namespace TranslationUi
 
                     if (cp)
                     {
-                        string bs = Translator.Translate(psMain, psAlt, "");
+                        string bs = TMOD.TModule.doTranslation(psMain, psAlt, "");
                         int gh = InsertItem(ai, psAlt, bs);
                         ap.Cells[w].Value = bs;
                         if (gh != 0)
@@ -539,7 +539,7 @@ namespace TranslationUi
                 bool duplicateFound = false;
                 bool hasTranslatable = false;
                 bool useTranslatable = false;
-                ids = context.tc(ids);
+                ids = context.FilterEntities(ids);
                 foreach (ObjectId objID in ids)
                 {
                     if (context.IsTranslatable(objID))
@@ -563,11 +563,11 @@ namespace TranslationUi
                     List<string> lt = new List<string>();
                     if (context.IsTranslatable(objID) && useTranslatable)
                     {
-                        lt = context.tb(objID);
+                        lt = context.ReadBlockTexts(objID);
                     }
                     else
                     {
-                        lt = context.ta(objID);
+                        lt = context.ReadEntityTexts(objID);
                     }
                     foreach (string xe in lt)
                     {
@@ -810,7 +810,7 @@ namespace TranslationUi
 
                             foreach (var detail in details)
                             {
-                                string keyText = sourceItems.FirstOrDefault(item => item.Id == detail.id_Key).Content;
+                                string keyText = sourceItems.FirstOrDefault(item => item.Id == detail.id_Sentence).Content;
                                 // Source and target ids differ, so each translation is matched to
                                 // its key by text. Example: source key 3 "Door" may be target key
                                 // 17.
@@ -837,7 +837,7 @@ namespace TranslationUi
                                 {
                                     foreach (var conflict in conflicts)
                                     {
-                                        string key = sourceItems.FirstOrDefault(item => item.Id == conflict.id_Key).Content;
+                                        string key = sourceItems.FirstOrDefault(item => item.Id == conflict.id_Sentence).Content;
                                         int KeyID = targetItems.FirstOrDefault(item => item.Content == key).Id;
                                         InsertItem(conn, KeyID, conflict.id_Language, conflict.Content);
                                     }

@@ -515,6 +515,47 @@ namespace TranslationUi
 
             internal partial class CellAccessors
             {
+                internal static void DisposeEnumerator(object d) => ((IDisposable)d).Dispose();
+                internal static void DisposeEnumeratorB(object d) => ((IDisposable)d).Dispose();
+                internal static object GetBandTag(object d) => ((DataGridViewBand)d).Tag;
+                internal static object GetBandTagB(object d) => ((DataGridViewBand)d).Tag;
+                internal static object GetBandTagC(object d) => ((DataGridViewBand)d).Tag;
+                internal static object GetBandTagD(object d) => ((DataGridViewBand)d).Tag;
+                internal static DataGridViewCell GetCellAt(object d, int e) => ((DataGridViewCellCollection)d)[e];
+                internal static int GetCellColumnIndex(object d) => ((DataGridViewCell)d).ColumnIndex;
+                internal static int GetCellColumnIndexB(object d) => ((DataGridViewCell)d).ColumnIndex;
+                internal static int GetCellColumnIndexC(object d) => ((DataGridViewCell)d).ColumnIndex;
+                internal static int GetCellColumnIndexD(object d) => ((DataGridViewCell)d).ColumnIndex;
+                internal static int GetCellColumnIndexE(object d) => ((DataGridViewCell)d).ColumnIndex;
+                internal static int GetCellColumnIndexF(object d) => ((DataGridViewCell)d).ColumnIndex;
+                internal static int GetCellRowIndex(object d) => ((DataGridViewCell)d).RowIndex;
+                internal static int GetCellRowIndexB(object d) => ((DataGridViewCell)d).RowIndex;
+                internal static int GetCellRowIndexC(object d) => ((DataGridViewCell)d).RowIndex;
+                internal static int GetCellRowIndexD(object d) => ((DataGridViewCell)d).RowIndex;
+                internal static int GetCellRowIndexE(object d) => ((DataGridViewCell)d).RowIndex;
+                internal static int GetCellRowIndexF(object d) => ((DataGridViewCell)d).RowIndex;
+                internal static object GetCellValueOf(object d) => ((DataGridViewCell)d).Value;
+                internal static System.Collections.IEnumerator GetCollectionEnumerator(object d) => ((DataGridViewSelectedCellCollection)d).GetEnumerator();
+                internal static System.Collections.IEnumerator GetCollectionEnumeratorB(object d) => ((DataGridViewSelectedCellCollection)d).GetEnumerator();
+                internal static DataGridViewColumn GetColumnAt(object d, int e) => ((DataGridViewColumnCollection)d)[e];
+                internal static DataGridViewColumn GetColumnAtB(object d, int e) => ((DataGridViewColumnCollection)d)[e];
+                internal static string GetColumnName(object d) => ((DataGridViewColumn)d).Name;
+                internal static string GetColumnNameB(object d) => ((DataGridViewColumn)d).Name;
+                internal static object GetEnumeratorCurrent(object d) => ((System.Collections.IEnumerator)d).Current;
+                internal static object GetEnumeratorCurrentB(object d) => ((System.Collections.IEnumerator)d).Current;
+                internal static DataGridViewColumnCollection GetGridColumnsOf(object d) => ((DataGridView)d).Columns;
+                internal static DataGridViewColumnCollection GetGridColumnsOfB(object d) => ((DataGridView)d).Columns;
+                internal static DataGridViewRow GetRowAt(object d, int e) => ((DataGridViewRowCollection)d)[e];
+                internal static DataGridViewRow GetRowAtB(object d, int e) => ((DataGridViewRowCollection)d)[e];
+                internal static DataGridViewRow GetRowAtC(object d, int e) => ((DataGridViewRowCollection)d)[e];
+                internal static DataGridViewCellCollection GetRowCellsOf(object d) => ((DataGridViewRow)d).Cells;
+                internal static DataGridViewRowCollection GetRowsOfGrid(object d) => ((DataGridView)d).Rows;
+                internal static DataGridViewRowCollection GetRowsOfGridB(object d) => ((DataGridView)d).Rows;
+                internal static DataGridViewRowCollection GetRowsOfGridC(object d) => ((DataGridView)d).Rows;
+                internal static bool MoveNextEnumerator(object d) => ((System.Collections.IEnumerator)d).MoveNext();
+                internal static bool MoveNextEnumeratorB(object d) => ((System.Collections.IEnumerator)d).MoveNext();
+                internal static int ToIntValue(object d) => Convert.ToInt32(d);
+                internal static int ToIntValueB(object d) => Convert.ToInt32(d);
             }
         }
     }

@@ -215,6 +215,19 @@ namespace TranslationUi
 
         }
 
+        /// <summary>The grid redraws often: the form paints through a buffer.</summary>
+        private void ApplyStyle()
+        {
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+        }
+
+        /// <summary>Shrinks the form to the working area of its screen when it is larger.</summary>
+        private void FitToScreen()
+        {
+            Rectangle area = Screen.FromControl(this).WorkingArea;
+            Size = new Size(Math.Min(Width, area.Width), Math.Min(Height, area.Height));
+        }
+
         /// <summary>
         /// DWGPREFIX is the folder of the current drawing, so the database and name file are looked
         /// up next to that drawing rather than in a fixed location.

@@ -21,6 +21,15 @@ namespace TranslationUi
         internal partial class MessageHelper
         {
             internal static int ToInt32(System.IntPtr value) => (int)value;
+
+            /// <summary>Swallows the Escape key and flags it, so the running translation asks to cancel.</summary>
+            internal static bool FilterMessage(KeyDownMessageFilter filter, ref System.Windows.Forms.Message m)
+            {
+                if (m.Msg != WmKeyDown || ToInt32(m.WParam) != (int)Keys.Escape)
+                    return false;
+                filter.SuppressKeys = true;
+                return true;
+            }
         }
     }
 }

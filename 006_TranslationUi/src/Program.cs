@@ -909,6 +909,9 @@ namespace TranslationUi
             /// so a call with e false releases none of them. DisposeContainer is then called in
             /// both cases.
             /// </summary>
+            internal static void DisposeObject(object d) => ((IDisposable)d).Dispose();
+            internal static void DisposeContainer(object d, bool e) => ((TranslationPanel)d).Dispose(e);
+
             internal static void ResumeLayoutAndUpdate(object d, bool e)
             {
                 // components is null when no component needing a container was created, and that

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using IniFiles;
+using LanlaZa.Internal;
 using Teigha.DatabaseServices;
 using Application = LanlaZa.ApplicationServices.Core.Application;
 
@@ -211,7 +212,7 @@ namespace TranslationUi
         private void RefreshSelection(object sender, EventArgs e)
         {
             DisableControls();
-            ObjectId[] ErroObject = this.translationData.qi();
+            ObjectId[] ErroObject = this.translationData.SelectTranslatableEntities();
             if (this.translationData.ApplyToSelection)
             {
                 // An empty result is passed as null, the same as when nothing is returned, so
@@ -354,19 +355,19 @@ namespace TranslationUi
 
         private void OnEditMTextClick(object sender, EventArgs e)
         {
-            this.translationData.rm((string)StringTable.StringAt5192Len10(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MTEXT.ToUpper());
+            this.translationData.ToggleSetting((string)StringTable.StringAt5192Len10(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MTEXT.ToUpper());
             Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
         }
 
         private void OnEditTextClick(object sender, EventArgs e)
         {
-            this.translationData.rm((string)StringTable.StringAt1502Len8(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_TEXT.ToUpper());
+            this.translationData.ToggleSetting((string)StringTable.StringAt1502Len8(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_TEXT.ToUpper());
             Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
         }
 
         private void OnEditMLeaderClick(object sender, EventArgs e)
         {
-            this.translationData.rm((string)StringTable.StringAt10004Len22(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MLEADER.ToUpper());
+            this.translationData.ToggleSetting((string)StringTable.StringAt10004Len22(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MLEADER.ToUpper());
             Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
         }
 
@@ -508,7 +509,7 @@ namespace TranslationUi
 
         private void OnOverlayOff(object sender, EventArgs e)
         {
-            translationData.th(false);
+            translationData.ApplyUntranslatableFlag(false);
             Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
         }
 
@@ -584,7 +585,51 @@ namespace TranslationUi
 
         private void OnOverlayOn(object sender, EventArgs e)
         {
-            translationData.th(true);
+            translationData.ApplyUntranslatableFlag(true);
+        }
+
+        private void OnAutoSaveCheckChanged(object sender, EventArgs e)
+        {
+            translationData.ApplyToSelection = autoSaveCheck.Checked;
+            SaveOption((string)StringTable.StringAt1796Len16(), autoSaveCheck.Checked);
+        }
+
+        private void OnAutoSelectCheckChanged(object sender, EventArgs e)
+        {
+            translationData.KeepOriginals = autoSelectCheck.Checked;
+            SaveOption((string)StringTable.StringAt5468Len26(), autoSelectCheck.Checked);
+        }
+
+        private void OnMarkCheckChanged(object sender, EventArgs e)
+        {
+            translationData.ReplaceEntities = markCheck.Checked;
+            SaveOption((string)StringTable.StringAt5236Len36(), markCheck.Checked);
+        }
+
+        /// <summary>Writes an option to the settings file that Initialize reads it from.</summary>
+        private void SaveOption(string key, bool value)
+        {
+            IniFile ini = new IniFile(cachedFilePath + (string)StringTable.StringAt13642Len30());
+            ini.WriteString(key, value.ToString(), (string)StringTable.StringAt802Len20());
+        }
+
+        /// <summary>The close and help buttons share the footer's width.</summary>
+        private void ArrangeControls()
+        {
+            this.closeButton.Width = this.footerPanel.ClientSize.Width / 2;
+            this.helpButton.Width = this.footerPanel.ClientSize.Width - this.closeButton.Width;
+        }
+
+        private void RefreshOnIdle()
+        {
+            ArrangeControls();
+        }
+
+        /// <summary>Widens the target language list so that its longest name shows whole.</summary>
+        private void yd()
+        {
+            foreach (object item in this.layerComboBox.Items)
+                this.layerComboBox.DropDownWidth = Math.Max(this.layerComboBox.DropDownWidth, TextRenderer.MeasureText(item.ToString(), this.layerComboBox.Font).Width);
         }
 
         /// <summary>
@@ -672,7 +717,7 @@ namespace TranslationUi
         {
             // Each key returned must exist in TargetMappings, because the indexer throws on a
             // missing key.
-            List<string> ErrorObjectRetval = this.translationData.tw(false, true);
+            List<string> ErrorObjectRetval = this.translationData.ListUsedLanguages(false, true);
 
             foreach (string retval in ErrorObjectRetval)
             {

@@ -70,6 +70,17 @@ namespace TranslationUi
         {
             public GroupBox Frame;
             public Color FrameColor;
+
+            /// <summary>Draws the frame in its colour, broken behind the caption.</summary>
+            internal void OnPaint(object sender, PaintEventArgs e)
+            {
+                Size caption = TextRenderer.MeasureText(Frame.Text, Frame.Font);
+                using (Pen pen = new Pen(FrameColor))
+                    e.Graphics.DrawRectangle(pen, 0, caption.Height / 2, Frame.Width - 1, Frame.Height - caption.Height / 2 - 1);
+                using (SolidBrush back = new SolidBrush(Frame.BackColor))
+                    e.Graphics.FillRectangle(back, 6, 0, caption.Width, caption.Height);
+                TextRenderer.DrawText(e.Graphics, Frame.Text, Frame.Font, new Point(6, 0), Frame.ForeColor);
+            }
         }
 
         private sealed class TabPainter
@@ -78,6 +89,17 @@ namespace TranslationUi
             public Color BackgroundColor;
             public Color SelectedColor;
             public Color BorderColor;
+
+            /// <summary>Fills the tab, in the selected colour when it is the selected one, and frames it.</summary>
+            internal void OnDrawItem(object sender, DrawItemEventArgs e)
+            {
+                Rectangle bounds = Tabs.GetTabRect(e.Index);
+                using (SolidBrush fill = new SolidBrush(e.Index == Tabs.SelectedIndex ? SelectedColor : BackgroundColor))
+                    e.Graphics.FillRectangle(fill, bounds);
+                using (Pen pen = new Pen(BorderColor))
+                    e.Graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                TextRenderer.DrawText(e.Graphics, Tabs.TabPages[e.Index].Text, Tabs.Font, bounds, Tabs.ForeColor);
+            }
         }
     }
 }

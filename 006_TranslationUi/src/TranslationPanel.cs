@@ -155,7 +155,7 @@ namespace TranslationUi
             cachedFilePath = (string)LanlaZa.ApplicationServices.Core.Application.GetSystemVariable(StringTable.StringAt5080Len36());
             colorComboBox.Items.Add(StringTable.StringAt862Len8());
             layerComboBox.Items.Add(StringTable.StringAt2642Len16());
-            List<string> d = translationData.GetTargetKeys(false, true);
+            List<string> d = translationData.ListUsedLanguages(false, true);
             try
             {
                 // The file is read from the folder held in the host system variable, so the lookup

@@ -1,5 +1,5 @@
 // Stand-in for the CAD program's .NET API (LanlaZa.ApplicationServices): the application, its
-// documents, system variables and the resource strings. There is no resource DLL here: every
+// documents and their command line, system variables and the resource strings. There is no resource DLL here: every
 // string is the default.
 using System;
 using System.Collections.Generic;
@@ -17,6 +17,32 @@ namespace LanlaZa.ApplicationServices
 
         public Database Database { get; }
         public LanlaZa.EditorInput.Editor Editor { get; }
+
+        /// <summary>Runs one line of the command line; the host sets it.</summary>
+        public static Action<string> CommandLine { get; set; }
+
+        public DocumentLock LockDocument() => new DocumentLock();
+
+        /// <summary>Runs the command string as if typed (here at once, not when the program is idle).</summary>
+        public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand) =>
+            CommandLine?.Invoke(command.Trim());
+    }
+
+    public class DocumentLock : IDisposable
+    {
+        internal DocumentLock() { }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public static class Application
+    {
+        /// <summary>The program's help viewer: not had here, so nothing opens.</summary>
+        public static void InvokeHelp(string helpFile, string topic)
+        {
+        }
     }
 
     public class DocumentCollectionEventArgs : EventArgs

@@ -1,6 +1,6 @@
 // Stand-in for the CAD program's .NET API (Teigha.DatabaseServices): a drawing database of
-// objects by handle, with transactions that commit or, when disposed uncommitted, undo what they
-// added and changed.
+// objects by handle, with their extended data and the drawing's custom properties, and with
+// transactions that commit or, when disposed uncommitted, undo what they added and changed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,13 +54,37 @@ namespace Teigha.DatabaseServices
         public object Value { get; }
     }
 
-    public class ResultBuffer
+    public class ResultBuffer : IDisposable
     {
-        private readonly TypedValue[] _values;
+        private readonly List<TypedValue> _values;
 
-        public ResultBuffer(params TypedValue[] values) { _values = values; }
+        public ResultBuffer(params TypedValue[] values) { _values = new List<TypedValue>(values); }
 
-        public TypedValue[] AsArray() => (TypedValue[])_values.Clone();
+        public void Add(TypedValue value) => _values.Add(value);
+        public TypedValue[] AsArray() => _values.ToArray();
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public static class HostApplicationServices
+    {
+        public static Database WorkingDatabase => LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+    }
+
+    /// <summary>The drawing properties; only the custom ones are kept.</summary>
+    public class DatabaseSummaryInfo
+    {
+        internal DatabaseSummaryInfo(IDictionary customProperties) { CustomProperties = customProperties; }
+        internal IDictionary CustomProperties { get; }
+    }
+
+    public class DatabaseSummaryInfoBuilder
+    {
+        public DatabaseSummaryInfoBuilder(DatabaseSummaryInfo info) { CustomPropertyTable = new Hashtable(info.CustomProperties); }
+        public IDictionary CustomPropertyTable { get; }
+        public DatabaseSummaryInfo ToDatabaseSummaryInfo() => new DatabaseSummaryInfo(new Hashtable(CustomPropertyTable));
     }
 
     public class Database
@@ -74,6 +98,7 @@ namespace Teigha.DatabaseServices
             BlockTableId = Register(new BlockTable(), ObjectId.Null);
             LayerTableId = Register(new LayerTable(), ObjectId.Null);
             TextStyleTableId = Register(new TextStyleTable(), ObjectId.Null);
+            RegAppTableId = Register(new RegAppTable(), ObjectId.Null);
             GroupDictionaryId = Register(new DBDictionary(), ObjectId.Null);
             NamedObjectsDictionaryId = Register(new DBDictionary(), ObjectId.Null);
             BlockTable blocks = (BlockTable)BlockTableId.Object;
@@ -83,9 +108,11 @@ namespace Teigha.DatabaseServices
         }
 
         public TransactionManager TransactionManager { get; }
+        public DatabaseSummaryInfo SummaryInfo { get; set; } = new DatabaseSummaryInfo(new Hashtable());
         public ObjectId BlockTableId { get; }
         public ObjectId LayerTableId { get; }
         public ObjectId TextStyleTableId { get; }
+        public ObjectId RegAppTableId { get; }
         public ObjectId GroupDictionaryId { get; }
         public ObjectId NamedObjectsDictionaryId { get; }
         public ObjectId CurrentSpaceId { get; }
@@ -168,9 +195,10 @@ namespace Teigha.DatabaseServices
     /// A database object. Collections inside objects are replaced, never changed in place, so that
     /// a transaction's copy of an object keeps its earlier contents.
     /// </summary>
-    public abstract class DBObject
+    public abstract class DBObject : Teigha.Runtime.DisposableWrapper
     {
         internal Transaction Transaction;
+        private TypedValue[] _xdata = new TypedValue[0];
         public ObjectId ObjectId { get; internal set; }
         public ObjectId OwnerId { get; internal set; }
         public bool IsErased { get; private set; }
@@ -181,6 +209,46 @@ namespace Teigha.DatabaseServices
         {
             Transaction?.Keep(this);
             IsErased = true;
+        }
+
+        /// <summary>
+        /// The extended data: groups that each begin with an application name (code 1001). Setting
+        /// it replaces the groups of the applications it names; a name alone removes its group.
+        /// </summary>
+        public ResultBuffer XData
+        {
+            get => _xdata.Length == 0 ? null : new ResultBuffer(_xdata);
+            set
+            {
+                Transaction?.Keep(this);
+                TypedValue[] given = value.AsArray();
+                var names = new HashSet<string>(given.Where(v => v.TypeCode == 1001).Select(v => (string)v.Value));
+                _xdata = Groups(_xdata).Where(g => !names.Contains((string)g[0].Value))
+                    .Concat(Groups(given).Where(g => g.Count > 1)).SelectMany(g => g).ToArray();
+            }
+        }
+
+        public ResultBuffer GetXDataForApplication(string appName)
+        {
+            List<TypedValue> group = Groups(_xdata).FirstOrDefault(g => (string)g[0].Value == appName);
+            return group == null ? null : new ResultBuffer(group.ToArray());
+        }
+
+        private static IEnumerable<List<TypedValue>> Groups(IEnumerable<TypedValue> values)
+        {
+            List<TypedValue> group = null;
+            foreach (TypedValue v in values)
+            {
+                if (v.TypeCode == 1001)
+                {
+                    if (group != null)
+                        yield return group;
+                    group = new List<TypedValue>();
+                }
+                group?.Add(v);
+            }
+            if (group != null)
+                yield return group;
         }
 
         internal DBObject Copy() => (DBObject)MemberwiseClone();
@@ -249,6 +317,15 @@ namespace Teigha.DatabaseServices
     {
         public string FileName { get; set; }
         public double TextSize { get; set; }
+    }
+
+    /// <summary>The names of the applications that may attach extended data.</summary>
+    public class RegAppTable : SymbolTable
+    {
+    }
+
+    public class RegAppTableRecord : SymbolTableRecord
+    {
     }
 
     public class DBDictionary : DBObject, IEnumerable<KeyValuePair<string, ObjectId>>

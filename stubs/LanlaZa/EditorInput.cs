@@ -53,6 +53,11 @@ namespace LanlaZa.EditorInput
         public Point3d PickedPoint { get; }
     }
 
+    public class PromptNestedEntityResult : PromptEntityResult
+    {
+        internal PromptNestedEntityResult(PromptStatus status, ObjectId id, Point3d picked) : base(status, id, picked) { }
+    }
+
     public class PromptFileNameResult : PromptResult
     {
         internal PromptFileNameResult(PromptStatus status, string path) : base(status, path) { }
@@ -83,6 +88,7 @@ namespace LanlaZa.EditorInput
         public int Count => _items.Length;
         public SelectedObject this[int index] => _items[index];
         public ObjectId[] GetObjectIds() => _items.Select(s => s.ObjectId).ToArray();
+        public static SelectionSet FromObjectIds(ObjectId[] ids) => new SelectionSet(ids);
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -127,6 +133,24 @@ namespace LanlaZa.EditorInput
     public class PromptKeywordOptions : PromptOptions
     {
         public PromptKeywordOptions(string message) : base(message) { }
+
+        /// <summary>The message lists the keywords in brackets; the global names are separated by spaces.</summary>
+        public PromptKeywordOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords)
+        {
+            foreach (string keyword in globalKeywords.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                Keywords.Add(keyword);
+        }
+    }
+
+    public class PromptStringOptions : PromptOptions
+    {
+        public PromptStringOptions(string message) : base(message) { }
+        public string DefaultValue { get; set; }
+    }
+
+    public class PromptNestedEntityOptions : PromptOptions
+    {
+        public PromptNestedEntityOptions(string message) : base(message) { }
     }
 
     public class PromptDoubleOptions : PromptOptions
@@ -174,6 +198,8 @@ namespace LanlaZa.EditorInput
     {
         public PromptSelectionOptions() : base("\nSelect objects: ") { }
         public string MessageForAdding { get => Message; set => Message = value; }
+        public bool SingleOnly { get; set; }
+        public bool SinglePickInSpace { get; set; }
         public event SelectionTextInputEventHandler KeywordInput;
         internal void OnKeywordInput(string keyword) => KeywordInput?.Invoke(this, new SelectionTextInputEventArgs(keyword));
     }
@@ -207,7 +233,7 @@ namespace LanlaZa.EditorInput
         public void WriteMessage(string message) => Output.Write(message);
 
         /// <summary>Prints the prompt and reads its answer; null is Esc (or no more input).</summary>
-        private string Ask(string prompt)
+        internal static string Ask(string prompt)
         {
             Output.Write(prompt);
             string line = Input.ReadLine();
@@ -222,6 +248,20 @@ namespace LanlaZa.EditorInput
         public void MoveCursor(Point3d point) => PointMonitor?.Invoke(this, new PointMonitorEventArgs(point));
 
         public void SetImpliedSelection(ObjectId[] ids) => _pickFirst = ids ?? new ObjectId[0];
+        public void SetImpliedSelection(SelectionSet set) => SetImpliedSelection(set?.GetObjectIds());
+        public void AddImpliedSelection(ObjectId[] ids) => _pickFirst = _pickFirst.Union(ids).ToArray();
+        public void RemoveImpliedSelection(ObjectId[] ids) => _pickFirst = _pickFirst.Except(ids).ToArray();
+
+        public PromptSelectionResult SelectAll(SelectionFilter filter) =>
+            Selected(AllEntities().Where(e => filter == null || filter.Accepts(e)).Select(e => e.ObjectId).ToArray());
+
+        /// <summary>Runs a command with its answers; a selection set is given by its handles.</summary>
+        public void Command(params object[] args) =>
+            Document.CommandLine?.Invoke(string.Join(" ", args.Select(a => a is SelectionSet set ? string.Join(" ", set.GetObjectIds()) : a)).Trim());
+
+        public void Regen()
+        {
+        }
 
         public PromptSelectionResult SelectImplied()
         {
@@ -251,6 +291,20 @@ namespace LanlaZa.EditorInput
                 WriteMessage("\n" + ids.Length + " found");
                 return Selected(ids);
             }
+        }
+
+        public PromptNestedEntityResult GetNestedEntity(PromptNestedEntityOptions options)
+        {
+            PromptEntityResult picked = GetEntity(new PromptEntityOptions(options.Message));
+            return new PromptNestedEntityResult(picked.Status, picked.ObjectId, picked.PickedPoint);
+        }
+
+        public PromptResult GetString(PromptStringOptions options)
+        {
+            string line = Ask(options.Message + (options.DefaultValue != null ? " <" + options.DefaultValue + ">: " : ""));
+            if (line == null)
+                return new PromptResult(PromptStatus.Cancel);
+            return new PromptResult(PromptStatus.OK, line.Length == 0 && options.DefaultValue != null ? options.DefaultValue : line);
         }
 
         public PromptEntityResult GetEntity(PromptEntityOptions options)

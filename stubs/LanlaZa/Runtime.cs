@@ -1,5 +1,5 @@
 // Stand-in for the CAD program's .NET API (Teigha.Runtime): the command and LISP registration
-// attributes the plug-ins use; the example host (examples/CadHost) reads them.
+// attributes the plug-ins use (the example host, examples/CadHost, reads them), wrappers and classes.
 using System;
 
 namespace Teigha.Runtime
@@ -33,6 +33,21 @@ namespace Teigha.Runtime
     {
         public LispFunctionAttribute(string globalName) { GlobalName = globalName; }
         public string GlobalName { get; }
+    }
+
+    /// <summary>The base of the API's objects that wrap the program's own.</summary>
+    public class DisposableWrapper : IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+
+    /// <summary>A runtime class: the entity type name.</summary>
+    public class RXClass
+    {
+        internal RXClass(string dxfName) { DxfName = dxfName; }
+        public string DxfName { get; }
     }
 
     public interface IExtensionApplication

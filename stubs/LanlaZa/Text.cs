@@ -1,6 +1,9 @@
-// Stand-in for the CAD program's .NET API (Teigha.DatabaseServices): texts and block references.
+// Stand-in for the CAD program's .NET API (Teigha.DatabaseServices): texts, block references and
+// the other entities that hold text (leaders, dimensions, tolerances, tables).
 // A TEXT justified other than left/baseline is placed by its alignment point, as in the CAD
 // program; its position then follows the alignment point.
+using System.Collections;
+using System.Collections.Generic;
 using Teigha.Geometry;
 
 namespace Teigha.DatabaseServices
@@ -77,6 +80,12 @@ namespace Teigha.DatabaseServices
             $"\"{TextString}\" at {Position} height {Height:0.####} rotation {Rotation:0.####} justify {Justify}";
     }
 
+    /// <summary>The value of a block attribute, named by its tag.</summary>
+    public class AttributeReference : DBText
+    {
+        public string Tag { get; set; } = "";
+    }
+
     public class MText : Entity
     {
         public string Contents { get; set; } = "";
@@ -101,8 +110,73 @@ namespace Teigha.DatabaseServices
 
         public Point3d Position { get; set; }
         public ObjectId BlockTableRecord { get; }
+        public AttributeCollection AttributeCollection { get; } = new AttributeCollection();
         public string Name => ((BlockTableRecord)BlockTableRecord.Object).Name;
         public override string DxfName => "INSERT";
         public override string ToString() => $"block {Name} at {Position}";
+    }
+
+    /// <summary>The attributes of a block reference, by id.</summary>
+    public class AttributeCollection : IEnumerable
+    {
+        private readonly List<ObjectId> _ids = new List<ObjectId>();
+        public IEnumerator GetEnumerator() => _ids.GetEnumerator();
+    }
+
+    public class MLeader : Entity
+    {
+        public MText MText { get; set; } = new MText();
+    }
+
+    public class Dimension : Entity
+    {
+        public string DimensionText { get; set; } = "";
+    }
+
+    public class FeatureControlFrame : Entity
+    {
+        public string Text { get; set; } = "";
+    }
+
+    public enum TableCellType
+    {
+    }
+
+    public enum CellContentTypes
+    {
+    }
+
+    public class CellContent
+    {
+        public string TextString { get; set; } = "";
+    }
+
+    public class CellContentsCollection
+    {
+        private readonly List<CellContent> _contents = new List<CellContent> { new CellContent() };
+        internal int Count => _contents.Count;
+        public CellContent this[int index] => _contents[index];
+    }
+
+    public class Cell
+    {
+        public CellContentsCollection Contents { get; } = new CellContentsCollection();
+    }
+
+    public class CellRange
+    {
+        internal CellRange(Cell[,] cells) { Cells = cells; }
+        internal Cell[,] Cells { get; }
+    }
+
+    /// <summary>A table: a grid of cells, each with its contents.</summary>
+    public class Table : Entity
+    {
+        private readonly Cell[,] _cells = new Cell[0, 0];
+        public CellRange Cells => new CellRange(_cells);
+        public bool IsContentEditable(int row, int column) => _cells[row, column] != null;
+        public TableCellType CellType(int row, int column) => default(TableCellType);
+        public int GetNumberOfContents(int row, int column) => _cells[row, column].Contents.Count;
+        public CellContentTypes GetContentTypes(int row, int column, int index) => default(CellContentTypes);
     }
 }

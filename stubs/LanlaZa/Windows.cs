@@ -1,5 +1,6 @@
-// Stand-in for the CAD program's .NET API (LanlaZa.Windows): a palette set is a real WinForms
-// window with one tab per added control; the main window only takes the focus back.
+// Stand-in for the CAD program's .NET API (LanlaZa.Windows, LanlaZa.Internal): a palette set is a
+// real WinForms window with one tab per added control; the main window only takes the focus back;
+// the program's file dialogs ask for the path on the command line.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -108,6 +109,75 @@ namespace LanlaZa.Windows
     {
         public void Focus()
         {
+        }
+    }
+
+    /// <summary>The program's save dialog: the path is asked on the command line; Enter cancels.</summary>
+    public class SaveFileDialog
+    {
+        [Flags]
+        public enum SaveFileDialogFlags
+        {
+            DefaultIsFolder = 8
+        }
+
+        private readonly string _title;
+
+        public SaveFileDialog(string title, string defaultName, string extension, string dialogName, SaveFileDialogFlags flags) { _title = title; }
+
+        public string Filename { get; private set; }
+
+        public DialogResult ShowDialog()
+        {
+            Filename = LanlaZa.EditorInput.Editor.Ask("\n" + _title + ": ");
+            return string.IsNullOrEmpty(Filename) ? DialogResult.Cancel : DialogResult.OK;
+        }
+    }
+
+    /// <summary>The program's open dialog: the path is asked on the command line; Enter cancels.</summary>
+    public class OpenFileDialog
+    {
+        [Flags]
+        public enum OpenFileDialogFlags
+        {
+            DefaultIsFolder = 8
+        }
+
+        private readonly string _title;
+        private string _filename;
+
+        public OpenFileDialog(string title, string defaultName, string extension, string dialogName, OpenFileDialogFlags flags) { _title = title; }
+
+        public string[] GetFilenames() => new[] { _filename };
+
+        public DialogResult ShowDialog()
+        {
+            _filename = LanlaZa.EditorInput.Editor.Ask("\n" + _title + ": ");
+            return string.IsNullOrEmpty(_filename) ? DialogResult.Cancel : DialogResult.OK;
+        }
+    }
+}
+
+namespace LanlaZa.Internal
+{
+    public static class Enviroments
+    {
+        /// <summary>The program's key under the user's registry hive.</summary>
+        public static string UserRegistryProductRootKey => @"Software\LanlaZa";
+    }
+
+    public static class Utils
+    {
+        /// <summary>The host has no status bar: the message is not shown.</summary>
+        public static void StatusBarMessage(string message)
+        {
+        }
+
+        /// <summary>Types the lines on the command line.</summary>
+        public static void SendInputEvents(string[] lines)
+        {
+            foreach (string line in lines)
+                LanlaZa.ApplicationServices.Document.CommandLine?.Invoke(line.Trim());
         }
     }
 }
