@@ -1,6 +1,6 @@
 // Stand-in for the CAD program's .NET API (LanlaZa.ApplicationServices): the application, its
-// documents and their command line, system variables and the resource strings. There is no resource DLL here: every
-// string is the default.
+// documents and their command line, system variables and the resource strings. There is no
+// resource DLL here: every string is the default.
 using System;
 using System.Collections.Generic;
 using Teigha.DatabaseServices;

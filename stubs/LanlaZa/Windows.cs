@@ -112,8 +112,23 @@ namespace LanlaZa.Windows
         }
     }
 
-    /// <summary>The program's save dialog: the path is asked on the command line; Enter cancels.</summary>
-    public class SaveFileDialog
+    /// <summary>The program's file dialogs: the path is asked on the command line; Enter cancels.</summary>
+    public abstract class FileDialog
+    {
+        private readonly string _title;
+
+        protected FileDialog(string title) { _title = title; }
+
+        protected string Path { get; private set; }
+
+        public DialogResult ShowDialog()
+        {
+            Path = LanlaZa.EditorInput.Editor.Ask("\n" + _title + ": ");
+            return string.IsNullOrEmpty(Path) ? DialogResult.Cancel : DialogResult.OK;
+        }
+    }
+
+    public class SaveFileDialog : FileDialog
     {
         [Flags]
         public enum SaveFileDialogFlags
@@ -121,21 +136,12 @@ namespace LanlaZa.Windows
             DefaultIsFolder = 8
         }
 
-        private readonly string _title;
+        public SaveFileDialog(string title, string defaultName, string extension, string dialogName, SaveFileDialogFlags flags) : base(title) { }
 
-        public SaveFileDialog(string title, string defaultName, string extension, string dialogName, SaveFileDialogFlags flags) { _title = title; }
-
-        public string Filename { get; private set; }
-
-        public DialogResult ShowDialog()
-        {
-            Filename = LanlaZa.EditorInput.Editor.Ask("\n" + _title + ": ");
-            return string.IsNullOrEmpty(Filename) ? DialogResult.Cancel : DialogResult.OK;
-        }
+        public string Filename => Path;
     }
 
-    /// <summary>The program's open dialog: the path is asked on the command line; Enter cancels.</summary>
-    public class OpenFileDialog
+    public class OpenFileDialog : FileDialog
     {
         [Flags]
         public enum OpenFileDialogFlags
@@ -143,18 +149,9 @@ namespace LanlaZa.Windows
             DefaultIsFolder = 8
         }
 
-        private readonly string _title;
-        private string _filename;
+        public OpenFileDialog(string title, string defaultName, string extension, string dialogName, OpenFileDialogFlags flags) : base(title) { }
 
-        public OpenFileDialog(string title, string defaultName, string extension, string dialogName, OpenFileDialogFlags flags) { _title = title; }
-
-        public string[] GetFilenames() => new[] { _filename };
-
-        public DialogResult ShowDialog()
-        {
-            _filename = LanlaZa.EditorInput.Editor.Ask("\n" + _title + ": ");
-            return string.IsNullOrEmpty(_filename) ? DialogResult.Cancel : DialogResult.OK;
-        }
+        public string[] GetFilenames() => new[] { Path };
     }
 }
 
