@@ -241,6 +241,9 @@ namespace LanlaZa.EditorInput
             return line == null || line.Trim().Equals("*CANCEL*", StringComparison.OrdinalIgnoreCase) ? null : line.Trim();
         }
 
+        /// <summary>The current UCS: picked points are given in it.</summary>
+        public Matrix3d CurrentUserCoordinateSystem { get; set; } = Matrix3d.Identity;
+
         /// <summary>Raised when the cursor moves over the drawing.</summary>
         public event PointMonitorEventHandler PointMonitor;
 

@@ -22,6 +22,7 @@ namespace Teigha.Geometry
         public double DistanceTo(Point3d p) => (p - this).Length;
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
+        public Point3d TransformBy(Matrix3d m) => m.Apply(this);
         public override string ToString() => FormattableString.Invariant($"({X:0.####},{Y:0.####},{Z:0.####})");
     }
 
@@ -63,6 +64,22 @@ namespace Teigha.Geometry
         public static Vector3d operator *(Vector3d v, double d) => new Vector3d(v.X * d, v.Y * d, v.Z * d);
         public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+    }
+
+    /// <summary>An affine transform: a 3 x 3 linear part and a translation, row by row.</summary>
+    public struct Matrix3d
+    {
+        private readonly double[] _rows;
+        private Matrix3d(params double[] rows) { _rows = rows; }
+        public static Matrix3d Identity => new Matrix3d(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0);
+        public static Matrix3d Displacement(Vector3d v) => new Matrix3d(1, 0, 0, v.X, 0, 1, 0, v.Y, 0, 0, 1, v.Z);
+
+        internal Point3d Apply(Point3d p)
+        {
+            double[] m = _rows ?? Identity._rows;
+            return new Point3d(m[0] * p.X + m[1] * p.Y + m[2] * p.Z + m[3], m[4] * p.X + m[5] * p.Y + m[6] * p.Z + m[7],
+                m[8] * p.X + m[9] * p.Y + m[10] * p.Z + m[11]);
+        }
     }
 
     public class LineSegment3d

@@ -58,6 +58,13 @@ namespace Program.Tests
             Cad.Run(AddOnCommands.SlopeColoring);
 
             Assert.Equal(150, Cad.Get<Face>(face).Color.ColorIndex);
+
+            // The slope arrows take their colours from the same saved map.
+            Cad.Select(face);
+            Cad.Run(AddOnCommands.SlopeVector);
+            BlockReference arrow = Cad.All<BlockReference>().First();
+            Assert.All(Cad.Get<BlockTableRecord>(arrow.BlockTableRecord).Select(id => (Entity)Cad.Db.Find(id.Handle)),
+                e => Assert.Equal(150, e.Color.ColorIndex));
         }
 
         [Fact]
@@ -134,6 +141,24 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void Slope3DOffersAStepBelowOneUnitForAShortCurve()
+        {
+            var top = new Polyline { Elevation = 10 };
+            top.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
+            top.AddVertexAt(1, new Point2d(10, 0), 0, 0, 0);
+            ObjectId topId = Cad.Add(top);
+            ObjectId bottomId = Cad.Add(new Polyline3d(new[] { P(0, -4), P(10, -4) }, false));
+
+            // The default step is accepted with Enter: 5 % of 10 is 0.5, not a step of 0 that
+            // never ends.
+            string output = null;
+            Assert.True(System.Threading.Tasks.Task.Run(() => output = Cad.Run(AddOnCommands.Slope3D, topId.ToString(), bottomId.ToString(), "", "Yes"))
+                .Wait(TimeSpan.FromSeconds(30)));
+            Assert.Contains("<0.5>", output);
+            Assert.Equal(40, Cad.All<Line>().Count(l => l.Layer == "SlopeLines"));
+        }
+
+        [Fact]
         public void Slope3DRefusesAClosedSpline()
         {
             ObjectId closed = Cad.Add(new Spline(new[] { P(0, 0), P(5, 5), P(10, 0) }, true));
@@ -172,6 +197,22 @@ namespace Program.Tests
             Assert.Equal(justify, placed.Justify);
             Assert.Equal(P(10, y).ToString(), placed.Position.ToString());
             Assert.Equal(Math.PI / 2, placed.Rotation, 6);
+        }
+
+        [Fact]
+        public void TextOrientationTakesThePickInTheCurrentUcs()
+        {
+            ObjectId pline = Corner();
+            ObjectId text = Cad.Add(new DBText { TextString = "T", Position = P(3, 3) });
+            // UCS 22,11 is WCS 2,1, next to the first segment.
+            LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.CurrentUserCoordinateSystem =
+                Matrix3d.Displacement(new Vector3d(-20, -10, 0));
+
+            Cad.Run(AddOnCommands.TextOrientation, text.ToString(), pline + " 22,11", "", "");
+
+            DBText placed = Cad.Get<DBText>(text);
+            Assert.Equal(P(5, 0).ToString(), placed.Position.ToString());
+            Assert.Equal(0, placed.Rotation, 6);
         }
 
         [Fact]

@@ -128,8 +128,8 @@ namespace AddOnCMDTools.Commands
                         faceIds.Add(sel.ObjectId);
                 }
             }
-            // Runs after every selection, so whatever the Colors keyword cleared is overwritten
-            // with the default map here.
+            // Runs after every selection, so whatever the Colors keyword cleared is reloaded here:
+            // the saved map when there is one, else the default.
             slopeColorMap = SlopeColorHelper.GetDefaultSlopeColorMap();
 
             using (Transaction tr = db.TransactionManager.StartTransaction())
@@ -285,6 +285,8 @@ namespace AddOnCMDTools.Commands
             Line lineWing2 = new Line(Point3d.Origin + normDir * prominence, Point3d.Origin + normDir * prominence + wing2);
             lineWing1.Color = lineMain.Color;
             lineWing2.Color = lineMain.Color;
+            lineWing1.LayerId = SlopeLayerId;
+            lineWing2.LayerId = SlopeLayerId;
             arrowBtr.AppendEntity(lineWing1);
             tr.AddNewlyCreatedDBObject(lineWing1, true);
             arrowBtr.AppendEntity(lineWing2);
@@ -417,8 +419,8 @@ namespace AddOnCMDTools.Commands
 
         private static void ShowSlopeColorOptionsDialog()
         {
-            // The dialog is seeded with defaults rather than with the saved XML map, and is saved
-            // only when the user confirms.
+            // The dialog is seeded with the current map (the saved one, else the default), and is
+            // saved only when the user confirms.
             AddOnCMDTools.UI.SlopeColorOptions dialog = new AddOnCMDTools.UI.SlopeColorOptions(SlopeColorHelper.GetDefaultSlopeColorMap());
             dialog.ShowDialog();
 

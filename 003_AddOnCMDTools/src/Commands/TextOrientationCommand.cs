@@ -78,9 +78,9 @@ internal class TextOrientationCommand
             return;
 
         ObjectId polylineId = perClosedPolyline.ObjectId;
-        // The picked point is in UCS and is compared directly with the polyline's WCS vertices in
-        // GetClosestSegmentIndex.
-        Point3d pickPt = perClosedPolyline.PickedPoint;
+        // The picked point is in UCS; it is taken to WCS to be compared with the polyline's
+        // vertices in GetClosestSegmentIndex.
+        Point3d pickPt = perClosedPolyline.PickedPoint.TransformBy(ed.CurrentUserCoordinateSystem);
 
         PromptKeywordOptions pko = new PromptKeywordOptions("\n" + LoadResourcesHelper.GetDllString("Text position relative to segment/arc [Start/Center/End] <Center>: ", IDS_ALIGN_OPTIONS));
         pko.AllowNone = true;
@@ -94,7 +94,10 @@ internal class TextOrientationCommand
         pko.Keywords.Add(kwEnd);
 
         PromptResult pr = ed.GetKeywords(pko);
-        // An empty input, or any non-OK status, defaults to the centre keyword.
+        // Esc ends the command; an empty input, or any other non-OK status, defaults to the
+        // centre keyword.
+        if (pr.Status == PromptStatus.Cancel)
+            return;
         string alignment = (pr.Status == PromptStatus.OK ? pr.StringResult : kwMid);
 
         PromptKeywordOptions pko2 = new PromptKeywordOptions("\n" + LoadResourcesHelper.GetDllString("Select the vertical justification relative to segment/arc [Top/Middle/Bottom] ", IDS_JUSTIFY_OPTIONS));
@@ -109,6 +112,8 @@ internal class TextOrientationCommand
         pko2.Keywords.Add(verticalEnd);
 
         pr = ed.GetKeywords(pko2);
+        if (pr.Status == PromptStatus.Cancel)
+            return;
         string verticalJustify = (pr.Status == PromptStatus.OK ? pr.StringResult : verticalMid);
 
         using (Transaction tr = db.TransactionManager.StartTransaction())

@@ -2160,7 +2160,7 @@ namespace AddOnCMDTools.Properties
         {
             get
             {
-                return ResourceManager.GetString("P3_MEND", resourceCulture);
+                return ResourceManager.GetString("P3_M2ST", resourceCulture);
             }
         }
 
