@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -54,8 +55,8 @@ namespace company.cad.center
     internal static class WindowsApi
     {
         /// <summary>
-        /// These are the pseudo-handle values of the Win32 DPI_AWARENESS_CONTEXT constants, passed
-        /// by value as int.
+        /// These are the pseudo-handle values of the Win32 DPI_AWARENESS_CONTEXT constants; they
+        /// are passed as a pointer-sized handle, sign-extended from int.
         /// </summary>
         public const int DPI_AWARENESS_CONTEXT_UNAWARE = -1;
         public const int DPI_AWARENESS_CONTEXT_SYSTEM_AWARE = -2;
@@ -68,6 +69,6 @@ namespace company.cad.center
         /// process.
         /// </summary>
         [DllImport("user32.dll")]
-        public static extern bool SetProcessDpiAwarenessContext(int value);
+        public static extern bool SetProcessDpiAwarenessContext(IntPtr value);
     }
 }

@@ -269,7 +269,7 @@ namespace company.cad.center {
             {
                 sb.Append("\\Profiles");
                 string ProfilesPath = sb.ToString();
-                RegistryKey? ProfilesKey = Registry.CurrentUser.OpenSubKey(ProfilesPath);
+                using RegistryKey? ProfilesKey = Registry.CurrentUser.OpenSubKey(ProfilesPath);
                 if (ProfilesKey != null)
                 {
                     // The unnamed default value of Profiles names the current profile; Default1 is
@@ -277,7 +277,7 @@ namespace company.cad.center {
                     string? currProfile = ProfilesKey.GetValue(String.Empty, "Default1") as string;
                     if (currProfile != null)
                     {
-                        RegistryKey? ConfigKey = ProfilesKey.OpenSubKey(currProfile + "\\Config");
+                        using RegistryKey? ConfigKey = ProfilesKey.OpenSubKey(currProfile + "\\Config");
                         if (ConfigKey != null)
                         {
                             // This cast assumes GSDEVICEMODE is a DWORD; a value of any other type
@@ -302,7 +302,7 @@ namespace company.cad.center {
             if (Oem_DLL.GetProductRegistryKey(sb, 1024) == 0)
             {
                 string keyPath = sb.ToString();
-                RegistryKey? CenterKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Profiles", true);
+                using RegistryKey? CenterKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Profiles", true);
                 if (CenterKey != null)
                 {
                     // The unnamed default value of Profiles names the current profile; Default1 is
@@ -310,7 +310,7 @@ namespace company.cad.center {
                     string? currProfile = CenterKey.GetValue(String.Empty, "Default1") as string;
                     if (currProfile != null)
                     {
-                        RegistryKey? ConfigKey = CenterKey.OpenSubKey(currProfile + "\\Config", true);
+                        using RegistryKey? ConfigKey = CenterKey.OpenSubKey(currProfile + "\\Config", true);
                         if (ConfigKey != null)
                         {
                             // The default value makes the cast non-null, so the null check below
@@ -342,7 +342,7 @@ namespace company.cad.center {
             if (Oem_DLL.GetProductRegistryKey(sb, 1024) == 0)
             {
                 string keyPath = sb.ToString();
-                RegistryKey? setupKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Setup", false);
+                using RegistryKey? setupKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Setup", false);
                 if (setupKey != null)
                 {
                     string? value = setupKey.GetValue("AC") as string;
@@ -363,7 +363,7 @@ namespace company.cad.center {
             if (Oem_DLL.GetProductRegistryKey(sb, 1024) == 0)
             {
                 string keyPath = sb.ToString();
-                RegistryKey? setupKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Setup", true);
+                using RegistryKey? setupKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Setup", true);
                 if (setupKey != null)
                 {
                     string? value = setupKey.GetValue("AC") as string;

@@ -15,9 +15,9 @@ namespace company.cad.center.extensions
             if (capacity > 0) {
                 var resource = new StringBuilder(capacity);
                 int result = CenterResources.LoadString(resourceId, resource, (uint)resource.Capacity);
-                // A nonzero result returns the fallback, and only a zero result uses the loaded
-                // text.
-                if (result != 0) {
+                // A zero result (nothing loaded) returns the fallback, and a nonzero character
+                // count uses the loaded text.
+                if (result == 0) {
                     var stringCopy = s.Clone() as string;
                     if (stringCopy == null) {
                         throw new OutOfMemoryException();
