@@ -50,9 +50,8 @@ namespace TranslationUi
                     if (promptSelectionResult.Status != PromptStatus.OK)
                     {
                         editor.WriteMessage(string.Format(GetText(33), Environment.NewLine));
-                        // Every early return must remove the key filter itself. The removal at the
-                        // end of the method sits after the finally block and is not reached on a
-                        // return.
+                        // Every early return removes the key filter itself; the finally block
+                        // removes it again, also when an exception is thrown.
                         System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
                         return;
                     }
@@ -105,9 +104,9 @@ namespace TranslationUi
                         case 2:
                             {
                                 int num;
-                                // A conflict count of exactly 2 skips the question and behaves as
-                                // the answer No, which means Skip.
-                                if (conflictCount != 2)
+                                // The user is asked whenever there are conflicts; the answer No
+                                // means Skip.
+                                if (conflictCount != 0)
                                 {
                                     num = ((MessageBox.Show(string.Format(GetText(184), this.ActiveProfile, Environment.NewLine), (string)StringTable.StringAt802Len20(), MessageBoxButtons.YesNo) == DialogResult.Yes) ? 1 : 0);
                                 }
@@ -305,6 +304,7 @@ namespace TranslationUi
                 {
                     // obj is a DocumentLock (disposable) - dispose it at end.
                     if (obj != null) obj.Dispose();
+                    System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
                 }
 
             // This runs only on the normal path, after the document lock has been released. It

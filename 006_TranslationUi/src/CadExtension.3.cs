@@ -379,6 +379,7 @@ namespace TranslationUi
                     Entity entity = (Entity)transaction.GetObject(d, OpenMode.ForRead);
                     ResultBuffer xDataForApplication = entity.GetXDataForApplication(StringTable.StringAt4590Len8());
                     flag = (xDataForApplication != null);
+                    xDataForApplication?.Dispose();
                     transaction.Commit();
                 }
                 catch (System.Exception e)
@@ -588,6 +589,7 @@ namespace TranslationUi
                 // The form is shown modally, so the command does not return until the form is
                 // closed.
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 

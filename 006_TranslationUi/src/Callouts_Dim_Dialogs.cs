@@ -55,7 +55,7 @@ namespace TranslationUi
             InitializeComponent();
             saveToFile = saveSelection;
             this.Text = CadExtension.pv(0x24);
-            lbAttrib.Text = CadExtension.pv(0x24);
+            lbAttrib.Text = CadExtension.pv(0xa7);
             int intX = TextRenderer.MeasureText(lbAttrib.Text, lbAttrib.Font).Width;
             int intWid = lbAttrib.Location.X * 2 + intX;
             if (intWid > this.Width)

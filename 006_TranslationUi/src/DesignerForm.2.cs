@@ -224,8 +224,9 @@ namespace TranslationUi
                     }
 
                     // Renaming to a text that already exists as another key is refused and the old
-                    // name is restored. Keys therefore stay unique by text.
-                    bool fa = ItemExists(ox.ToString());
+                    // name is restored. Keys therefore stay unique by text; the key's own text is
+                    // no other key.
+                    bool fa = !ox.ToString().Equals(name) && ItemExists(ox.ToString());
                     if (!fa)
                     {
                         int g = UpdateItemOrder(id, ox.ToString());
@@ -321,10 +322,9 @@ namespace TranslationUi
                         return;
                     }
 
+                    // On success the grid removes the row itself once this event returns.
                     int g = ClearItem(Convert.ToInt32(w.Row.Tag));
-                    if (g == 0)
-                        dataGrid.Rows.Remove(w.Row);
-                    else
+                    if (g != 0)
                     {
                         // When the stored delete fails, the grid delete is cancelled too, so the
                         // row doesn't disappear while its data remains.

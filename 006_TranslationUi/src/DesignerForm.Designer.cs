@@ -407,7 +407,7 @@ namespace TranslationUi
                 internal static DataGridViewCellCollection GetRowCellsForKey(DataGridViewRow v) => v.Cells;
                 internal static DataGridViewCell GetCellByName(DataGridViewCellCollection v, string w) => v[w];
                 internal static object GetCellValue(DataGridViewCell v) => v.Value;
-                internal static string ToText(object v) => v.ToString();
+                internal static string ToText(object v) => Convert.ToString(v);
                 internal static DataGridViewColumnCollection GetGridColumns(DataGridView v) => v.Columns;
                 internal static DataGridViewColumn GetColumnByIndex(DataGridViewColumnCollection v, int w) => v[w];
                 internal static string GetColumnName(DataGridViewColumn v) => v.Name;

@@ -774,7 +774,7 @@ namespace TranslationUi
                     using (SQLiteCommand command = new SQLiteCommand(sql, conn))
                     {
                         command.Parameters.AddWithValue("@id", filename);
-                        ret = Convert.ToInt32(command.ExecuteScalar());
+                        ret = command.ExecuteNonQuery();
                     }
 
 
@@ -805,7 +805,7 @@ namespace TranslationUi
                 using (SQLiteCommand command = new SQLiteCommand(sql, conn))
                 {
                     command.Parameters.AddWithValue("@id", filename);
-                    ret = Convert.ToInt32(command.ExecuteScalar());
+                    ret = command.ExecuteNonQuery();
                 }
 
 

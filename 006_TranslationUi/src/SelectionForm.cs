@@ -145,6 +145,7 @@ namespace TranslationUi {
             DesignerForm f = new DesignerForm(this.cadExtension, this.chkIncludeHeader.Checked);
             // The preview is modal, so this dialog waits until it closes.
             f.ShowDialog();
+            f.Dispose();
         }
 
         // Méthodes relatives au dessin de la fenêtre automatiquement généré par l'EDI.

@@ -548,6 +548,7 @@ namespace TranslationUi
                 LoadTranslations();
                 yd();
             }
+            form.Dispose();
         }
 
         private void OnSaveSettingsClick(object sender, EventArgs e)
@@ -570,6 +571,7 @@ namespace TranslationUi
                 LoadTranslations();
                 yd();
             }
+            form.Dispose();
         }
 
         private void OnClearAllClick(object sender, EventArgs e)
@@ -736,6 +738,8 @@ namespace TranslationUi
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && documentHandlers != null)
+                LanlaZa.ApplicationServices.Core.Application.DocumentManager.DocumentBecameCurrent -= documentHandlers.OnDocumentActivated;
             base.Dispose(disposing);
         }
     }

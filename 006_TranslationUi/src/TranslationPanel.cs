@@ -110,6 +110,7 @@ namespace TranslationUi
         private bool isReady = true;
         public Dictionary<string, string> Translations = new Dictionary<string, string>();
         private IContainer components = null;
+        private DocumentEventHandlers documentHandlers;
 
         /// <summary>
         /// Construction order matters: controls must exist before texts, fonts and theme are
@@ -137,10 +138,10 @@ namespace TranslationUi
             SizeChanged += new EventHandler(h.OnIdle);
             LoadOptions();
             LanlaZa.ApplicationServices.DocumentCollection l = LanlaZa.ApplicationServices.Core.Application.DocumentManager;
-            // The subscription is made on the application-wide document manager and is never
-            // removed here, so the handler keeps this panel reachable for as long as the manager
-            // lives.
+            // The subscription is made on the application-wide document manager; Dispose removes
+            // it, so a closed panel is not kept reachable by the manager.
             l.DocumentBecameCurrent += new LanlaZa.ApplicationServices.DocumentCollectionEventHandler(h.OnDocumentActivated);
+            documentHandlers = h;
         }
         public void LoadTranslations()
         {

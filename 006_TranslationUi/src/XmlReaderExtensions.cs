@@ -10,6 +10,10 @@ namespace TranslationUi
         /// </summary>
         public static string ReadElementText(this XmlReader d)
         {
+            // An empty element has no content; the reader stays on it, as it stays before the
+            // end tag of one with content.
+            if (d.IsEmptyElement)
+                return string.Empty;
             ReaderCalls.ReadStart(d);
             // Stops at the end tag or at a child element and leaves the end tag unread.
             return ReaderCalls.ReadContentText(d);
