@@ -24,6 +24,9 @@ public partial class MainWindow : Window
         void ShowShareUIForWindow(IntPtr appWindow);
     }
 
+    // Set by the first share event that ends the share; the later ones find the window closed.
+    private bool _shareEnded;
+
     static readonly Guid _dtm_iid = new Guid(0xa5caee9b, 0x8708, 0x49d1, 0x8d, 0x36, 0x67, 0xd2, 0x5a, 0x8d, 0xa0, 0xc);
 
     public static readonly DependencyProperty FilePathProperty = DependencyProperty.Register("FilePath", typeof(string), typeof(MainWindow), new PropertyMetadata(""));
@@ -125,6 +128,9 @@ public partial class MainWindow : Window
         // Share events can arrive off the UI thread, so DialogResult and Close must be marshalled
         // to the window's dispatcher.
         Dispatcher.Invoke(() => {
+            if (_shareEnded)
+                return;
+            _shareEnded = true;
             // Setting DialogResult ends ShowDialog in OnStartup, which then shuts the app down.
             DialogResult = result;
             Close();
