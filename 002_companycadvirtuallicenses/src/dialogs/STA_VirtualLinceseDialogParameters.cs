@@ -14,8 +14,7 @@ namespace company.cad.virtual_licenses.dialogs
         public string Parameters
         {
             get { return params_; }
-            // Parsing runs before the raw string is stored, so a null value throws from Split and
-            // leaves the previous string and flag unchanged.
+            // Parsing runs before the raw string is stored; a null value parses as no flags.
             set { ParseInplace(value); params_ = value; }
         }
         public bool ForceThreaded { get; set; }
@@ -28,7 +27,7 @@ namespace company.cad.virtual_licenses.dialogs
             // Each assignment starts from defaults, so a flag absent from the new string does not
             // survive from an earlier one.
             this.Reset();
-            foreach (var unparsedParam in s.Split(' '))
+            foreach (var unparsedParam in (s ?? "").Split(' '))
             {
                 if (unparsedParam == "--force-sta")
                 {
