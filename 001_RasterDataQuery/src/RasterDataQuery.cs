@@ -64,7 +64,8 @@ namespace RasterDataQuery
                     }
                     _wasVisible = true;
                 }
-                catch (Exception) { }
+                // A failed setup leaves no half-built palette behind: the next run builds it anew.
+                catch (Exception) { _palette = null; _form = null; }
             }
             else
             {
