@@ -109,14 +109,19 @@ namespace Program.Tests
             Assert.Equal(128, Cad.All<BlockReference>().Count);
         }
 
-        [Fact]
-        public void Slope3DTicksFromUpperToLowerEdgeAndNoErasesThem()
+        /// <summary>The upper edge, a polyline at elevation 10, and 4 to the side the lower, a 3D polyline at 0; both along X.</summary>
+        private static (ObjectId top, ObjectId bottom) SlopeEdges(double length)
         {
             var top = new Polyline { Elevation = 10 };
             top.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
-            top.AddVertexAt(1, new Point2d(25, 0), 0, 0, 0);
-            ObjectId topId = Cad.Add(top);
-            ObjectId bottomId = Cad.Add(new Polyline3d(new[] { P(0, -4), P(25, -4) }, false));
+            top.AddVertexAt(1, new Point2d(length, 0), 0, 0, 0);
+            return (Cad.Add(top), Cad.Add(new Polyline3d(new[] { P(0, -4), P(length, -4) }, false)));
+        }
+
+        [Fact]
+        public void Slope3DTicksFromUpperToLowerEdgeAndNoErasesThem()
+        {
+            (ObjectId topId, ObjectId bottomId) = SlopeEdges(25);
             ObjectId line = Cad.Add(new Line(P(0, 0), P(1, 1)));
 
             // Picked bottom first: the higher curve still becomes the top.
@@ -143,11 +148,7 @@ namespace Program.Tests
         [Fact]
         public void Slope3DOffersAStepBelowOneUnitForAShortCurve()
         {
-            var top = new Polyline { Elevation = 10 };
-            top.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
-            top.AddVertexAt(1, new Point2d(10, 0), 0, 0, 0);
-            ObjectId topId = Cad.Add(top);
-            ObjectId bottomId = Cad.Add(new Polyline3d(new[] { P(0, -4), P(10, -4) }, false));
+            (ObjectId topId, ObjectId bottomId) = SlopeEdges(10);
 
             // The default step is accepted with Enter: 5 % of 10 is 0.5, not a step of 0 that
             // never ends.
