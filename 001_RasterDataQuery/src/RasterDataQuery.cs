@@ -14,7 +14,7 @@ namespace RasterDataQuery
     /// </summary>
     public static class RasterDataQuery
     {
-        private const int ID_Bitmap = 616;
+        private const int ID_TabName = 616;
         private const int ID_Title = 617;
         private static PaletteSet _palette;
         private static RasterDataQueryForm _form;
@@ -33,8 +33,8 @@ namespace RasterDataQuery
                     _palette.MinimumSize = new Size(310, 390);
                     // The form is built on the palette's dispatcher thread so it belongs to the
                     // same UI thread as the palette that hosts it.
-                    _palette.Dispatcher.Invoke((Action)(() => _form = new RasterDataQueryForm()));
-                    _palette.Add(LoadResourcesHelper.GetDllString("Raster Data Query", ID_Bitmap), _form);
+                    _palette.Dispatcher.Invoke(() => _form = new RasterDataQueryForm());
+                    _palette.Add(LoadResourcesHelper.GetDllString("Raster Data Query", ID_TabName), _form);
                     // Two Close handlers are attached; this one stops the form's timer, the later
                     // one stops point monitoring.
                     _palette.Close += delegate { if (_form != null) { _form.stopTimer(); } };
@@ -54,14 +54,7 @@ namespace RasterDataQuery
 
                     // The first run shows the panel only when the active document has a database,
                     // yet _wasVisible is set true either way.
-                    if (Application.DocumentManager.MdiActiveDocument.Database != null)
-                    {
-                        _palette.Visible = true;
-                    }
-                    else
-                    {
-                        _palette.Visible = false;
-                    }
+                    _palette.Visible = Application.DocumentManager.MdiActiveDocument.Database != null;
                     _wasVisible = true;
                 }
                 // A failed setup leaves no half-built palette behind: the next run builds it anew.
@@ -71,7 +64,7 @@ namespace RasterDataQuery
             {
                 // Toggles on the palette's dispatcher; _wasVisible and the point monitor then
                 // follow the new state, so reading Visible must come after the Invoke.
-                _palette.Dispatcher.Invoke((Action)(() => _palette.Visible = !_palette.Visible));
+                _palette.Dispatcher.Invoke(() => _palette.Visible = !_palette.Visible);
                 _wasVisible = _palette.Visible;
                 if (_form != null)
                 {
