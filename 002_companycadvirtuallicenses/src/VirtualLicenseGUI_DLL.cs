@@ -17,7 +17,7 @@ namespace company.cad.virtual_licenses
         /// after the call, before any other interop call overwrites it.
         /// </summary>
         [DllImport("VirtualLicense.dll", EntryPoint = "GetBuckets", SetLastError = true)]
-        public static extern int GetBuckets([Out] out BucketStructList bucketListrPtr);
+        public static extern int GetBuckets([Out] out BucketStructList bucketList);
 
         /// <summary>
         /// Lists filled by GetBuckets own native memory, so each one must be handed back here once
@@ -33,7 +33,7 @@ namespace company.cad.virtual_licenses
         public static extern int GetTokenGroups([In] string bucketKey, [Out] out TokensGroupStructList groupsList);
 
         [DllImport("VirtualLicense.dll", EntryPoint = "DestroyTokenGroupsList")]
-        public static extern int DestroyTokenGroupsList([In, Out] ref TokensGroupStructList bucketList);
+        public static extern int DestroyTokenGroupsList([In, Out] ref TokensGroupStructList groupsList);
 
         [DllImport("VirtualLicense.dll", EntryPoint = "UserSelectVirtualLicense", CharSet = CharSet.Unicode, SetLastError = true)]
         public static extern int UserSelectVirtualLicense([In] string selectedGroupData);

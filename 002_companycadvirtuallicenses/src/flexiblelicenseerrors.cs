@@ -1,5 +1,6 @@
 using company.cad.virtual_licenses.extensions;
 using company.cad.virtual_licenses.models;
+using company.cad.virtual_licenses.localization;
 namespace company.cad.virtual_licenses
 {
     public static class FlexibleLicenseErrors
@@ -14,8 +15,8 @@ namespace company.cad.virtual_licenses
             {
                 // Returning ResourceString as string relies on its conversion to string, which
                 // localizes by id and falls back to the given text.
-                case RemoveStoredBucketResultCodes.rsbInvalidBucketSerialNumber: return new ResourceString(9070, "Invalid serial number");
-                case RemoveStoredBucketResultCodes.rsbFailedRemoveBucket: return new ResourceString(9069, "Failed to remove serial number!");
+                case RemoveStoredBucketResultCodes.rsbInvalidBucketSerialNumber: return new ResourceString(StringResources.IDS_INVALID_SERIAL_NUMBER, "Invalid serial number");
+                case RemoveStoredBucketResultCodes.rsbFailedRemoveBucket: return new ResourceString(StringResources.IDS_FAILED_REMOVE_BUCKET_ERROR_DESCRIPTION, "Failed to remove serial number!");
                 case RemoveStoredBucketResultCodes.rsbOk: return "OK";
                 default:
                     return $"Unknown error ({(int)resultCode})";

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses
 {
@@ -56,12 +57,12 @@ namespace company.cad.virtual_licenses
             if (parsedArgs.ShouldWarnAboutForcedRelease)
             {
                 if (DataContext is LicenseSelectionViewModel viewModel)
-                    viewModel.SetTopError(new ResourceString(9090, "The license you currently hold has been acquired by another user, possibly due to a forced release.\nAs a result, your license was released. You can acquire another license if one is available."));
+                    viewModel.SetTopError(new ResourceString(StringResources.IDS_LICENSE_FORCED_RELEASE_WARNING, "The license you currently hold has been acquired by another user, possibly due to a forced release.\nAs a result, your license was released. You can acquire another license if one is available."));
             }
             else if (parsedArgs.ShouldWarnAboutExpiredLicense)
             {
                 if (DataContext is LicenseSelectionViewModel viewModel)
-                    viewModel.SetTopError(new ResourceString(9103, "The license you currently hold has expired! You can acquire another license if one is available."));
+                    viewModel.SetTopError(new ResourceString(StringResources.IDS_EXPIRED_LICENSE_TOP_ERROR_MESSAGE, "The license you currently hold has expired! You can acquire another license if one is available."));
             }
         }
 
@@ -138,13 +139,13 @@ namespace company.cad.virtual_licenses
         /// </summary>
         private Dictionary<string, int> StringResourceKeys = new Dictionary<string, int>()
         {
-            { "StartProgramStringRes", 9007 },
-            { "ReloadStringRes", 9009 },
-            { "CloseStringRes", 9010 },
-            { "SerialNumbersStringRes", 9011 },
-            { "LicensesStringRes", 9012 },
-            { "WindowTitleStringRes", 9002 },
-            { "PasswordPromptLinkRes", 9099 },
+            { "StartProgramStringRes", StringResources.IDS_TEXT_OF_STAR_PROGRAM_BUTTON },
+            { "ReloadStringRes", StringResources.IDS_RELOAD },
+            { "CloseStringRes", StringResources.IDS_CLOSE },
+            { "SerialNumbersStringRes", StringResources.IDS_BUCKETS_LIST_HEADER },
+            { "LicensesStringRes", StringResources.IDS_LICENSES_LIST_HEADER },
+            { "WindowTitleStringRes", StringResources.IDS_LICENSE_SELECTION_WINDOW_TITLE },
+            { "PasswordPromptLinkRes", StringResources.IDS_TEXT_OF_LINK_TO_PASSWORD_PROMPT },
         };
 
 
@@ -197,7 +198,7 @@ namespace company.cad.virtual_licenses
 
         private void SetupSelectionMode()
         {
-            SetResourceString("StartProgramStringRes", 9008, "Select");
+            SetResourceString("StartProgramStringRes", StringResources.IDS_TEXT_OF_SELECT_LICENSE_BUTTON, "Select");
         }
 
         private void OnClickRemoveBucket(object sender, RoutedEventArgs e)

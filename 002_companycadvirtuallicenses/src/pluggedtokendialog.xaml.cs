@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses
 {
@@ -18,15 +19,15 @@ namespace company.cad.virtual_licenses
         /// </summary>
         private Dictionary<string, int> StringResourceKeys = new Dictionary<string, int>()
         {
-            { "WindowTitleStringRes", 9032 },
-            { "ChangeLicenseStringRes", 9033 },
-            { "CloseProgramStringRes", 9034 },
-            { "LaunchProgramStringRes", 9035 },
-            { "AlwaysLaunchProgramStringRes", 9036 },
-            { "ReleaseAndCloseStringRes", 9037 },
-            { "ReleaseAndCloseTooltipStringRes", 9038 },
-            { "CloseProgramTooltipStringRes", 9039 },
-            { "RememberThisChoiceRes", 9083 },
+            { "WindowTitleStringRes", StringResources.IDS_PLUGGED_TOKEN_WINDOW_TITLE },
+            { "ChangeLicenseStringRes", StringResources.IDS_TEXT_OF_CHANGE_LICENSE_BUTTON },
+            { "CloseProgramStringRes", StringResources.IDS_TEXT_OF_CLOSE_PROGRAM_BUTTON },
+            { "LaunchProgramStringRes", StringResources.IDS_TEXT_OF_LAUNCH_PROGRAM_BUTTON },
+            { "AlwaysLaunchProgramStringRes", StringResources.IDS_TEXT_OF_ALWAYS_LAUNCH_PROGRAM_BUTTON },
+            { "ReleaseAndCloseStringRes", StringResources.IDS_TEXT_OF_RELEASE_AND_CLOSE_PROGRAM_BUTTON },
+            { "ReleaseAndCloseTooltipStringRes", StringResources.IDS_TOOLTIP_OF_RELEASE_AND_CLOSE_PROGRAM_BUTTON },
+            { "CloseProgramTooltipStringRes", StringResources.IDS_TOOLTIP_OF_CLOSE_PROGRAM_BUTTON },
+            { "RememberThisChoiceRes", StringResources.IDS_REMEMBER_THIS_CHOICE },
         };
 
         public PluggedTokenDialog()
@@ -163,8 +164,8 @@ namespace company.cad.virtual_licenses
                 // with Yes; No leaves the dialog open.
                 if (viewModel.ShouldRememberChoice)
                 {
-                    var title = (string)new ResourceString(9034, "Keep License and Exit [PROGRAMNAME]");
-                    var msg = (string)new ResourceString(9087, "By proceeding, this dialog will no longer appear: every time you close [PROGRAMNAME], the license will be kept active on this computer. As a result, you will not be able to transfer the license to a different computer.\nDo you want to continue? Select Yes to confirm or No to cancel.\n\nNOTE: You can change this setting at any time by going to\n[PROGRAMNAME] Center -> Utilities -> Flexible License Manager");
+                    var title = (string)new ResourceString(StringResources.IDS_TEXT_OF_CLOSE_PROGRAM_BUTTON, "Keep License and Exit [PROGRAMNAME]");
+                    var msg = (string)new ResourceString(StringResources.IDS_REMEMBER_KEEP_LICENSE_ON_EXIT_CHOICE_WARNING, "By proceeding, this dialog will no longer appear: every time you close [PROGRAMNAME], the license will be kept active on this computer. As a result, you will not be able to transfer the license to a different computer.\nDo you want to continue? Select Yes to confirm or No to cancel.\n\nNOTE: You can change this setting at any time by going to\n[PROGRAMNAME] Center -> Utilities -> Flexible License Manager");
                     var resp = System.Windows.MessageBox.Show(this,msg, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Exclamation);
                     if (resp == System.Windows.MessageBoxResult.Yes)
                     {
@@ -187,8 +188,8 @@ namespace company.cad.virtual_licenses
                 // every exit, so it needs a Yes.
                 if (viewModel.ShouldRememberChoice)
                 {
-                    var title = (string)new ResourceString(9037, "Release License and Exit [PROGRAMNAME]");
-                    var msg = (string)new ResourceString(9086, "From now on, the license will be released automatically.\nBy proceeding, this dialog will no longer appear: every time you close [PROGRAMNAME], the license will be released automatically. As a result, an active internet connection will be required at each startup to acquire the license.\nDo you want to continue? Select Yes to confirm or No to cancel.\n\nNOTE: You can change this setting at any time by going to\n[PROGRAMNAME] Center -> Utilities -> Flexible License Manager");
+                    var title = (string)new ResourceString(StringResources.IDS_TEXT_OF_RELEASE_AND_CLOSE_PROGRAM_BUTTON, "Release License and Exit [PROGRAMNAME]");
+                    var msg = (string)new ResourceString(StringResources.IDS_REMEMBER_RELEASE_LICENSE_ON_EXIT_CHOICE_WARNING, "From now on, the license will be released automatically.\nBy proceeding, this dialog will no longer appear: every time you close [PROGRAMNAME], the license will be released automatically. As a result, an active internet connection will be required at each startup to acquire the license.\nDo you want to continue? Select Yes to confirm or No to cancel.\n\nNOTE: You can change this setting at any time by going to\n[PROGRAMNAME] Center -> Utilities -> Flexible License Manager");
                     var resp = System.Windows.MessageBox.Show(this, msg, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Exclamation);
                     if (resp == System.Windows.MessageBoxResult.Yes)
                     {
@@ -231,8 +232,8 @@ namespace company.cad.virtual_licenses
         /// </summary>
         private void OnRememberThisChoiceChecked(object sender, RoutedEventArgs e)
         {
-            var title = (string)new ResourceString(9083, "Remember this choice");
-            var msg = (string)new ResourceString(9084, "By enabling this option, this dialog will no longer appear. The action you select will be applied automatically every time you close [PROGRAMNAME].\n\nDo you understand and want to enable this option? Select Yes to confirm or No to cancel.\n\nNOTE: You can change this setting at any time by going to\n[PROGRAMNAME] Center -> Utilities -> Flexible License Manager");
+            var title = (string)new ResourceString(StringResources.IDS_REMEMBER_THIS_CHOICE, "Remember this choice");
+            var msg = (string)new ResourceString(StringResources.IDS_MESSAGE_FOR_REMEMBER_THIS_CHOICE_ON_EXIT, "By enabling this option, this dialog will no longer appear. The action you select will be applied automatically every time you close [PROGRAMNAME].\n\nDo you understand and want to enable this option? Select Yes to confirm or No to cancel.\n\nNOTE: You can change this setting at any time by going to\n[PROGRAMNAME] Center -> Utilities -> Flexible License Manager");
             var resp = System.Windows.MessageBox.Show(this, msg, title, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
             if (resp == System.Windows.MessageBoxResult.No)
             {

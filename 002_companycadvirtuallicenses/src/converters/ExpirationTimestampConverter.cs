@@ -1,4 +1,5 @@
 using System.Globalization;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses.converters
 {
@@ -11,7 +12,7 @@ namespace company.cad.virtual_licenses.converters
         {
             // The prefix is translated once per converter instance, when the instance is
             // constructed.
-            Prefix = localization.LocalizationHelper.TranslateString("Expires on ", 9065);
+            Prefix = LocalizationHelper.TranslateString("Expires on ", StringResources.IDS_PREFIX_OF_EXPIRATION_TIMESTAMP);
         }
         public string Prefix { get; set; }
 

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows;
 using company.cad.virtual_licenses.adapters;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses.models
 {
@@ -35,21 +36,21 @@ namespace company.cad.virtual_licenses.models
                 // displayed as "CL-0x00000000".
                 if (win32Error != 0)
                 {
-                    messageDisplayFormatString = new ResourceString(9029, "Error (CL-0x{0:X8})");
-                    caption = string.Format((string)messageDisplayFormatString, win32Error);
+                    messageDisplayFormatString = new ResourceString(StringResources.IDS_CHANGE_LICENSE_ERROR_MESSAGEBOX_CAPTION_FORMAT, "Error (CL-0x{0:X8})");
+                    caption = string.Format(messageDisplayFormatString, win32Error);
                 }
                 else
                 {
-                    caption = (string)new ResourceString(9030, "Error");
+                    caption = new ResourceString(StringResources.IDS_CHANGE_LICENSE_ERROR_MESSAGEBOX_CAPTION, "Error");
                 }
-                errorMsg = (string)new ResourceString(9031, "Failed to release current license!");
+                errorMsg = new ResourceString(StringResources.IDS_CHANGE_LICENSE_ERROR_MESSAGEBOX_TEXT, "Failed to release current license!");
                 // The handler may run off the UI thread, so the message box and state changes go
                 // through the dispatcher.
-                this.Dispatcher.Invoke(new Action(() => {
+                this.Dispatcher.Invoke(() => {
                     MessageBox.Show(errorMsg, caption, MessageBoxButton.OK, MessageBoxImage.Error);
                     this.AreButtonsEnabled = true;
                     this.ShowGroupsList();
-                }));
+                });
             }
             else
             {

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using company.cad.virtual_licenses.adapters;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses.models
 {
@@ -258,8 +259,8 @@ namespace company.cad.virtual_licenses.models
             // A null selection stops before the buttons are disabled, so the UI stays usable.
             if (selectedGroupData == null)
             {
-                ResourceString title = new ResourceString(9075, "Select License ID");
-                ResourceString generalError = new ResourceString(9076, "Failed to get the selected license ID (missing license ID data)");
+                ResourceString title = new ResourceString(StringResources.IDS_INVALID_TOKENS_GROUP, "Select License ID");
+                ResourceString generalError = new ResourceString(StringResources.IDS_NO_TOKENS_GROUP_DATA_SELECT_LICENSE_ERROR_MESSAGE, "Failed to get the selected license ID (missing license ID data)");
 
                 ShowMessage(generalError, title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
@@ -269,7 +270,7 @@ namespace company.cad.virtual_licenses.models
             // them.
             AreButtonsEnabled = false;
 
-            ResourceString currentOperationMessage = new ResourceString(9013, "Getting license on this computer...");
+            ResourceString currentOperationMessage = new ResourceString(StringResources.IDS_PLUGIN_LICENSE_SELECTION_STATUS_TEXT, "Getting license on this computer...");
             ShowCurrentOperationStatus(currentOperationMessage);
 
             BackgroundWorker worker = new BackgroundWorker();
@@ -346,7 +347,7 @@ namespace company.cad.virtual_licenses.models
                     break;
                 default:
                     {
-                        ResourceString msg = new ResourceString(9014, "Failed to access password protected serial number!\nError code: 0x{0:X8}");
+                        ResourceString msg = new ResourceString(StringResources.IDS_FAILED_ACCESS_PROTECTED_BUCKET_STATUS_FORMAT, "Failed to access password protected serial number!\nError code: 0x{0:X8}");
 
                         // The raw prompt result is shown as eight hex digits. For example, 255
                         // becomes 0x000000FF.
@@ -390,7 +391,7 @@ namespace company.cad.virtual_licenses.models
                         break;
                     default:
                         {
-                            ResourceString msg = new ResourceString(9014, "Failed to access password protected serial number!\nError code: 0x{0:X8}");
+                            ResourceString msg = new ResourceString(StringResources.IDS_FAILED_ACCESS_PROTECTED_BUCKET_STATUS_FORMAT, "Failed to access password protected serial number!\nError code: 0x{0:X8}");
 
                             ShowCurrentOperationStatus(string.Format(msg, result));
                         }
@@ -399,7 +400,7 @@ namespace company.cad.virtual_licenses.models
             }
             else
             {
-                ResourceString msg = new ResourceString(9016, "Select a serial number!");
+                ResourceString msg = new ResourceString(StringResources.IDS_NO_BUCKET_SELECTED, "Select a serial number!");
 
                 ShowCurrentOperationStatus(msg);
             }
@@ -480,35 +481,35 @@ namespace company.cad.virtual_licenses.models
             }
             else
             {
-                ResourceString citation = new ResourceString(9021, "No available licenses from selected serial number");
+                ResourceString citation = new ResourceString(StringResources.IDS_NO_AVAILABLE_LICENSES_LICENSE_SELECTION_STATUS_TEXT, "No available licenses from selected serial number");
 
                 ShowCurrentOperationStatus(citation);
             }
         }
 
-        private void RemoveBucket(BucketModel dummedBucket)
+        private void RemoveBucket(BucketModel bucket)
         {
-            if (dummedBucket.Key != null)
+            if (bucket.Key != null)
             {
-                ResourceString title = new ResourceString(9071, "Remove serial number");
+                ResourceString title = new ResourceString(StringResources.IDS_REMOVE_BUCKET_MESSAGEBOX_CAPTION, "Remove serial number");
                 string question = string.Format(
-                    new ResourceString(9072, "The following serial number will be removed from this computer:\n\n{0}\n\nAre you sure you want to remove it?"),
-                    dummedBucket.Label);
+                    new ResourceString(StringResources.IDS_REMOVE_BUCKET_MESSAGEBOX_PROMPT_TEXTFORMAT, "The following serial number will be removed from this computer:\n\n{0}\n\nAre you sure you want to remove it?"),
+                    bucket.Label);
 
                 MessageBoxResult answer = ShowMessage(question, title, MessageBoxButton.YesNo, MessageBoxImage.Question);
 
                 // Nothing is removed from the list unless the user confirms and the stored data is
                 // deleted first. A failed store removal leaves the UI list unchanged.
-                if (answer == MessageBoxResult.Yes && RemoveStoredBucketData(dummedBucket.Key))
+                if (answer == MessageBoxResult.Yes && RemoveStoredBucketData(bucket.Key))
                 {
                     // The selection moves off the bucket before it leaves the collection. If the
                     // selected bucket is the only one, SelectedBucket keeps pointing at it after
                     // removal.
-                    if (SelectedBucket != null && SelectedBucket.Key != null && dummedBucket.Key == SelectedBucket.Key)
+                    if (SelectedBucket != null && SelectedBucket.Key != null && bucket.Key == SelectedBucket.Key)
                     {
                         if (Buckets.Count > 1)
                         {
-                            int index = Buckets.IndexOf(dummedBucket);
+                            int index = Buckets.IndexOf(bucket);
                             // Runs before the removal, so the index still refers to the removed
                             // bucket's position. Math.Abs(index - 1) picks the previous neighbour,
                             // or the next one when the bucket is first. For example, index 3
@@ -518,13 +519,13 @@ namespace company.cad.virtual_licenses.models
                         }
                     }
 
-                    Buckets.Remove(dummedBucket);
+                    Buckets.Remove(bucket);
                 }
             }
             else
             {
-                ResourceString title = new ResourceString(9070, "Invalid serial number");
-                ResourceString warning = new ResourceString(9077, "Failed to remove serial number (missing serial number's data)!");
+                ResourceString title = new ResourceString(StringResources.IDS_INVALID_SERIAL_NUMBER, "Invalid serial number");
+                ResourceString warning = new ResourceString(StringResources.IDS_NO_BUCKET_DATA_REMOVAL_ERROR_MESSAGE, "Failed to remove serial number (missing serial number's data)!");
 
                 ShowMessage(warning, title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
@@ -540,7 +541,7 @@ namespace company.cad.virtual_licenses.models
                 int win32Error = Marshal.GetLastWin32Error();
 
                 string caption = string.Format(
-                    new ResourceString(9068, "Error (RM-0x{0:X4})"),
+                    new ResourceString(StringResources.IDS_FAILED_REMOVE_BUCKET_ERROR_CAPTIONFORMAT, "Error (RM-0x{0:X4})"),
                     win32Error);
 
                 string errorMsg = FlexibleLicenseErrors.DescribeError(result);
@@ -585,8 +586,8 @@ namespace company.cad.virtual_licenses.models
                 // the user can switch to another one.
                 if (Buckets.Count == 1 && !hasAvailableGroups)
                 {
-                    ResourceString title = new ResourceString(9073, "No Available Licenses");
-                    ResourceString msg = new ResourceString(9074, "There are no available licenses. Release a license from another PC, then click Reload.");
+                    ResourceString title = new ResourceString(StringResources.IDS_NO_AVAILABLE_LICENSES_CAPTION, "No Available Licenses");
+                    ResourceString msg = new ResourceString(StringResources.IDS_NO_AVAILABLE_LICENSES_MESSAGE, "There are no available licenses. Release a license from another PC, then click Reload.");
 
                     ShowMessage(msg, title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
@@ -678,14 +679,14 @@ namespace company.cad.virtual_licenses.models
             // after checking it.
             if (SelectedBucket.Key == null)
             {
-                ResourceString citation = new ResourceString(9018, "Invalid serial number (missing serial number's data)!");
+                ResourceString citation = new ResourceString(StringResources.IDS_INVALID_BUCKET_DATA, "Invalid serial number (missing serial number's data)!");
                 ShowCurrentOperationStatus(citation);
                 return;
             }
 
             AreButtonsEnabled = false;
 
-            ResourceString currentOperationMessage = new ResourceString(9017, "Fetching available licenses...");
+            ResourceString currentOperationMessage = new ResourceString(StringResources.IDS_LOADING_AVAILABLE_LICENSES_LICENSE_SELECTION_STATUS_TEXT, "Fetching available licenses...");
             ShowCurrentOperationStatus(currentOperationMessage);
 
             // The old groups are dropped before fetching, so a failed fetch leaves the bucket with
@@ -718,11 +719,11 @@ namespace company.cad.virtual_licenses.models
 
             AreButtonsEnabled = false;
 
-            ResourceString currentOperationMessage = new ResourceString(9019, "Loading serial numbers...");
+            ResourceString currentOperationMessage = new ResourceString(StringResources.IDS_LOADING_BUCKETS_STATUS_TEXT, "Loading serial numbers...");
             ShowCurrentOperationStatus(currentOperationMessage);
 
             BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += LoadBucketsInBackgrounHandler;
+            worker.DoWork += LoadBucketsInBackgroundHandler;
             worker.RunWorkerCompleted += BucketsLoaded;
             worker.WorkerReportsProgress = false;
             worker.WorkerSupportsCancellation = false;
@@ -732,7 +733,7 @@ namespace company.cad.virtual_licenses.models
 
         protected void ShowBucketPasswordOptions()
         {
-            ResourceString citation = new ResourceString(9015, "The selected serial number is protected by a password");
+            ResourceString citation = new ResourceString(StringResources.IDS_WRONG_BUCKET_PASSWORD_LICENSE_SELECTION_STATUS_TEXT, "The selected serial number is protected by a password");
 
             ShowCurrentOperationStatus(citation);
             BucketPasswordOptionsVisibility = Visibility.Visible;
@@ -858,7 +859,7 @@ namespace company.cad.virtual_licenses.models
                         {
                             postLoadAction = () =>
                             {
-                                ResourceString msg = new ResourceString(9020, "Failed to load serial numbers! Error code: 0x{0:X8}");
+                                ResourceString msg = new ResourceString(StringResources.IDS_FAILED_TO_LOAD_BUCKETS_LICENSE_SELECTION_STATUS_FORMAT, "Failed to load serial numbers! Error code: 0x{0:X8}");
                                 ShowCurrentOperationStatus(string.Format(msg, result.ResultCode));
                                 AreButtonsEnabled = true;
                             };
@@ -871,7 +872,7 @@ namespace company.cad.virtual_licenses.models
             {
                 // Handlers are detached so the disposed worker holds no references back to this
                 // model.
-                worker.DoWork -= LoadBucketsInBackgrounHandler;
+                worker.DoWork -= LoadBucketsInBackgroundHandler;
                 worker.RunWorkerCompleted -= BucketsLoaded;
 
                 worker.Dispose();
@@ -882,7 +883,7 @@ namespace company.cad.virtual_licenses.models
             Dispatcher.Invoke(postLoadAction);
         }
 
-        private void LoadBucketsInBackgrounHandler(object sender, DoWorkEventArgs e)
+        private void LoadBucketsInBackgroundHandler(object sender, DoWorkEventArgs e)
         {
             BucketStructList bucketList;
             // The struct is zeroed so that result.Value is well defined even when GetBuckets fails
@@ -963,7 +964,7 @@ namespace company.cad.virtual_licenses.models
                                     postLoadAction = () =>
                                     {
                                         AreButtonsEnabled = true;
-                                        ShowCurrentOperationStatus(new ResourceString(9021, "No available licenses from selected serial number"));
+                                        ShowCurrentOperationStatus(new ResourceString(StringResources.IDS_NO_AVAILABLE_LICENSES_LICENSE_SELECTION_STATUS_TEXT, "No available licenses from selected serial number"));
 
                                         EnableCacheOfSelectedBucket();
                                     };
@@ -981,7 +982,7 @@ namespace company.cad.virtual_licenses.models
                             {
                                 postLoadAction = () =>
                                 {
-                                    string errorMsg = new ResourceString(9022, "Failed to load license IDs! Error Code: 0x{0:X8}");
+                                    string errorMsg = new ResourceString(StringResources.IDS_FAILED_TO_LOAD_TOKENS_LICENSE_SELECTION_STATUS_FORMAT, "Failed to load license IDs! Error Code: 0x{0:X8}");
                                     ShowCurrentOperationStatus(string.Format(errorMsg, result.ResultCode));
                                     AreButtonsEnabled = true;
                                 };
@@ -1039,9 +1040,9 @@ namespace company.cad.virtual_licenses.models
             // password prompt and a retry, and every other code leads to a generic error box.
             if (lastError == (int)LicenseErrors.erBucketProtected)
             {
-                caption = new ResourceString(9023, "Password required");
+                caption = new ResourceString(StringResources.IDS_WRONG_BUCKET_PASSWORD_MESSAGEBOX_CAPTION, "Password required");
 
-                errorMsg = new ResourceString(9024, 
+                errorMsg = new ResourceString(StringResources.IDS_WRONG_BUCKET_PASSWORD_MESSAGEBOX_TEXT, 
                     "Failed to use the selected license. The license is associated with a serial number that is protected by password!");
                 
                 Dispatcher.Invoke(() =>
@@ -1052,12 +1053,12 @@ namespace company.cad.virtual_licenses.models
             }
             else
             {
-                windowTitle = new ResourceString(9025, "Error (GS-0x{0:X8})");
+                windowTitle = new ResourceString(StringResources.IDS_LICENSE_SELECTION_ERROR_MESSAGEBOX_CAPTION_FORMAT, "Error (GS-0x{0:X8})");
                 // The caption shows the Win32 error in eight hex digits. For example, 5 becomes
                 // "Error (GS-0x00000005)".
                 caption = string.Format(windowTitle, errorCode);
 
-                errorMsg = new ResourceString(9026, "Failed to get the selected license!");
+                errorMsg = new ResourceString(StringResources.IDS_LICENSE_SELECTION_ERROR_MESSAGEBOX_TEXT, "Failed to get the selected license!");
 
                 Dispatcher.Invoke(() =>
                 {
@@ -1119,8 +1120,8 @@ namespace company.cad.virtual_licenses.models
             }
             else
             {
-                ResourceString caption = new ResourceString(9027, "License selection failed");
-                ResourceString errorMsg = new ResourceString(9028, "Failed to use the selected license!\nUnexpected result from background task.");
+                ResourceString caption = new ResourceString(StringResources.IDS_BACKGROUND_TASK_ERROR_MESSAGEBOX_CAPTION, "License selection failed");
+                ResourceString errorMsg = new ResourceString(StringResources.IDS_BACKGROUND_TASK_ERROR_MESSAGEBOX_TEXT, "Failed to use the selected license!\nUnexpected result from background task.");
                 
                 Dispatcher.Invoke(() =>
                 {

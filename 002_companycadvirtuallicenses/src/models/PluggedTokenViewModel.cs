@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows;
 using company.cad.virtual_licenses.adapters;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses.models
 {
@@ -102,7 +103,7 @@ namespace company.cad.virtual_licenses.models
             // Buttons stay disabled until the load completes; on the failure paths nothing shown
             // re-enables them.
             this.AreButtonsEnabled = false;
-            this.StatusText = new ResourceString(9091, "Loading flexible license ...");
+            this.StatusText = new ResourceString(StringResources.IDS_LOADING_PLUGGED_TOKEN, "Loading flexible license ...");
             this.PluggedTokenOptionsVisibility = Visibility.Hidden;
             var worker = new BackgroundWorker()
             {
@@ -116,7 +117,7 @@ namespace company.cad.virtual_licenses.models
         public void ReleaseLicenseInBackground()
         {
             this.AreButtonsEnabled = false;
-            this.StatusText = new ResourceString(9092, "Releasing flexible license ...");
+            this.StatusText = new ResourceString(StringResources.IDS_RELEASING_PLUGGED_TOKEN, "Releasing flexible license ...");
             var worker = new BackgroundWorker()
             {
                 WorkerSupportsCancellation = false,
@@ -253,7 +254,7 @@ namespace company.cad.virtual_licenses.models
                             Dispatcher.Invoke(() =>
                             {
                                 pluggedTokenAdapter.GetTokensGroupModelInplace(this);
-                                this.StatusText = new ResourceString(9093, "You currently hold the following license:");
+                                this.StatusText = new ResourceString(StringResources.IDS_CURRENTLY_PLUGGED_TOKEN, "You currently hold the following license:");
                                 this.AreButtonsEnabled = true;
                                 this.PluggedTokenOptionsVisibility = Visibility.Visible;
                                 this.RemainingOfflineUsageTime = remainingOfflineUsageTime;
@@ -262,25 +263,25 @@ namespace company.cad.virtual_licenses.models
                     }
                     else
                     {
-                        DispatchStatus(new ResourceString(9094, "Missing flexible license data"));
+                        DispatchStatus(new ResourceString(StringResources.IDS_MISSING_PLUGGED_TOKEN_DATA, "Missing flexible license data"));
                     }
                     break;
                 case (GetPluggedTokenResultCodes.gptLicenseNotAvailable):
                 {
                     var message = "";
-                    var caption = new ResourceString(9089, "License not available");
+                    var caption = new ResourceString(StringResources.IDS_LICENSE_NOT_AVAILABLE, "License not available");
                     // Not available, expired and not found all release the token, tell the user,
                     // then close with CLOSE_RETURNVALUE whether or not the release worked.
                     if (VirtualLicenseGUI_DLL.ReleasePluggedToken() == 0)
                     {
-                        message = new ResourceString(9090, "The license you currently hold has been acquired by another user, possibly due to a forced release.\nAs a result, your license was released. You can acquire another license if one is available.");
+                        message = new ResourceString(StringResources.IDS_LICENSE_FORCED_RELEASE_WARNING, "The license you currently hold has been acquired by another user, possibly due to a forced release.\nAs a result, your license was released. You can acquire another license if one is available.");
                     }
                     else
                     {
                         // Read right after the failed native call, before any other call can
                         // overwrite the thread's last error.
                         var lastW32Err = Marshal.GetLastWin32Error();
-                        var last_error = new ResourceString(9064, "Failed to release the license!\nError code: 0x{0:X8}");
+                        var last_error = new ResourceString(StringResources.IDS_FAILED_TO_RELEASE_LICENSE_ERRORFORMAT, "Failed to release the license!\nError code: 0x{0:X8}");
                         message = string.Format(last_error, lastW32Err);
                     }
                     Dispatcher.Invoke(() =>
@@ -293,15 +294,15 @@ namespace company.cad.virtual_licenses.models
                 case (GetPluggedTokenResultCodes.gptLicenseExpired):
                 {
                     var message = "";
-                    var caption = new ResourceString(9104, "License expired");
+                    var caption = new ResourceString(StringResources.IDS_LICENSE_EXPIRED_CAPTION, "License expired");
                     if (VirtualLicenseGUI_DLL.ReleasePluggedToken() == 0)
                     {
-                        message = new ResourceString(9105, "The license you currently hold has expired.\nAs a result, your license was released. You can acquire another license if one is available.");
+                        message = new ResourceString(StringResources.IDS_LICENSE_EXPIRED_MESSAGE, "The license you currently hold has expired.\nAs a result, your license was released. You can acquire another license if one is available.");
                     }
                     else
                     {
                         var lastW32Err = Marshal.GetLastWin32Error();
-                        var last_error = new ResourceString(9064, "Failed to release the license!\nError code: 0x{0:X8}");
+                        var last_error = new ResourceString(StringResources.IDS_FAILED_TO_RELEASE_LICENSE_ERRORFORMAT, "Failed to release the license!\nError code: 0x{0:X8}");
                         message = string.Format(last_error, lastW32Err);
                     }
                     Dispatcher.Invoke(() =>
@@ -314,15 +315,15 @@ namespace company.cad.virtual_licenses.models
                 case (GetPluggedTokenResultCodes.gptLicenseNotFound):
                 {
                     var message = "";
-                    var caption = new ResourceString(9106, "Invalid license");
+                    var caption = new ResourceString(StringResources.IDS_INVALID_LICENSE_CAPTION, "Invalid license");
                     if (VirtualLicenseGUI_DLL.ReleasePluggedToken() == 0)
                     {
-                        message = new ResourceString(9107, "The license you currently hold is no longer valid.\nAs a result, your license was released. You can acquire another license if one is available.");
+                        message = new ResourceString(StringResources.IDS_INVALID_LICENSE_MESSAGE, "The license you currently hold is no longer valid.\nAs a result, your license was released. You can acquire another license if one is available.");
                     }
                     else
                     {
                         var lastW32Err = Marshal.GetLastWin32Error();
-                        var last_error = new ResourceString(9064, "Failed to release the license!\nError code: 0x{0:X8}");
+                        var last_error = new ResourceString(StringResources.IDS_FAILED_TO_RELEASE_LICENSE_ERRORFORMAT, "Failed to release the license!\nError code: 0x{0:X8}");
                         message = string.Format(last_error, lastW32Err);
                     }
                     Dispatcher.Invoke(() =>
@@ -334,7 +335,7 @@ namespace company.cad.virtual_licenses.models
                 }
                 default:
                 {
-                    var errorMsg = new ResourceString(9095, "Failed to load current flexible license. Result: 0x{0:X8}");
+                    var errorMsg = new ResourceString(StringResources.IDS_FAILED_LOAD_PLUGGED_TOKEN_ERRORFORMAT, "Failed to load current flexible license. Result: 0x{0:X8}");
                     // Unknown codes only update the status text; the dialog stays open with
                     // buttons disabled.
                     DispatchStatus(string.Format(errorMsg, returnValue.ResultCode));
@@ -386,13 +387,13 @@ namespace company.cad.virtual_licenses.models
                 }
                 else
                 {
-                    var formatString = new ResourceString(9096, "Failed to release license. Result: 0x{0:X8}");
+                    var formatString = new ResourceString(StringResources.IDS_FAILED_RELEASE_PLUGGED_TOKEN_ERRORFORMAT, "Failed to release license. Result: 0x{0:X8}");
                     DispatchStatus(string.Format(formatString, resultCode.Value));
                 }
             }
             else
             {
-                DispatchStatus(new ResourceString(9097, "Failed to release license. Unknown result"));
+                DispatchStatus(new ResourceString(StringResources.IDS_UNKNOWN_ERROR_DURING_RELEASE_PLUGGED_TOKEN, "Failed to release license. Unknown result"));
             }
 
             if (worker != null)
