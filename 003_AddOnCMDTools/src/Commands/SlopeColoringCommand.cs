@@ -7,7 +7,6 @@ using LanlaZa.EditorInput;
 using Teigha.Geometry;
 using Teigha.Runtime;
 using System.Linq;
-using System.Windows.Media.Media3D;
 using icApp = LanlaZa.ApplicationServices.Core.Application;
 
 namespace AddOnCMDTools.Commands
@@ -29,7 +28,7 @@ namespace AddOnCMDTools.Commands
         /// Maps lower thresholds in percent to colours. It is reloaded from SlopeColorHelper at
         /// each run, and GetColorForSlope loads it from XML only when it is empty.
         /// </summary>
-        private Dictionary<int, Teigha.Colors.Color> slopeColorMap = new Dictionary<int, Teigha.Colors.Color>();
+        private Dictionary<int, Color> slopeColorMap = new Dictionary<int, Color>();
 
         private static void ShowSlopeColorOptionsDialog()
         {
@@ -45,9 +44,9 @@ namespace AddOnCMDTools.Commands
         }
         public void SlopeColoring()
         {
-            LanlaZa.ApplicationServices.Document doc = icApp.DocumentManager.MdiActiveDocument;
-            LanlaZa.EditorInput.Editor ed = doc.Editor;
-            Teigha.DatabaseServices.Database db = doc.Database;
+            Document doc = icApp.DocumentManager.MdiActiveDocument;
+            Editor ed = doc.Editor;
+            Database db = doc.Database;
 
             // Selection filter: only 3DFACE entities
             TypedValue[] filter = new TypedValue[]
@@ -56,7 +55,7 @@ namespace AddOnCMDTools.Commands
             };
 
             // Prompt for selection and store the result
-            List<ObjectId> idsFaceOnSameLayer = new List<ObjectId>();
+            List<ObjectId> faceIds = new List<ObjectId>();
 
             PromptSelectionResult sel = ed.SelectImplied();
 
@@ -94,19 +93,19 @@ namespace AddOnCMDTools.Commands
                     // The Start filter only covers selections made at the prompt. A preselection
                     // can contain any entity type, so it is filtered again here.
                     if (ent is Face) // 3DFACE is the class name in ObjectARX for _3DFACE
-                        idsFaceOnSameLayer.Add(selObj.ObjectId);
+                        faceIds.Add(selObj.ObjectId);
                 }
             }
 
             // Ottieni la mappa dei colori attuale in questo modo:
             slopeColorMap = SlopeColorHelper.GetDefaultSlopeColorMap();
 
-            // Improved loop for slope calculation and color assignment
+            // Loop for slope calculation and color assignment
             using (Transaction tran = db.TransactionManager.StartTransaction())
             {
                 BlockTableRecord btr = (BlockTableRecord)tran.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
 
-                if (idsFaceOnSameLayer.Count == 0)
+                if (faceIds.Count == 0)
                 {
                     ed.WriteMessage("\n" + LoadResourcesHelper.GetDllString("No 3dFace found on the same layer", IDS_SLC_NO_FACE_ON_LAYER));
                     return;
@@ -117,9 +116,9 @@ namespace AddOnCMDTools.Commands
 
                 // Costruisci la lista degli oggetti Face in modo esplicito
                 List<Face> faceList = new List<Face>();
-                foreach (ObjectId id in idsFaceOnSameLayer)
+                foreach (ObjectId id in faceIds)
                 {
-                    Face f = tran.GetObject(id, OpenMode.ForRead) as Entity as Face;
+                    Face f = tran.GetObject(id, OpenMode.ForRead) as Face;
                     if (f != null)
                         faceList.Add(f);
                 }
@@ -140,7 +139,7 @@ namespace AddOnCMDTools.Commands
                         ? double.PositiveInfinity
                         : System.Math.Sqrt(normal.X * normal.X + normal.Y * normal.Y) / System.Math.Abs(normal.Z) * 100.0;
 
-                    Teigha.Colors.Color color = GetColorForSlope(slope);
+                    Color color = GetColorForSlope(slope);
 
                     // The face is coloured before the area check, so degenerate faces still get a
                     // colour but no label.
@@ -154,8 +153,7 @@ namespace AddOnCMDTools.Commands
                         (v0.Y + v1.Y + v2.Y) / 3.0,
                         (v0.Z + v1.Z + v2.Z) / 3.0);
 
-                    double coef = 0.5;
-                    double area = coef * edge1.CrossProduct(v2 - v0).Length;
+                    double area = 0.5 * edge1.CrossProduct(v2 - v0).Length;
 
                     if (area < 1e-6)
                         continue;
@@ -164,14 +162,14 @@ namespace AddOnCMDTools.Commands
                     double textHeight = 0.1 * System.Math.Sqrt(area);
 
                     // Crea e posiziona il testo su ogni faccia
-                    DBText text = new Teigha.DatabaseServices.DBText();
+                    DBText text = new DBText();
                     text.Position = center;
                     text.Height = textHeight;
                     text.TextString = $"{System.Math.Round(slope, 1)}%";
                     text.LayerId = layerId;
-                    text.Color = Color.FromColorIndex(ColorMethod.ByLayer, (short)256);
-                    text.HorizontalMode = Teigha.DatabaseServices.TextHorizontalMode.TextCenter;
-                    text.VerticalMode = Teigha.DatabaseServices.TextVerticalMode.TextVerticalMid;
+                    text.Color = Color.FromColorIndex(ColorMethod.ByLayer, 256);
+                    text.HorizontalMode = TextHorizontalMode.TextCenter;
+                    text.VerticalMode = TextVerticalMode.TextVerticalMid;
                     // With centred alignment the text is placed by AlignmentPoint, so it is set to
                     // the same centroid as Position.
                     text.AlignmentPoint = center;
@@ -192,7 +190,7 @@ namespace AddOnCMDTools.Commands
         /// below it. This assumes the keys step by 5 and include 0. For example, with keys 0, 5 and
         /// 10, a slope of 7 reads key 5. An empty or missing map falls back to ACI colour 7.
         /// </summary>
-        public Teigha.Colors.Color GetColorForSlope(double slope)
+        public Color GetColorForSlope(double slope)
         {
             if (slopeColorMap == null || slopeColorMap.Count == 0)
             {
@@ -200,7 +198,7 @@ namespace AddOnCMDTools.Commands
                 slopeColorMap = SlopeColorHelper.LoadSlopeColorMapFromXml();
                 if (slopeColorMap == null || slopeColorMap.Count == 0)
                 {
-                    return Teigha.Colors.Color.FromColorIndex(ColorMethod.ByAci, 7);
+                    return Color.FromColorIndex(ColorMethod.ByAci, 7);
                 }
             }
 

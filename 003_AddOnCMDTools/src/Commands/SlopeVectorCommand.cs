@@ -62,16 +62,16 @@ namespace AddOnCMDTools.Commands
             PromptSelectionResult selResult = ed.SelectImplied();
             if (selResult.Status != PromptStatus.OK)
             {
-                PromptSelectionOptions selOptions1 = new PromptSelectionOptions();
+                PromptSelectionOptions selOptions = new PromptSelectionOptions();
                 // The keyword captions are localized strings, so the same localized text must be
                 // added to Keywords and compared in the handler.
-                selOptions1.MessageForAdding = "\n" + LoadResourcesHelper.GetDllString("Select a terrain 3DFace or", IDS_SLC_SELECT) + " [" + LoadResourcesHelper.GetDllString("Colors", IDS_SLC_OPTION) + "/" + LoadResourcesHelper.GetDllString("Step", IDS_SLV_STEP) + "]";
-                selOptions1.Keywords.Add(LoadResourcesHelper.GetDllString("Colors", IDS_SLC_OPTION));
-                selOptions1.Keywords.Add(LoadResourcesHelper.GetDllString("Step", IDS_SLV_STEP));
+                selOptions.MessageForAdding = "\n" + LoadResourcesHelper.GetDllString("Select a terrain 3DFace or", IDS_SLC_SELECT) + " [" + LoadResourcesHelper.GetDllString("Colors", IDS_SLC_OPTION) + "/" + LoadResourcesHelper.GetDllString("Step", IDS_SLV_STEP) + "]";
+                selOptions.Keywords.Add(LoadResourcesHelper.GetDllString("Colors", IDS_SLC_OPTION));
+                selOptions.Keywords.Add(LoadResourcesHelper.GetDllString("Step", IDS_SLV_STEP));
 
                 // Keywords arrive during the selection prompt without ending it. The loop below
                 // then asks for the selection again.
-                selOptions1.KeywordInput += (s, e) =>
+                selOptions.KeywordInput += (s, e) =>
                 {
                     if (e.Input == LoadResourcesHelper.GetDllString("Colors", IDS_SLC_OPTION))
                     {
@@ -107,7 +107,7 @@ namespace AddOnCMDTools.Commands
                 // Any status other than OK or Cancel, such as a keyword, repeats the prompt.
                 while (true)
                 {
-                    selResult = ed.GetSelection(selOptions1, new SelectionFilter(filterValue));
+                    selResult = ed.GetSelection(selOptions, new SelectionFilter(filterValue));
 
                     if (selResult.Status == PromptStatus.OK)
                         break; // selezione ok, esci dal ciclo
@@ -409,19 +409,19 @@ namespace AddOnCMDTools.Commands
             // The point is inside when the three sub-areas sum to the whole area. The tolerance is
             // absolute, so it is tighter in relative terms on large triangles and looser on tiny
             // ones, and points on edges count as inside.
-            return System.Math.Abs(areaPAB + areaPBC + areaPCA - area) < 0.0001;
+            return Math.Abs(areaPAB + areaPBC + areaPCA - area) < 0.0001;
         }
         private double TriangleArea(Point2d a, Point2d b, Point2d c)
         {
             // Half the absolute cross product, giving an unsigned area.
-            return System.Math.Abs((a.X * (b.Y - c.Y) + b.X * (c.Y - a.Y) + c.X * (a.Y - b.Y)) / 2.0);
+            return Math.Abs((a.X * (b.Y - c.Y) + b.X * (c.Y - a.Y) + c.X * (a.Y - b.Y)) / 2.0);
         }
 
         private static void ShowSlopeColorOptionsDialog()
         {
             // The dialog is seeded with the current map (the saved one, else the default), and is
             // saved only when the user confirms.
-            AddOnCMDTools.UI.SlopeColorOptions dialog = new AddOnCMDTools.UI.SlopeColorOptions(SlopeColorHelper.GetDefaultSlopeColorMap());
+            SlopeColorOptions dialog = new SlopeColorOptions(SlopeColorHelper.GetDefaultSlopeColorMap());
             dialog.ShowDialog();
 
             if (dialog.DialogResult == true)
@@ -434,14 +434,14 @@ namespace AddOnCMDTools.Commands
         /// Falls back to ACI 7 when there is no map. Keys are the upper bounds of each class, and
         /// the colour for a class is stored under the key 5 below that bound.
         /// </summary>
-        private Teigha.Colors.Color GetColorForSlope(double slope)
+        private Color GetColorForSlope(double slope)
         {
             if (slopeColorMap == null || slopeColorMap.Count == 0)
             {
                 slopeColorMap = SlopeColorHelper.LoadSlopeColorMapFromXml();
                 if (slopeColorMap == null || slopeColorMap.Count == 0)
                 {
-                    return Teigha.Colors.Color.FromColorIndex(Teigha.Colors.ColorMethod.ByAci, 7); // fallback
+                    return Color.FromColorIndex(ColorMethod.ByAci, 7); // fallback
                 }
             }
 

@@ -69,18 +69,18 @@ internal class TextOrientationCommand
             textId = per.ObjectId;
         }
 
-        PromptEntityOptions peoClosedPolyline = new PromptEntityOptions("\n" + LoadResourcesHelper.GetDllString("Select Line or Polyline: ", IDS_TOR_SELECT_POLYLINE));
-        peoClosedPolyline.SetRejectMessage(LoadResourcesHelper.GetDllString("\nYou must select Line or Polyline. ", IDS_TOR_MUST_SELECT_POLYLINE));
-        peoClosedPolyline.AddAllowedClass(typeof(Polyline), false);
-        peoClosedPolyline.AddAllowedClass(typeof(Line), false);
-        PromptEntityResult perClosedPolyline = ed.GetEntity(peoClosedPolyline);
-        if (perClosedPolyline.Status != PromptStatus.OK)
+        PromptEntityOptions peoPolyline = new PromptEntityOptions("\n" + LoadResourcesHelper.GetDllString("Select Line or Polyline: ", IDS_TOR_SELECT_POLYLINE));
+        peoPolyline.SetRejectMessage(LoadResourcesHelper.GetDllString("\nYou must select Line or Polyline. ", IDS_TOR_MUST_SELECT_POLYLINE));
+        peoPolyline.AddAllowedClass(typeof(Polyline), false);
+        peoPolyline.AddAllowedClass(typeof(Line), false);
+        PromptEntityResult perPolyline = ed.GetEntity(peoPolyline);
+        if (perPolyline.Status != PromptStatus.OK)
             return;
 
-        ObjectId polylineId = perClosedPolyline.ObjectId;
+        ObjectId polylineId = perPolyline.ObjectId;
         // The picked point is in UCS; it is taken to WCS to be compared with the polyline's
         // vertices in GetClosestSegmentIndex.
-        Point3d pickPt = perClosedPolyline.PickedPoint.TransformBy(ed.CurrentUserCoordinateSystem);
+        Point3d pickPt = perPolyline.PickedPoint.TransformBy(ed.CurrentUserCoordinateSystem);
 
         PromptKeywordOptions pko = new PromptKeywordOptions("\n" + LoadResourcesHelper.GetDllString("Text position relative to segment/arc [Start/Center/End] <Center>: ", IDS_ALIGN_OPTIONS));
         pko.AllowNone = true;
@@ -123,7 +123,7 @@ internal class TextOrientationCommand
 
             Point3d targetPt = Point3d.Origin;
             Vector3d targetVec = Vector3d.XAxis;
-            double val = 0;
+            double angle = 0;
             Polyline poly = plEnt as Polyline;
             if (poly != null)
             {
@@ -135,30 +135,30 @@ internal class TextOrientationCommand
                 }
 
                 double epsilon = 0.000001;
-                double point;
+                double param;
 
                 if (alignment == kwStart)
                 {
                     // A parameter offset of 1e-6 keeps the point inside the segment, so the
                     // derivative taken at a vertex belongs to this segment and not its neighbour.
-                    point = segIdx + epsilon;
+                    param = segIdx + epsilon;
                 }
                 else if (alignment == kwEnd)
                 {
-                    point = segIdx + 1 - epsilon;
+                    param = segIdx + 1 - epsilon;
                 }
                 else
                 {
                     // On an arc segment, parameter +0.5 gives the arc's midpoint.
-                    point = segIdx + 0.5;
+                    param = segIdx + 0.5;
                 }
 
 
-                targetPt = poly.GetPointAtParameter((double)point);
+                targetPt = poly.GetPointAtParameter(param);
                 // For an arc segment this is the tangent at the point, so the text follows the
                 // curve locally.
-                targetVec = poly.GetFirstDerivative((double)point);
-                val = Math.Atan2(targetVec.Y, targetVec.X);
+                targetVec = poly.GetFirstDerivative(param);
+                angle = Math.Atan2(targetVec.Y, targetVec.X);
             }
             else
             {
@@ -173,13 +173,13 @@ internal class TextOrientationCommand
                         (line.StartPoint.Z + line.EndPoint.Z) / 2.0);
 
                     targetVec = line.StartPoint.GetVectorTo(line.EndPoint);
-                    val = line.Angle;
+                    angle = line.Angle;
                 }
             }
 
             // Replaces the angle chosen in each branch with one computed from targetVec for both
             // entity types.
-            val = Math.Atan2(targetVec.Y, targetVec.X);
+            angle = Math.Atan2(targetVec.Y, targetVec.X);
 
             // Position maps to the horizontal part of the attachment point and justification to
             // the vertical part. Together they select one of nine attachments.
@@ -218,7 +218,7 @@ internal class TextOrientationCommand
             {
                 dbText.Justify = justify;
                 dbText.AlignmentPoint = targetPt;
-                dbText.Rotation = val;
+                dbText.Rotation = angle;
 
                 // None of the mapped justifications is BaseLeft, so only AlignmentPoint is ever
                 // set. Position is used only for BaseLeft.
@@ -238,7 +238,7 @@ internal class TextOrientationCommand
                 {
                     mText.Attachment = justify;
                     mText.Location = targetPt;
-                    mText.Rotation = val;
+                    mText.Rotation = angle;
                 }
             }
 

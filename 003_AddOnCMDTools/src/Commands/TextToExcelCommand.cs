@@ -37,21 +37,21 @@ namespace AddOnCMDTools.Commands
 
         public void TextToExcel()
         {
-            LanlaZa.ApplicationServices.Document doc = LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
-            LanlaZa.EditorInput.Editor ed = doc.Editor;
-            Teigha.DatabaseServices.Database db = doc.Database;
+            Document doc = LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
+            Editor ed = doc.Editor;
+            Database db = doc.Database;
 
             //selection
             TypedValue[] tv = new TypedValue[] { new TypedValue(0, "TEXT,MTEXT") };
             // A pickfirst set the user has already selected is used as is, and the prompt appears
             // only when there is none.
             PromptSelectionResult psr = ed.SelectImplied();
-            if (psr.Status != LanlaZa.EditorInput.PromptStatus.OK)
+            if (psr.Status != PromptStatus.OK)
             {
                 // The filter matches entity type names (group code 0), so the prompt accepts only
                 // single-line and multi-line text.
                 psr = ed.GetSelection(new SelectionFilter(tv));
-                if (psr.Status != LanlaZa.EditorInput.PromptStatus.OK)
+                if (psr.Status != PromptStatus.OK)
                 {
                     ed.WriteMessage("\n" + LoadResourcesHelper.GetDllString("Operation aborted.", IDS_TTE_ABORT));
                     return;
@@ -75,7 +75,7 @@ namespace AddOnCMDTools.Commands
                     {
                         info.Type = "TEXT";
                         info.String = dbText.TextString;
-                        Teigha.Geometry.Point3d pos = dbText.Position;
+                        Point3d pos = dbText.Position;
                         info.X = pos.X;
                         info.Y = pos.Y;
                         info.Z = pos.Z;
@@ -92,7 +92,7 @@ namespace AddOnCMDTools.Commands
                             info.String = mtext.Text;
                             // Multi-line text reports its insertion point as Location, while
                             // single-line text uses Position.
-                            Teigha.Geometry.Point3d loc = mtext.Location;
+                            Point3d loc = mtext.Location;
                             info.X = loc.X;
                             info.Y = loc.Y;
                             info.Z = loc.Z;
@@ -126,7 +126,7 @@ namespace AddOnCMDTools.Commands
             }
             string xlsxFile = saveResult.StringResult;
 
-            //make xlxs
+            //make xlsx
             try
             {
                 // Disposing the workbook frees its memory even when SaveAs throws.
