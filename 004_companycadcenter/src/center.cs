@@ -67,11 +67,11 @@ namespace company.cad.center
         // The value is the ID in OemStrings.h
 
         private Dictionary<string, int> StringResourceKeys = new Dictionary<string, int> {
-                { "HelpButtonText",         9055 },
-                { "SettingsButtonText",     9056 },
-                { "UtilityButtonText",      9057 },
-                { "SupportToolsButtonText", 9058 },
-                { "OnlineSupportButtonText", 9059 },
+                { "HelpButtonText",         StringResources.IDS_HELP_BUTTON_TEXT },
+                { "SettingsButtonText",     StringResources.IDS_SETTINGS_BUTTON_TEXT },
+                { "UtilityButtonText",      StringResources.IDS_UTILITY_BUTTON_TEXT },
+                { "SupportToolsButtonText", StringResources.IDS_SUPPORT_TOOLS_BUTTON_TEXT },
+                { "OnlineSupportButtonText", StringResources.IDS_ONLINE_SUPPORT_BUTTON_TEXT },
             };
 
         public MainWindow()

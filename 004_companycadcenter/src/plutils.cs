@@ -129,7 +129,7 @@ namespace company.cad.center {
         {
             // This uses the assembly's folder rather than the process working directory, which
             // depends on how the centre was started.
-            Assembly? executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            Assembly? executingAssembly = Assembly.GetExecutingAssembly();
             if (executingAssembly != null)
             {
                 // Get the path of the executable
@@ -158,7 +158,7 @@ namespace company.cad.center {
 
         internal string GetOnlineSupportLink()
         {
-            string url = ""; ;
+            string url = "";
             StringBuilder sb = new StringBuilder(1024);
             if (Oem_DLL.GetSupportLink(sb, sb.Capacity) == 0)
             {
@@ -302,15 +302,15 @@ namespace company.cad.center {
             if (Oem_DLL.GetProductRegistryKey(sb, 1024) == 0)
             {
                 string keyPath = sb.ToString();
-                using RegistryKey? CenterKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Profiles", true);
-                if (CenterKey != null)
+                using RegistryKey? ProfilesKey = Registry.CurrentUser.OpenSubKey(keyPath + "\\Profiles", true);
+                if (ProfilesKey != null)
                 {
                     // The unnamed default value of Profiles names the current profile; Default1 is
                     // used when it is absent, as when reading.
-                    string? currProfile = CenterKey.GetValue(String.Empty, "Default1") as string;
+                    string? currProfile = ProfilesKey.GetValue(String.Empty, "Default1") as string;
                     if (currProfile != null)
                     {
-                        using RegistryKey? ConfigKey = CenterKey.OpenSubKey(currProfile + "\\Config", true);
+                        using RegistryKey? ConfigKey = ProfilesKey.OpenSubKey(currProfile + "\\Config", true);
                         if (ConfigKey != null)
                         {
                             // The default value makes the cast non-null, so the null check below

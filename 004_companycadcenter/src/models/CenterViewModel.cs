@@ -139,14 +139,14 @@ namespace company.cad.center.models
             pagesFrame = frame;
             pagesFrame.Navigating += PagesFrame_Navigating;
 
-            var currentLanguage = new ResourceString(9000, "{0} Center");
-            string title = currentLanguage.GetString();
+            var titleFormat = new ResourceString(StringResources.IDS_CENTER_WND_TITLEFORMAT, "{0} Center");
+            string title = titleFormat.GetString();
             string productName = plutils.GetProductName();
             // For example, "{0} Center" with product name "CAD Pro" gives "CAD Pro Center".
             Title = string.Format(title, productName);
 
-            var launch = new ResourceString(9001, "Launch {0}");
-            var register = new ResourceString(9002, "Register {0}");
+            var launch = new ResourceString(StringResources.IDS_LAUNCH_PROGRAM_BUTTON_TEXTFORMAT, "Launch {0}");
+            var register = new ResourceString(StringResources.IDS_REGISTER_PROGRAM_BUTTON_TEXTFORMAT, "Register {0}");
             LaunchButtonText = string.Format(launch.GetString(), productName);
             RegisterButtonText = string.Format(register.GetString(), productName);
         }

@@ -78,16 +78,16 @@ namespace company.cad.center.pages
 
             // Each key is paired with a native string id; the texts are applied only when
             // TranslateRegisteredStringResources runs on Loaded.
-            RegisterStringResource("RescueLinkCaption", 9045);
-            RegisterStringResource("RescueLinkDescription", 9046);
-            RegisterStringResource("TroubleshooterCaption", 9047);
-            RegisterStringResource("TroubleshooterDescription", 9048);
-            RegisterStringResource("DumperCaption", 9049);
-            RegisterStringResource("DumperDescription", 9050);
-            RegisterStringResource("ProgramExtrasCaption", 9051);
-            RegisterStringResource("ProgramExtrasDescription", 9052);
-            RegisterStringResource("RepairUtilityCaption", 9015);
-            RegisterStringResource("RepairUtilityDescription", 9016);
+            RegisterStringResource("RescueLinkCaption", StringResources.IDS_RESCUE);
+            RegisterStringResource("RescueLinkDescription", StringResources.IDS_RESCUE_DESCRIPTION);
+            RegisterStringResource("TroubleshooterCaption", StringResources.IDS_TROUBLESHOOTER);
+            RegisterStringResource("TroubleshooterDescription", StringResources.IDS_TROUBLESHOOTER_DESCRIPTION);
+            RegisterStringResource("DumperCaption", StringResources.IDS_DUMPER);
+            RegisterStringResource("DumperDescription", StringResources.IDS_DUMPER_DESCRIPTION);
+            RegisterStringResource("ProgramExtrasCaption", StringResources.IDS_PROGRAM_EXTRAS);
+            RegisterStringResource("ProgramExtrasDescription", StringResources.IDS_PROGRAM_EXTRAS_DESCRIPTION);
+            RegisterStringResource("RepairUtilityCaption", StringResources.IDS_REPAIR);
+            RegisterStringResource("RepairUtilityDescription", StringResources.IDS_REPAIR_DESCRIPTION);
 
             InitializeComponent();
         }
@@ -134,8 +134,8 @@ namespace company.cad.center.pages
 
             // The extras address is itself a localized string, so each language can give its own
             // page or none.
-            var programExtrasUrl = new ResourceString(9053, "http://www.cadvendor.example/en/products/cad-professional/extras/");
-            ProgramExtrasUrl = (string)programExtrasUrl;
+            var programExtrasUrl = new ResourceString(StringResources.IDS_PROGRAM_EXTRAS_URL, "http://www.cadvendor.example/en/products/cad-professional/extras/");
+            ProgramExtrasUrl = programExtrasUrl;
             // Trimmed so that a resource holding only spaces counts as empty in the check below.
             ProgramExtrasUrl = ProgramExtrasUrl.Trim();
 
@@ -153,7 +153,7 @@ namespace company.cad.center.pages
             }
 
             // A second resource lets a language hide the extras row even when an address exists.
-            var programExtrasVisible = new ResourceString(9054, "yes");
+            var programExtrasVisible = new ResourceString(StringResources.IDS_PROGRAM_EXTRAS_VISIBILITY, "yes");
             // An empty address or the literal "extras_url" placeholder hides the row whatever the
             // visibility resource says.
             if (ProgramExtrasUrl != "" && ProgramExtrasUrl != "extras_url") {

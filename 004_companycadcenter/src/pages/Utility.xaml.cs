@@ -58,18 +58,18 @@ namespace company.cad.center.pages
 
             // Ids run from 9028 to 9039 in pairs of caption then description; the rows without a
             // visibility property are always shown.
-            RegisterStringResource("NLMTakeAwayCaption", 9028);
-            RegisterStringResource("NLMTakeAwayDescription", 9029);
-            RegisterStringResource("NLMSettingsCaption", 9030);
-            RegisterStringResource("NLMSettingsDescription", 9031);
-            RegisterStringResource("FlexibleLicenseManagerCaption", 9032);
-            RegisterStringResource("FlexibleLicenseManagerDescription", 9033);
-            RegisterStringResource("LispDefenderCaption", 9034);
-            RegisterStringResource("LispDefenderDescription", 9035);
-            RegisterStringResource("PrintersUtilityCaption", 9036);
-            RegisterStringResource("PrintersUtilityDescription", 9037);
-            RegisterStringResource("UninstallerCaption", 9038);
-            RegisterStringResource("UninstallerDescription", 9039);
+            RegisterStringResource("NLMTakeAwayCaption", StringResources.IDS_NLM_TAKEAWAY_CAPTION);
+            RegisterStringResource("NLMTakeAwayDescription", StringResources.IDS_NLM_TAKEAWAY_DESCRIPTION);
+            RegisterStringResource("NLMSettingsCaption", StringResources.IDS_NLM_SETTINGS_CAPTION);
+            RegisterStringResource("NLMSettingsDescription", StringResources.IDS_NLM_SETTINGS_DESCRIPTION);
+            RegisterStringResource("FlexibleLicenseManagerCaption", StringResources.IDS_FLEXIBLE_LICENSE_MANAGER_CAPTION);
+            RegisterStringResource("FlexibleLicenseManagerDescription", StringResources.IDS_FLEXIBLE_LICENSE_MANAGER_DESCRIPTION);
+            RegisterStringResource("LispDefenderCaption", StringResources.IDS_LISP_DEFENDER_CAPTION);
+            RegisterStringResource("LispDefenderDescription", StringResources.IDS_LISP_DEFENDER_DESCRIPTION);
+            RegisterStringResource("PrintersUtilityCaption", StringResources.IDS_PRINTER_UTILITY_CAPTION);
+            RegisterStringResource("PrintersUtilityDescription", StringResources.IDS_PRINTER_UTILITY_DESCRIPTION);
+            RegisterStringResource("UninstallerCaption", StringResources.IDS_UNINSTALLER_CAPTION);
+            RegisterStringResource("UninstallerDescription", StringResources.IDS_UNINSTALLER_DESCRIPTION);
 
             InitializeComponent();
         }
@@ -107,8 +107,8 @@ namespace company.cad.center.pages
                 EmptyStringVisibility = Visibility.Visible,
             };
 
-            var NLMTakeAwaySettings = new ResourceString(9043, "yes");
-            var NLMSettings = new ResourceString(9044, "yes");
+            var NLMTakeAwaySettings = new ResourceString(StringResources.IDS_NLM_TAKEAWAY_VISIBILITY, "yes");
+            var NLMSettings = new ResourceString(StringResources.IDS_NLM_SETTINGS_VISIBILITY, "yes");
 
             NLMTakeAwayVisibility = stringConverter.ToVisibility(NLMTakeAwaySettings);
             NLMSettingsVisibility = stringConverter.ToVisibility(NLMSettings);
@@ -155,17 +155,17 @@ namespace company.cad.center.pages
             // The caption reuses string 9036, the same id as the row caption, so the dialog title
             // matches the button.
             plutils.RestorePrinter(
-                new ResourceString(9036, "PDF / JPG printer"),
-                new ResourceString(9040, "Do you want to restore PDF / JPG printer?"),
-                new ResourceString(9041, "The PDF / JPG printer has been restored successfully"),
-                new ResourceString(9042, "Error during the restore of PDF / JPG printer")
+                new ResourceString(StringResources.IDS_PRINTER_UTILITY_CAPTION, "PDF / JPG printer"),
+                new ResourceString(StringResources.IDS_RESTORE_PRINTERS_CONFIRMATION_MESSAGE, "Do you want to restore PDF / JPG printer?"),
+                new ResourceString(StringResources.IDS_RESTORE_PRINTERS_SUCCESS_MESSAGE, "The PDF / JPG printer has been restored successfully"),
+                new ResourceString(StringResources.IDS_RESTORE_PRINTERS_ERROR_MESSAGE, "Error during the restore of PDF / JPG printer")
             );
         }
 
         private void OnClickUninstallerButton(object sender, RoutedEventArgs e)
         {
-            // The third argument makes DoExecute return a result here; the launcher shuts down
-            // only on true so the uninstaller can replace its files.
+            // The third argument runs the uninstaller as administrator; the launcher shuts down
+            // only when it starts, so the uninstaller can replace its files.
             if (plutils.DoExecute(plutils.GetProgramPath("unins000.exe"), "", true)) {
                 (Application.Current as App)?.Shutdown();
             }

@@ -40,23 +40,23 @@ namespace company.cad.center.pages
             // The keys must match Page.Resources entries in XAML. Unmatched keys are skipped when
             // translating.
             RegisterStringResource("HelpDescription",
-                                   9004);
+                                   StringResources.IDS_HELP_BUTTON_DESCRIPTION);
             RegisterStringResource("DevSupportCaption",
-                                   9005);
+                                   StringResources.IDS_DEV_SUPPORT);
             RegisterStringResource("DevSupportDescription",
-                                   9006);
+                                   StringResources.IDS_DEV_SUPPORT_BUTTON_DESCRIPTION);
             RegisterStringResource("VideoTutorialCaption",
-                                   9007);
+                                   StringResources.IDS_VIDEO_TUTORIALS);
             RegisterStringResource("VideoTutorialDescription",
-                                   9008);
+                                   StringResources.IDS_VIDEO_TUTORIALS_BUTTON_DESCRIPTION);
             RegisterStringResource("PerspectiveImageCorrectionCaption",
-                                   9009);
+                                   StringResources.IDS_PERSPECTIVE_IMAGE_CORRECTION);
             RegisterStringResource("PerspectiveImageCorrectionDescription",
-                                   9010);
+                                   StringResources.IDS_PERSPECTIVE_IMAGE_CORRECTION_BUTTON_DESCRIPTION);
             RegisterStringResource("RasterToVectorCaption",
-                                   9011);
+                                   StringResources.IDS_RASTER_TO_VECTOR);
             RegisterStringResource("RasterToVectorDescription",
-                                   9012);
+                                   StringResources.IDS_RASTER_TO_VECTOR_BUTTON_DESCRIPTION);
 
             // Registration happens before InitializeComponent, and translation runs only in
             // Loaded, after Resources is populated.
@@ -99,13 +99,13 @@ namespace company.cad.center.pages
 
             // The format string comes from resource 9003 with a fallback, and {0} receives the
             // product name.
-            HelpButtonCaption = string.Format((string)new ResourceString(9003, "{0} help"),
+            HelpButtonCaption = string.Format(new ResourceString(StringResources.IDS_HELP_BUTTON_CAPTION, "{0} help"),
                                                                  plutils.GetProductName());
 
-            ProgramHelpVisibilityString = (string)new ResourceString(9023, "yes");
+            ProgramHelpVisibilityString = new ResourceString(StringResources.IDS_PROGRAM_HELP_VISIBILITY, "yes");
             // Resource 9024 can replace the tutorial URL; DoCleverOpen sends http links to the
             // browser.
-            VideoTutorialUrl = (string)new ResourceString(9024,
+            VideoTutorialUrl = new ResourceString(StringResources.IDS_VIDEO_TUTORIALS_URL,
                                                   "http://www.vallalin.com/en/media#video-tutorials");
             // The button is shown only when its manual file is installed; the same path is opened
             // on click.

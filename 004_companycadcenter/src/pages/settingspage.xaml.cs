@@ -38,25 +38,25 @@ namespace company.cad.center.pages
             DataContext = this;
 
             RegisterStringResource("GraphicDeviceCaption",
-                                   9013);
+                                   StringResources.IDS_GRAPHIC_DEVICE);
             RegisterStringResource("GraphicDeviceDescription",
-                                   9014);
+                                   StringResources.IDS_GRAPHIC_DEVICE_DESCRIPTION);
             RegisterStringResource("RepairCaption",
-                                   9015);
+                                   StringResources.IDS_REPAIR);
             RegisterStringResource("RepairDescription",
-                                   9016);
+                                   StringResources.IDS_REPAIR_DESCRIPTION);
             RegisterStringResource("AutomaticUpdatesCaption",
-                                   9017);
+                                   StringResources.IDS_AUTOMATIC_UPDATES);
             RegisterStringResource("AutomaticUpdatesDescription", 
-                                   9018);
+                                   StringResources.IDS_AUTOMATIC_UPDATES_DESCRIPTION);
             RegisterStringResource("UserSupportFolderCaption",
-                                   9019);
+                                   StringResources.IDS_USER_SUPPORT_FOLDER);
             RegisterStringResource("UserSupportFolderDescription",
-                                   9020);
+                                   StringResources.IDS_USER_SUPPORT_FOLDER_DESCRIPTION);
             RegisterStringResource("BadgeEditorCaption",
-                                   9021);
+                                   StringResources.IDS_BADGE_EDITOR);
             RegisterStringResource("BadgeEditorDescription",
-                                   9022);
+                                   StringResources.IDS_BADGE_EDITOR_DESCRIPTION);
 
             InitializeComponent();
         }
@@ -99,7 +99,7 @@ namespace company.cad.center.pages
             {
                 StringConverter sc = new StringConverter();
                 sc.EmptyStringVisibility = Visibility.Visible;
-                AutomaticUpdatesVisibility = sc.ToVisibility((string)new ResourceString(9025, ""));
+                AutomaticUpdatesVisibility = sc.ToVisibility(new ResourceString(StringResources.IDS_AUTOMATIC_UPDATES_VISIBILITY, ""));
             }
             else
             {
@@ -123,9 +123,9 @@ namespace company.cad.center.pages
         private void OnClickGraphicDeviceButton(object sender, RoutedEventArgs e)
         {
             // apply
-            plutils.ToggleGraphicDevice((string)new ResourceString(9013, "Graphic Device"),
-                (string)new ResourceString(9026, "The Basic graphic device is currently in use.\nDo you want to activate the Advanced device?"),
-                (string)new ResourceString(9027, "The Advanced graphic device is currently in use.\nDo you want to activate the Basic device?")
+            plutils.ToggleGraphicDevice(new ResourceString(StringResources.IDS_GRAPHIC_DEVICE, "Graphic Device"),
+                new ResourceString(StringResources.IDS_BASIC_GRAPHIC_DEVICE_IN_USE, "The Basic graphic device is currently in use.\nDo you want to activate the Advanced device?"),
+                new ResourceString(StringResources.IDS_ADVANCED_GRAPHIC_DEVICE_IN_USE, "The Advanced graphic device is currently in use.\nDo you want to activate the Basic device?")
             );
 
             // update display from final GDEVICE configuration value
