@@ -22,14 +22,14 @@ namespace BarCode
             string strReturnVal = "";
             if (Input != null && Input.AsArray().Length > 1)
             {
-                ZintNetLib zinLib = new ZintNetLib();
+                ZintNetLib zintLib = new ZintNetLib();
                 // An unrecognised type name leaves this at enum value 0, which is no symbology,
                 // so encoding fails and an empty string is returned.
                 Symbology barcodeType = 0;
 
-                string arg1 = Input.AsArray()[1].Value.ToString();  //barcode type from LISP
+                string barcodeTypeName = Input.AsArray()[1].Value.ToString();  //barcode type from LISP
                 // Matching is exact and case-sensitive, so "code128" does not select Code128.
-                switch (arg1)
+                switch (barcodeTypeName)
                 {
                     case "CODE128": barcodeType = Symbology.Code128;
                         break;
@@ -54,10 +54,10 @@ namespace BarCode
                     // The first element is the data and the second is the type. Both values are
                     // converted with ToString, so non-string LISP values are encoded as their text
                     // form.
-                    zinLib.CreateBarcode(barcodeType, Input.AsArray()[0].Value.ToString());  //data from LISP to encode
+                    zintLib.CreateBarcode(barcodeType, Input.AsArray()[0].Value.ToString());  //data from LISP to encode
                     // The returned text is whatever the library object's ToString produces after
                     // encoding.
-                    strReturnVal = zinLib.ToString();
+                    strReturnVal = zintLib.ToString();
                 }
                 catch
                 {
