@@ -49,7 +49,7 @@ namespace TranslationUi
         public PersistentCache(string directory, int capacity = 5000)
         {
             this.capacity = capacity;
-            this.filePath = Path.Combine(directory, (string)StringTable.StringAt11824Len42());
+            this.filePath = Path.Combine(directory, StringTable.StringAt11824Len42());
             this.entries = new Dictionary<(string sourceLanguage, string sourceText, string destinationLanguage), string>();
             this.recency = new LinkedList<(string sourceLanguage, string sourceText, string destinationLanguage)>();
         }

@@ -49,7 +49,7 @@ namespace TranslationUi
                     PromptSelectionResult promptSelectionResult = editor.SelectAll(filter);
                     if (promptSelectionResult.Status != PromptStatus.OK)
                     {
-                        editor.WriteMessage(string.Format(GetText(33), Environment.NewLine));
+                        editor.WriteMessage(string.Format(GetLocalizedText(33), Environment.NewLine));
                         // Every early return removes the key filter itself; the finally block
                         // removes it again, also when an exception is thrown.
                         System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
@@ -72,7 +72,7 @@ namespace TranslationUi
                     System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
                     if (entityIds == null)
                     {
-                        MessageBox.Show(GetText(88), (string)StringTable.StringAt802Len20());
+                        MessageBox.Show(GetLocalizedText(88), StringTable.StringAt802Len20());
                     }
                     return;
                 }
@@ -93,7 +93,7 @@ namespace TranslationUi
                     // InstallPath selects the conflict mode. Index 0 overwrites, 1 skips, and 2
                     // asks the user. Any other value leaves processState Idle and keeps the
                     // conflicting entities in the list.
-                    string[] modeOptions = new string[] { (string)StringTable.StringAt600Len2(), (string)StringTable.StringAt660Len2(), (string)StringTable.StringAt1854Len2() }; switch (Array.IndexOf(modeOptions, InstallPath))
+                    string[] modeOptions = new string[] { StringTable.StringAt600Len2(), StringTable.StringAt660Len2(), StringTable.StringAt1854Len2() }; switch (Array.IndexOf(modeOptions, InstallPath))
                     {
                         case 0:
                             processState = ProcessState.Overwrite;
@@ -108,7 +108,7 @@ namespace TranslationUi
                                 // means Skip.
                                 if (conflictCount != 0)
                                 {
-                                    num = ((MessageBox.Show(string.Format(GetText(184), this.ActiveProfile, Environment.NewLine), (string)StringTable.StringAt802Len20(), MessageBoxButtons.YesNo) == DialogResult.Yes) ? 1 : 0);
+                                    num = ((MessageBox.Show(string.Format(GetLocalizedText(184), this.ActiveProfile, Environment.NewLine), StringTable.StringAt802Len20(), MessageBoxButtons.YesNo) == DialogResult.Yes) ? 1 : 0);
                                 }
                                 else
                                 {
@@ -151,7 +151,7 @@ namespace TranslationUi
                     try
                     {
                         // A failure here is ignored so that it cannot stop the translation.
-                        Cucinc(new StringBuilder((string)StringTable.StringAt8668Len96()));
+                        Cucinc(new StringBuilder(StringTable.StringAt8668Len96()));
                     }
                     catch (System.Exception)
                     {
@@ -162,7 +162,7 @@ namespace TranslationUi
                     // not, position updates and the final restore are both skipped.
                     try
                     {
-                        SetStatusBarProgressMeter(string.Format(GetText(11), ""), 0, 100);
+                        SetStatusBarProgressMeter(string.Format(GetLocalizedText(11), ""), 0, 100);
                     }
                     catch (System.Exception)
                     {
@@ -187,7 +187,7 @@ namespace TranslationUi
                     // activeOps starts at 1 before the worker runs, so the first poll already
                     // counts as progress.
                     this.activeOps++;
-                    editor.WriteMessage((string)StringTable.StringAt1308Len2() + GetText(146) + (string)StringTable.StringAt1308Len2());
+                    editor.WriteMessage(StringTable.StringAt1308Len2() + GetLocalizedText(146) + StringTable.StringAt1308Len2());
                     Task task = Task.Factory.StartNew(new Action(obj2.RunRefresh));
                     int num4 = 0;
                     // This polls the worker every 80 ms. It pumps UI messages in between so the
@@ -246,7 +246,7 @@ namespace TranslationUi
                             try
                             {
                                 Monitor.Enter(obj4, ref flag3);
-                                ConfirmDialog confirmDialog = new ConfirmDialog(GetText(92), GetText(144), true, "");
+                                ConfirmDialog confirmDialog = new ConfirmDialog(GetLocalizedText(92), GetLocalizedText(144), true, "");
                                 result = confirmDialog.ResolveResult();
                             }
                             finally
@@ -277,7 +277,7 @@ namespace TranslationUi
                     catch (AggregateException ex3)
                     {
                         System.Exception innerException = ex3.InnerException;
-                        MessageBox.Show((string)StringTable.StringAt8404Len14() + ((innerException != null) ? innerException.ToString() : null));
+                        MessageBox.Show(StringTable.StringAt8404Len14() + ((innerException != null) ? innerException.ToString() : null));
                     }
 
                     // Progress and status bar state are cleared before the result message is
@@ -290,14 +290,14 @@ namespace TranslationUi
 
                     if (this.cancelRequested)
                     {
-                        editor.WriteMessage(string.Format(GetText(51), Environment.NewLine));
+                        editor.WriteMessage(string.Format(GetLocalizedText(51), Environment.NewLine));
                     }
                     else
                     {
-                        editor.WriteMessage(string.Format(GetText(32), Environment.NewLine));
+                        editor.WriteMessage(string.Format(GetLocalizedText(32), Environment.NewLine));
                     }
 
-                    editor.WriteMessage((string)StringTable.StringAt1308Len2());
+                    editor.WriteMessage(StringTable.StringAt1308Len2());
                     System.Windows.Forms.Application.DoEvents();
                 }
                 finally
@@ -338,7 +338,7 @@ namespace TranslationUi
                 text = this.ActiveProfile;
             }
 
-            this.ActiveProfile = (useDefaultKey ? (string)StringTable.StringAt582Len6() : this.PromptForKey(this.ActiveProfile));
+            this.ActiveProfile = (useDefaultKey ? StringTable.StringAt582Len6() : this.PromptForKey(this.ActiveProfile));
             // An empty language makes TranslateEntities use the profile that was just set.
             this.TranslateEntities("", forceUpdate, null);
             if (useDefaultKey)
@@ -366,7 +366,7 @@ namespace TranslationUi
 
                 if (flag)
                 {
-                    ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(GetText(147), Environment.NewLine), GetText(148), false, GetText(147));
+                    ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(GetLocalizedText(147), Environment.NewLine), GetLocalizedText(148), false, GetLocalizedText(147));
                     if (confirmDialog.ResolveResult() == DialogResult.Yes)
                     {
                         flag2 = true;
@@ -433,13 +433,13 @@ namespace TranslationUi
 
                     if (!flag)
                     {
-                        if (language == (string)StringTable.StringAt582Len6())
+                        if (language == StringTable.StringAt582Len6())
                         {
-                            MessageBox.Show(GetText(138), (string)StringTable.StringAt802Len20());
+                            MessageBox.Show(GetLocalizedText(138), StringTable.StringAt802Len20());
                         }
                         else
                         {
-                            MessageBox.Show(GetText(22), (string)StringTable.StringAt802Len20());
+                            MessageBox.Show(GetLocalizedText(22), StringTable.StringAt802Len20());
                         }
                     }
                     else
@@ -486,23 +486,23 @@ namespace TranslationUi
             Database database = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string text = string.Format(GetText(3), Environment.NewLine);
+            string text = string.Format(GetLocalizedText(3), Environment.NewLine);
             PromptStringOptions promptStringOptions;
             if (SourceMappings.Count < 15)
             {
-                text = text + (string)StringTable.StringAt2972Len4();
+                text = text + StringTable.StringAt2972Len4();
                 foreach (KeyValuePair<string, string> keyValuePair in this.SourceMappings)
                 {
                     string[] array = keyValuePair.Key.Split(new char[] { '>' });
-                    text = text + array[0] + (string)StringTable.StringAt2232Len2();
+                    text = text + array[0] + StringTable.StringAt2232Len2();
                 }
                 // Removes the last character of the trailing separator before the closing text is
                 // appended.
-                text = text.Substring(0, text.Length - 1) + (string)StringTable.StringAt6380Len26();
+                text = text.Substring(0, text.Length - 1) + StringTable.StringAt6380Len26();
             }
             else
             {
-                text = text + (string)StringTable.StringAt5992Len28();
+                text = text + StringTable.StringAt5992Len28();
             }
 
             // With no mappings there is nothing to choose from, so the current key is kept.
@@ -513,7 +513,7 @@ namespace TranslationUi
 
             string text2 = "";
             text2 = this.SourceMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == currentKey).Key;
-            if (currentKey != (string)StringTable.StringAt582Len6() && !string.IsNullOrEmpty(text2))
+            if (currentKey != StringTable.StringAt582Len6() && !string.IsNullOrEmpty(text2))
                 promptStringOptions.DefaultValue = text2;
             // A single mapping always becomes the default, overriding the earlier default.
             if (this.SourceMappings.Count == 1)
@@ -525,7 +525,7 @@ namespace TranslationUi
             PromptResult @string = editor.GetString(promptStringOptions);
             if (@string.Status == PromptStatus.OK)
             {
-                if (@string.StringResult == (string)StringTable.StringAt5546Len2())
+                if (@string.StringResult == StringTable.StringAt5546Len2())
                 {
                     this.ListEntries();
                     // After listing the entries the prompt is shown again. This repeats for as
@@ -551,7 +551,7 @@ namespace TranslationUi
                         string id = this.TargetMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == entry.Value).Key;
                         if (id == this.ActiveSource)
                         {
-                            MessageBox.Show(string.Format(GetText(149), id), GetText(151));
+                            MessageBox.Show(string.Format(GetLocalizedText(149), id), GetLocalizedText(151));
                             return currentKey;
                         }
 
@@ -559,7 +559,7 @@ namespace TranslationUi
                     }
                 }
 
-                editor.WriteMessage(GetText(97));
+                editor.WriteMessage(GetLocalizedText(97));
                 editor.WriteMessage(Environment.NewLine);
                 return currentKey;
             }
@@ -570,7 +570,7 @@ namespace TranslationUi
         }
 
         /// <summary>
-        /// Asks for a target value. This works like PromptForKey, but also accepts the GetText(29)
+        /// Asks for a target value. This works like PromptForKey, but also accepts the GetLocalizedText(29)
         /// option, returned lowercased, and it rejects the active profile.
         /// </summary>
         private string PromptForValue(string currentValue)
@@ -578,8 +578,8 @@ namespace TranslationUi
             Database database = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string ttxt = string.Format(GetText(30), Environment.NewLine);
-            ttxt = ttxt + GetText(29) + (string)StringTable.StringAt2232Len2();
+            string ttxt = string.Format(GetLocalizedText(30), Environment.NewLine);
+            ttxt = ttxt + GetLocalizedText(29) + StringTable.StringAt2232Len2();
 
             PromptStringOptions promptStringOptions;
 
@@ -588,37 +588,37 @@ namespace TranslationUi
                 foreach (KeyValuePair<string, string> keyValuePair in this.SourceMappings)
                 {
                     string[] array = keyValuePair.Key.Split(new char[] { '>' });
-                    ttxt = ttxt + array[0] + (string)StringTable.StringAt2232Len2();
+                    ttxt = ttxt + array[0] + StringTable.StringAt2232Len2();
                 }
-                ttxt = ttxt.Substring(0, ttxt.Length - 1) + (string)StringTable.StringAt6380Len26();
+                ttxt = ttxt.Substring(0, ttxt.Length - 1) + StringTable.StringAt6380Len26();
             }
             else
             {
-                ttxt = ttxt + (string)StringTable.StringAt5546Len24();
+                ttxt = ttxt + StringTable.StringAt5546Len24();
             }
             promptStringOptions = new PromptStringOptions(ttxt);
 
             // The default is the key whose value equals currentValue. If no key has that value,
-            // the default is the GetText(29) option.
+            // the default is the GetLocalizedText(29) option.
             if (this.SourceMappings.ContainsValue(currentValue))
             {
                 promptStringOptions.DefaultValue = this.SourceMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == currentValue).Key;
             }
             else
             {
-                promptStringOptions.DefaultValue = GetText(29);
+                promptStringOptions.DefaultValue = GetLocalizedText(29);
             }
             PromptResult @string = editor.GetString(promptStringOptions);
             if (@string.Status == PromptStatus.OK)
             {
-                if (@string.StringResult == (string)StringTable.StringAt5546Len2())
+                if (@string.StringResult == StringTable.StringAt5546Len2())
                 {
                     this.ListEntries();
                     return this.PromptForValue(currentValue);
                 }
-                else if (@string.StringResult == GetText(29))
+                else if (@string.StringResult == GetLocalizedText(29))
                 {
-                    return GetText(29).ToLower();
+                    return GetLocalizedText(29).ToLower();
                 }
 
                 using (Dictionary<string, string>.Enumerator enumerator2 = this.TargetMappings.GetEnumerator())
@@ -636,7 +636,7 @@ namespace TranslationUi
                         string id = this.TargetMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == entry.Value).Key;
                         if (id == this.ActiveProfile)
                         {
-                            MessageBox.Show(string.Format(GetText(150), id), GetText(152));
+                            MessageBox.Show(string.Format(GetLocalizedText(150), id), GetLocalizedText(152));
                             return currentValue;
                         }
 
@@ -644,7 +644,7 @@ namespace TranslationUi
                     }
                 }
 
-                editor.WriteMessage(GetText(97));
+                editor.WriteMessage(GetLocalizedText(97));
                 editor.WriteMessage(Environment.NewLine);
                 return currentValue;
             }
@@ -680,7 +680,7 @@ namespace TranslationUi
             }
             catch (System.Exception ex)
             {
-                editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.ToString());
+                editor.WriteMessage(StringTable.StringAt2574Len22() + ex.ToString());
                 transaction.Dispose();
             }
             finally
@@ -719,7 +719,7 @@ namespace TranslationUi
             }
             catch (System.Exception ex)
             {
-                editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.ToString());
+                editor.WriteMessage(StringTable.StringAt2574Len22() + ex.ToString());
                 transaction.Dispose();
                 return true;
             }
@@ -769,9 +769,9 @@ namespace TranslationUi
         {
             string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             directoryName = Path.GetDirectoryName(directoryName);
-            if (File.Exists(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30())))
+            if (File.Exists(Path.Combine(directoryName, StringTable.StringAt1048Len30(), StringTable.StringAt4646Len30())))
             {
-                File.Copy(Path.Combine(directoryName, (string)StringTable.StringAt1048Len30(), (string)StringTable.StringAt4646Len30()), Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30()), true);
+                File.Copy(Path.Combine(directoryName, StringTable.StringAt1048Len30(), StringTable.StringAt4646Len30()), Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30()), true);
             }
         }
 
@@ -786,7 +786,7 @@ namespace TranslationUi
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             try
             {
-                foreach (string text in File.ReadLines(Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30())))
+                foreach (string text in File.ReadLines(Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30())))
                 {
                     if (!string.IsNullOrWhiteSpace(text))
                     {
@@ -798,10 +798,10 @@ namespace TranslationUi
             }
             catch (System.Exception ex)
             {
-                Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 this.EnsureConfigFile();
                 dictionary = new Dictionary<string, string>();
-                foreach (string text2 in File.ReadLines(Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30())))
+                foreach (string text2 in File.ReadLines(Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30())))
                 {
                     if (!string.IsNullOrWhiteSpace(text2))
                     {
@@ -823,7 +823,7 @@ namespace TranslationUi
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            foreach (string text in File.ReadLines(Path.Combine(directoryName, (string)StringTable.StringAt4638Len38())))
+            foreach (string text in File.ReadLines(Path.Combine(directoryName, StringTable.StringAt4638Len38())))
             {
                 if (!string.IsNullOrWhiteSpace(text))
                 {
@@ -849,10 +849,10 @@ namespace TranslationUi
         {
             if (!this.HasMappedValue(key))
             {
-                string text = Path.Combine(GetHostFolder(), (string)StringTable.StringAt4646Len30());
+                string text = Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30());
                 using (StreamWriter streamWriter = File.AppendText(text))
                 {
-                    streamWriter.WriteLine((string)StringTable.StringAt1308Len2() + this.TargetMappings[key]);
+                    streamWriter.WriteLine(StringTable.StringAt1308Len2() + this.TargetMappings[key]);
                 }
 
                 string content = File.ReadAllText(text);
@@ -889,7 +889,7 @@ namespace TranslationUi
                 {
                     if (editor.SelectImplied().Status == PromptStatus.OK)
                     {
-                        object systemVariable = Application.GetSystemVariable((string)StringTable.StringAt4890Len18());
+                        object systemVariable = Application.GetSystemVariable(StringTable.StringAt4890Len18());
                         // The system variable defaults to 1 when it cannot be read. Only the value
                         // 1 lets the pre-selection be reused.
                         int num = 1;
@@ -962,7 +962,7 @@ namespace TranslationUi
             Dictionary<string, string> dictionary = this.GetExtensionData(entityId);
             if (dictionary != null)
             {
-                if (dictionary.ContainsKey((string)StringTable.StringAt582Len6()))
+                if (dictionary.ContainsKey(StringTable.StringAt582Len6()))
                 {
                     return true;
                 }
@@ -980,10 +980,10 @@ namespace TranslationUi
         {
             Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string message = string.Format(GetText(103), GetText(60), GetText(31));
-            string keywordList = string.Format((string)StringTable.StringAt5284Len14(), GetText(60), GetText(31));
+            string message = string.Format(GetLocalizedText(103), GetLocalizedText(60), GetLocalizedText(31));
+            string keywordList = string.Format(StringTable.StringAt5284Len14(), GetLocalizedText(60), GetLocalizedText(31));
             PromptKeywordOptions promptKeywordOptions = new PromptKeywordOptions(message, keywordList);
-            promptKeywordOptions.Keywords.Default = GetText(60);
+            promptKeywordOptions.Keywords.Default = GetLocalizedText(60);
             PromptResult keywords = editor.GetKeywords(promptKeywordOptions);
             if (keywords.Status == PromptStatus.OK)
             {
@@ -991,12 +991,12 @@ namespace TranslationUi
                 // For file-path input, hex escapes captured by the pattern are turned back into
                 // characters before the keywords are compared.
                 if (this.IsFilePath(text))
-                    text = Regex.Replace(text, (string)StringTable.StringAt14474Len42(), (Match match) => ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
-                // The GetText(60) keyword prompts for a selection, and the GetText(31) keyword
+                    text = Regex.Replace(text, StringTable.StringAt14474Len42(), (Match match) => ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
+                // The GetLocalizedText(60) keyword prompts for a selection, and the GetLocalizedText(31) keyword
                 // applies to all matching entities.
-                if (text == GetText(60))
+                if (text == GetLocalizedText(60))
                     this.ApplyTranslatableFlag(false);
-                if (text == GetText(31))
+                if (text == GetLocalizedText(31))
                     this.ApplyTranslatableFlag(true);
             }
         }
@@ -1021,14 +1021,14 @@ namespace TranslationUi
                 }
                 else
                 {
-                    promptSelectionResult = SelectEntities(string.Format(GetText(54), Environment.NewLine), filter, false, false);
+                    promptSelectionResult = SelectEntities(string.Format(GetLocalizedText(54), Environment.NewLine), filter, false, false);
                 }
 
                 // A cancelled or empty selection ends the command with a message and leaves every
                 // entity unmarked.
                 if (promptSelectionResult.Status != PromptStatus.OK)
                 {
-                    editor.WriteMessage(string.Format(GetText(25), Environment.NewLine));
+                    editor.WriteMessage(string.Format(GetLocalizedText(25), Environment.NewLine));
                     return;
                 }
                 ObjectId[] objectIds = promptSelectionResult.Value.GetObjectIds();
@@ -1045,19 +1045,19 @@ namespace TranslationUi
         {
             Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string message = string.Format(GetText(104), GetText(60), GetText(31));
-            string keywordList = string.Format((string)StringTable.StringAt5284Len14(), GetText(60), GetText(31));
+            string message = string.Format(GetLocalizedText(104), GetLocalizedText(60), GetLocalizedText(31));
+            string keywordList = string.Format(StringTable.StringAt5284Len14(), GetLocalizedText(60), GetLocalizedText(31));
             PromptKeywordOptions promptKeywordOptions = new PromptKeywordOptions(message, keywordList);
-            promptKeywordOptions.Keywords.Default = GetText(60);
+            promptKeywordOptions.Keywords.Default = GetLocalizedText(60);
             PromptResult keywords = editor.GetKeywords(promptKeywordOptions);
             if (keywords.Status == PromptStatus.OK)
             {
                 string text = keywords.StringResult;
                 if (this.IsFilePath(text))
-                    text = Regex.Replace(text, (string)StringTable.StringAt14474Len42(), (Match match) => ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
-                if (text == GetText(60))
+                    text = Regex.Replace(text, StringTable.StringAt14474Len42(), (Match match) => ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString());
+                if (text == GetLocalizedText(60))
                     this.ApplyUntranslatableFlag(false);
-                if (text == GetText(31))
+                if (text == GetLocalizedText(31))
                     this.ApplyUntranslatableFlag(true);
             }
         }

@@ -67,7 +67,7 @@ namespace TranslationUi
                 PromptSelectionResult result = this.SelectEntities("", f, false, true);
                 if (result.Status != PromptStatus.OK)
                 {
-                    editor.WriteMessage(string.Format(GetText(33), Environment.NewLine));
+                    editor.WriteMessage(string.Format(GetLocalizedText(33), Environment.NewLine));
                     return;
                 }
                 SelectionSet selectionSet = result.Value;
@@ -75,7 +75,7 @@ namespace TranslationUi
                 // the command line.
                 if (selectionSet.Count == 0)
                 {
-                    MessageBox.Show(GetText(88), StringTable.StringAt802Len20());
+                    MessageBox.Show(GetLocalizedText(88), StringTable.StringAt802Len20());
                     return;
                 }
                 // The implied selection is set before the command runs so that the found objects
@@ -124,7 +124,7 @@ namespace TranslationUi
                 PromptSelectionResult result = this.SelectEntities("", f, false, true);
                 if (result.Status != PromptStatus.OK)
                 {
-                    editor.WriteMessage(string.Format(GetText(33), Environment.NewLine));
+                    editor.WriteMessage(string.Format(GetLocalizedText(33), Environment.NewLine));
                     return;
                 }
                 SelectionSet selectionSet = result.Value;
@@ -528,14 +528,14 @@ namespace TranslationUi
         {
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string value = string.Format(GetText(101), GetText(60), GetText(31));
+            string value = string.Format(GetLocalizedText(101), GetLocalizedText(60), GetLocalizedText(31));
             // The global keywords are built from the same two texts as the local ones, so the text
-            // returned by the prompt can be compared directly against GetText(60) and GetText(31).
-            string globalKeywords = string.Format(StringTable.StringAt5284Len14(), GetText(60), GetText(31));
+            // returned by the prompt can be compared directly against GetLocalizedText(60) and GetLocalizedText(31).
+            string globalKeywords = string.Format(StringTable.StringAt5284Len14(), GetLocalizedText(60), GetLocalizedText(31));
             PromptKeywordOptions promptKeywordOptions = new PromptKeywordOptions(value, globalKeywords);
-            // Pressing Enter without a choice picks the GetText(31) option, which runs
+            // Pressing Enter without a choice picks the GetLocalizedText(31) option, which runs
             // ListUsedLanguages with its second argument set to true.
-            promptKeywordOptions.Keywords.Default = GetText(31);
+            promptKeywordOptions.Keywords.Default = GetLocalizedText(31);
             PromptResult keywords = editor.GetKeywords(promptKeywordOptions);
             bool flag = keywords.Status == PromptStatus.OK || keywords.Status == PromptStatus.Keyword;
             if (flag)
@@ -552,12 +552,12 @@ namespace TranslationUi
                         return char.ConvertFromUtf32(Convert.ToInt32(cd.Groups[1].Value, 16));
                     });
                 }
-                bool flag3 = text == GetText(60);
+                bool flag3 = text == GetLocalizedText(60);
                 if (flag3)
                 {
                     this.ListUsedLanguages(true, false);
                 }
-                bool flag4 = text == GetText(31);
+                bool flag4 = text == GetLocalizedText(31);
                 if (flag4)
                 {
                     this.ListUsedLanguages(true, true);

@@ -24,8 +24,8 @@ namespace TranslationUi
             SetIcon();
             InitializeComponent();
             saveToFile = true;
-            this.Text = CadExtension.pv(0x24);
-            lbAttrib.Text = CadExtension.pv(0xa7);
+            this.Text = CadExtension.GetLocalizedText(0x24);
+            lbAttrib.Text = CadExtension.GetLocalizedText(0xa7);
             // Widens the form when the measured label text plus equal margins on both sides is
             // wider than the form; the list grows by the same amount. For example, X = 12 and text
             // 250 wide give 274.
@@ -38,11 +38,11 @@ namespace TranslationUi
                 intOldWid = this.Width - intOldWid;
                 cblAttribs.Width += intOldWid;
             }
-            btnOK.Text = CadExtension.pv(0x2b);
-            btnCancel.Text = CadExtension.pv(0x2c);
+            btnOK.Text = CadExtension.GetLocalizedText(0x2b);
+            btnCancel.Text = CadExtension.GetLocalizedText(0x2c);
             Translations = translations;
             // The output folder is read from a CAD system variable when the form is built.
-            OutputFolder = (string)LanlaZa.ApplicationServices.Core.Application.GetSystemVariable((string)StringTable.StringAt5080Len36());
+            OutputFolder = (string)LanlaZa.ApplicationServices.Core.Application.GetSystemVariable(StringTable.StringAt5080Len36());
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace TranslationUi
             SetIcon();
             InitializeComponent();
             saveToFile = saveSelection;
-            this.Text = CadExtension.pv(0x24);
-            lbAttrib.Text = CadExtension.pv(0xa7);
+            this.Text = CadExtension.GetLocalizedText(0x24);
+            lbAttrib.Text = CadExtension.GetLocalizedText(0xa7);
             int intX = TextRenderer.MeasureText(lbAttrib.Text, lbAttrib.Font).Width;
             int intWid = lbAttrib.Location.X * 2 + intX;
             if (intWid > this.Width)
@@ -65,10 +65,10 @@ namespace TranslationUi
                 intOldWid = this.Width - intOldWid;
                 cblAttribs.Width += intOldWid;
             }
-            btnOK.Text = CadExtension.pv(0x2b);
-            btnCancel.Text = CadExtension.pv(0x2c);
+            btnOK.Text = CadExtension.GetLocalizedText(0x2b);
+            btnCancel.Text = CadExtension.GetLocalizedText(0x2c);
             Translations = translations;
-            OutputFolder = (string)LanlaZa.ApplicationServices.Core.Application.GetSystemVariable((string)StringTable.StringAt5080Len36());
+            OutputFolder = (string)LanlaZa.ApplicationServices.Core.Application.GetSystemVariable(StringTable.StringAt5080Len36());
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace TranslationUi
             string strDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             // Each line must hold a '|' and, before it, a '>'; a line without either throws
             // IndexOutOfRangeException when split, and the form then fails to load.
-            IEnumerable<string> strTexts = File.ReadLines(Path.Combine(strDir, (string)StringTable.StringAt4638Len38()));
+            IEnumerable<string> strTexts = File.ReadLines(Path.Combine(strDir, StringTable.StringAt4638Len38()));
             foreach (string line in strTexts)
             {
                 string[] strTxt = line.Split('|');
@@ -121,7 +121,7 @@ namespace TranslationUi
             // an empty selection.
             if (cblAttribs.CheckedItems.Count == 0)
             {
-                MessageBox.Show(CadExtension.pv(0x31), (string)StringTable.StringAt802Len20());
+                MessageBox.Show(CadExtension.GetLocalizedText(0x31), StringTable.StringAt802Len20());
             }
             else
             {
@@ -133,7 +133,7 @@ namespace TranslationUi
                 {
                     // The file is overwritten, not appended, and receives the raw source lines of
                     // the ticked entries in list order.
-                    using (StreamWriter sw = new StreamWriter(Path.Combine(OutputFolder, (string)StringTable.StringAt4646Len30())))
+                    using (StreamWriter sw = new StreamWriter(Path.Combine(OutputFolder, StringTable.StringAt4646Len30())))
                     {
                         for (int intI = 0; intI < cblAttribs.Items.Count; intI++)
                         {
@@ -186,33 +186,33 @@ namespace TranslationUi
 			btnCancel = new Button();
 			this.SuspendLayout();
 			lbAttrib.AutoSize = true;
-			lbAttrib.Font = new Font((string)StringTable.StringAt12294Len40(), 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			lbAttrib.Font = new Font(StringTable.StringAt12294Len40(), 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			lbAttrib.Location = new Point(12, 18);
-			lbAttrib.Name = (string)StringTable.StringAt11308Len22();
+			lbAttrib.Name = StringTable.StringAt11308Len22();
 			lbAttrib.Size = new Size(45, 13);
 			lbAttrib.TabIndex = 3;
-			lbAttrib.Text = (string)StringTable.StringAt2808Len12();
+			lbAttrib.Text = StringTable.StringAt2808Len12();
 			cblAttribs.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left)));
 			cblAttribs.FormattingEnabled = true;
 			cblAttribs.Location = new Point(12, 43);
-			cblAttribs.Name = (string)StringTable.StringAt6340Len40();
+			cblAttribs.Name = StringTable.StringAt6340Len40();
 			cblAttribs.Size = new Size(192, 364);
 			cblAttribs.TabIndex = 2;
 			btnOK.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
 			btnOK.Location = new Point(12, 425);
-			btnOK.Name = (string)StringTable.StringAt3306Len16();
+			btnOK.Name = StringTable.StringAt3306Len16();
 			btnOK.Size = new Size(69, 34);
 			btnOK.TabIndex = 7;
-			btnOK.Text = (string)StringTable.StringAt14274Len14();
+			btnOK.Text = StringTable.StringAt14274Len14();
 			btnOK.UseVisualStyleBackColor = true;
 			btnOK.Click += new EventHandler(OK_Click);
 			btnCancel.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
 			btnCancel.DialogResult = DialogResult.Cancel;
 			btnCancel.Location = new Point(135, 425);
-			btnCancel.Name = (string)StringTable.StringAt13056Len18();
+			btnCancel.Name = StringTable.StringAt13056Len18();
 			btnCancel.Size = new Size(69, 34);
 			btnCancel.TabIndex = 6;
-			btnCancel.Text = (string)StringTable.StringAt13628Len14();
+			btnCancel.Text = StringTable.StringAt13628Len14();
 			btnCancel.UseVisualStyleBackColor = true;
 			this.AutoScaleDimensions = new SizeF(6, 13);
 			this.AutoScaleMode = AutoScaleMode.Font;
@@ -224,9 +224,9 @@ namespace TranslationUi
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = (string)StringTable.StringAt15342Len32();
+			this.Name = StringTable.StringAt15342Len32();
 			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = (string)StringTable.StringAt1102Len18();
+			this.Text = StringTable.StringAt1102Len18();
 			this.Load += new EventHandler(ExportForm_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
@@ -294,7 +294,7 @@ namespace TranslationUi
         {
             Id = 0;
             id_Sentence = 0;
-            id_Language = ((string)StringTable.StringAt24Len4());
+            id_Language = (StringTable.StringAt24Len4());
             Content = "";
         }
 

@@ -25,8 +25,8 @@ namespace TranslationUi
         public ConfirmDialog(string message, string caption, bool yesOnly, string key = "")
         {
             this.InitializeComponent();
-            yesButton.Text = CadExtension.pv(90);
-            noButton.Text = CadExtension.pv(91);
+            yesButton.Text = CadExtension.GetLocalizedText(90);
+            noButton.Text = CadExtension.GetLocalizedText(91);
             Text = caption;
             settingName = "";
             // With no key, the message text becomes the setting source, so rewording the message
@@ -42,11 +42,11 @@ namespace TranslationUi
             rememberYesOnly = yesOnly;
             if (yesOnly)
             {
-                rememberCheckBox.Text = CadExtension.pv(AlwaysYesTextId);
+                rememberCheckBox.Text = CadExtension.GetLocalizedText(AlwaysYesTextId);
             }
             else
             {
-                rememberCheckBox.Text = CadExtension.pv(RememberAnswerTextId);
+                rememberCheckBox.Text = CadExtension.GetLocalizedText(RememberAnswerTextId);
             }
             MinimizeBox = false;
             MaximizeBox = false;
@@ -79,7 +79,7 @@ namespace TranslationUi
             string registryProductRootKey;
             registryProductRootKey = IEnviroments.UserRegistryProductRootKey;
 
-            string path = System.IO.Path.Combine((string)StringTable.StringAt10676Len34(), registryProductRootKey, (string)StringTable.StringAt10142Len24());
+            string path = System.IO.Path.Combine(StringTable.StringAt10676Len34(), registryProductRootKey, StringTable.StringAt10142Len24());
             string name = valueName;
             object value = Microsoft.Win32.Registry.GetValue(path, name, null);
             if (value != null)
@@ -118,7 +118,7 @@ namespace TranslationUi
             string registryProductRootKey;
             registryProductRootKey = IEnviroments.UserRegistryProductRootKey;
 
-            string path = System.IO.Path.Combine((string)StringTable.StringAt10676Len34(), registryProductRootKey, (string)StringTable.StringAt10142Len24());
+            string path = System.IO.Path.Combine(StringTable.StringAt10676Len34(), registryProductRootKey, StringTable.StringAt10142Len24());
             string name = valueName;
             // Registry.SetValue stores an int as a DWORD and creates the key if it is absent.
             Microsoft.Win32.Registry.SetValue(path, name, answer);
@@ -200,30 +200,30 @@ namespace TranslationUi
             SuspendLayout();
             messageLabel.AutoSize = true;
             messageLabel.Location = new System.Drawing.Point(199, 96);
-            messageLabel.Name = (string)StringTable.StringAt8450Len24();
+            messageLabel.Name = StringTable.StringAt8450Len24();
             messageLabel.Size = new System.Drawing.Size(49, 13);
             messageLabel.TabIndex = 16;
-            messageLabel.Text = (string)StringTable.StringAt8192Len14();
+            messageLabel.Text = StringTable.StringAt8192Len14();
             noButton.DialogResult = System.Windows.Forms.DialogResult.No;
             noButton.Location = new System.Drawing.Point(361, 202);
-            noButton.Name = (string)StringTable.StringAt7994Len16();
+            noButton.Name = StringTable.StringAt7994Len16();
             noButton.Size = new System.Drawing.Size(75, 23);
             noButton.TabIndex = 4;
-            noButton.Text = (string)StringTable.StringAt8006Len4();
+            noButton.Text = StringTable.StringAt8006Len4();
             noButton.UseVisualStyleBackColor = true;
             yesButton.DialogResult = System.Windows.Forms.DialogResult.Yes;
             yesButton.Location = new System.Drawing.Point(280, 202);
-            yesButton.Name = (string)StringTable.StringAt7718Len18();
+            yesButton.Name = StringTable.StringAt7718Len18();
             yesButton.Size = new System.Drawing.Size(75, 23);
             yesButton.TabIndex = 3;
-            yesButton.Text = (string)StringTable.StringAt6826Len6();
+            yesButton.Text = StringTable.StringAt6826Len6();
             yesButton.UseVisualStyleBackColor = true;
             rememberCheckBox.AutoSize = true;
             rememberCheckBox.Location = new System.Drawing.Point(12, 206);
-            rememberCheckBox.Name = (string)StringTable.StringAt6794Len32();
+            rememberCheckBox.Name = StringTable.StringAt6794Len32();
             rememberCheckBox.Size = new System.Drawing.Size(72, 17);
             rememberCheckBox.TabIndex = 5;
-            rememberCheckBox.Text = (string)StringTable.StringAt6294Len16();
+            rememberCheckBox.Text = StringTable.StringAt6294Len16();
             rememberCheckBox.UseVisualStyleBackColor = true;
             AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -233,8 +233,8 @@ namespace TranslationUi
             Controls.Add(rememberCheckBox);
             Controls.Add(messageLabel);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            Name = (string)StringTable.StringAt6020Len52();
-            Text = (string)StringTable.StringAt5386Len44();
+            Name = StringTable.StringAt6020Len52();
+            Text = StringTable.StringAt5386Len44();
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(ConfirmDialog_FormClosing);
             ResumeLayout(false);
             PerformLayout();

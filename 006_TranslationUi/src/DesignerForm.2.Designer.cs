@@ -75,16 +75,16 @@ namespace TranslationUi
             internal static void ResumeLayout5(object control, bool performLayout) => ((Control)control).ResumeLayout(performLayout);
             internal static void ResumeLayout6(object control, bool performLayout) => ((Control)control).ResumeLayout(performLayout);
 
-            internal static void bwa(object components) => ((IContainer)components).Dispose();
-            internal static void ccp(object form, bool disposing) => ((DesignerForm)form).Dispose(disposing);
+            internal static void DisposeContainer(object components) => ((IContainer)components).Dispose();
+            internal static void DisposeForm(object form, bool disposing) => ((DesignerForm)form).Dispose(disposing);
 
-            internal static void SetVisibleReleasingFd(object form, bool disposing)
+            internal static void ReleaseForm(object form, bool disposing)
             {
                 if (disposing && ((DesignerForm)form).components != null)
                 {
-                    bwa(((DesignerForm)form).components);
+                    DisposeContainer(((DesignerForm)form).components);
                 }
-                ccp(form, disposing);
+                DisposeForm(form, disposing);
             }
         }
     }

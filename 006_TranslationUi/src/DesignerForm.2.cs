@@ -29,18 +29,18 @@ namespace TranslationUi
                         List<string> rowValues = new List<string> { item.Content }; // Col 0 is Text
 
                         // Fetch alternates from DB for this key
-                        string sql = (string)StringTable.StringAt14668Len182();
+                        string sql = StringTable.StringAt14668Len182();
                         Dictionary<string, string> alts = new Dictionary<string, string>();
 
                         using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
                         {
-                            cmd.Parameters.AddWithValue((string)StringTable.StringAt11286Len22(), item.Id);
+                            cmd.Parameters.AddWithValue(StringTable.StringAt11286Len22(), item.Id);
                             using (SQLiteDataReader reader = cmd.ExecuteReader())
                             {
                                 while (reader.Read())
                                 {
-                                    string langId = reader[(string)StringTable.StringAt358Len22()].ToString();
-                                    string val = reader[(string)StringTable.StringAt3118Len30()].ToString();
+                                    string langId = reader[StringTable.StringAt358Len22()].ToString();
+                                    string val = reader[StringTable.StringAt3118Len30()].ToString();
                                     alts[langId] = val;
                                 }
                             }
@@ -74,7 +74,7 @@ namespace TranslationUi
             }
             catch (SQLiteException)
             {
-                MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
             }
         }
 
@@ -129,7 +129,7 @@ namespace TranslationUi
                     // ClearItem returning 0 means success here. On any other result the row stays
                     // visible so the grid still matches the database.
                     if (gh == 0) dataGrid.Rows.Remove(v);
-                    else MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                    else MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                 }
                 else
                     dataGrid.Rows.Remove(v);
@@ -146,11 +146,11 @@ namespace TranslationUi
             int count = selectedRows.Count;
             if (count == 0)
             {
-                MessageBox.Show(CadExtension.pv(113));
+                MessageBox.Show(CadExtension.GetLocalizedText(113));
                 return;
             }
 
-            ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(117), count), CadExtension.pv(116), true, CadExtension.pv(117));
+            ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(117), count), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
             if (mf.ResolveResult() == DialogResult.Yes)
             {
                 // The new-row placeholder is skipped because it has no stored key and the grid
@@ -178,7 +178,7 @@ namespace TranslationUi
                 // if no key with the same text exists, and the returned id becomes the row's Tag.
                 if (currentRow.Tag == null)
                 {
-                    object ox = currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value;
+                    object ox = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
                     if (ox == null || ox.Equals(""))
                         return;
 
@@ -190,35 +190,35 @@ namespace TranslationUi
                     }
                     else
                     {
-                        MessageBox.Show(CadExtension.pv(119), CadExtension.pv(118));
+                        MessageBox.Show(CadExtension.GetLocalizedText(119), CadExtension.GetLocalizedText(118));
                         // A duplicate key is rejected by blanking the cell, so the row stays
                         // unstored and has no Tag.
-                        currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value = "";
+                        currentRow.Cells[StringTable.StringAt10606Len28()].Value = "";
                         return;
                     }
                 }
                 else
                 {
                     int id = Convert.ToInt32(currentRow.Tag);
-                    object ox = currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value;
+                    object ox = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
                     string name = this.GetItemName(id);
                     // Clearing the key text of a stored row is treated as a delete request. If the
                     // user declines, the stored name is written back so the cell and the database
                     // agree.
                     if (ox == null || ox.Equals(""))
                     {
-                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(117), 1), CadExtension.pv(116), true, CadExtension.pv(117));
+                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
                         if (mf.ResolveResult() == DialogResult.Yes)
                         {
                             int g = ClearItem(id);
                             if (g == 0)
                                 dataGrid.Rows.Remove(currentRow);
                             else
-                                MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                                MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                         }
                         else
                         {
-                            currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value = name;
+                            currentRow.Cells[StringTable.StringAt10606Len28()].Value = name;
                         }
                         return;
                     }
@@ -232,13 +232,13 @@ namespace TranslationUi
                         int g = UpdateItemOrder(id, ox.ToString());
                         if (g != 0)
                         {
-                            MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                            MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                         }
                     }
                     else
                     {
-                        MessageBox.Show(CadExtension.pv(119), CadExtension.pv(118));
-                        currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value = name;
+                        MessageBox.Show(CadExtension.GetLocalizedText(119), CadExtension.GetLocalizedText(118));
+                        currentRow.Cells[StringTable.StringAt10606Len28()].Value = name;
                     }
                 }
             }
@@ -257,12 +257,12 @@ namespace TranslationUi
                         // Here a result below 1 counts as failure. The insert calls further down
                         // use the opposite convention, where non-zero means failure.
                         if (i < 1)
-                            MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                            MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                     }
                 }
                 else
                 {
-                    object mainKey = currentRow.Cells[(string)StringTable.StringAt10606Len28()].Value;
+                    object mainKey = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
                     // Translations are only written for rows whose key text is non-empty, so a
                     // stored translation always belongs to a named key.
                     if (mainKey != null && !mainKey.Equals(""))
@@ -279,12 +279,12 @@ namespace TranslationUi
                             if (UpdateItemName(langId, langName))
                             {
                                 int i = InsertItem(langId, langName, txt);
-                                if (i != 0) MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                                if (i != 0) MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                             }
                             else
                             {
                                 int i = InsertItemDetail(langId, langName, txt);
-                                if (i != 0) MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                                if (i != 0) MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                             }
                         }
                     }
@@ -299,7 +299,7 @@ namespace TranslationUi
                 object keyValue = dataGrid.Rows[w.RowIndex].Cells[0].Value;
                 if (keyValue == null || keyValue.Equals(""))
                 {
-                    MessageBox.Show(CadExtension.pv(115), CadExtension.pv(106));
+                    MessageBox.Show(CadExtension.GetLocalizedText(115), CadExtension.GetLocalizedText(106));
                 }
             }
             // Every in-place edit is cancelled, including valid ones. All editing goes through the
@@ -316,7 +316,7 @@ namespace TranslationUi
                 {
                     // Answering No cancels the grid's own row delete, so the row and its stored
                     // data both stay.
-                    if (MessageBox.Show(string.Format(CadExtension.pv(117), 1), CadExtension.pv(116), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    if (MessageBox.Show(string.Format(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         w.Cancel = true;
                         return;
@@ -329,7 +329,7 @@ namespace TranslationUi
                         // When the stored delete fails, the grid delete is cancelled too, so the
                         // row doesn't disappear while its data remains.
                         w.Cancel = true;
-                        MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                        MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                     }
                 }
             }
@@ -344,7 +344,7 @@ namespace TranslationUi
         {
             DataGridViewRow ap = dataGrid.Rows[v];
             int ai = Convert.ToInt32(ap.Tag);
-            string psMain = Convert.ToString(ap.Cells[(string)StringTable.StringAt10606Len28()].Value);
+            string psMain = Convert.ToString(ap.Cells[StringTable.StringAt10606Len28()].Value);
             string psAlt = Convert.ToString(dataGrid.Columns[w].Name);
             object ox = ap.Cells[w].Value;
             // An empty cell is filled straight away. The translated text is shown even when the
@@ -356,7 +356,7 @@ namespace TranslationUi
                 ap.Cells[w].Value = bs;
                 if (gh != 0)
                 {
-                    MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                    MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                 }
             }
             else
@@ -371,7 +371,7 @@ namespace TranslationUi
                     }
                     else
                     {
-                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(122), psMain), CadExtension.pv(121), true, CadExtension.pv(122));
+                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(122), psMain), CadExtension.GetLocalizedText(121), true, CadExtension.GetLocalizedText(122));
                         if (mf.ResolveResult() == DialogResult.Yes)
                         {
                             cp = true;
@@ -385,7 +385,7 @@ namespace TranslationUi
                         ap.Cells[w].Value = bs;
                         if (gh != 0)
                         {
-                            MessageBox.Show(CadExtension.pv(114), (string)StringTable.StringAt802Len20());
+                            MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                         }
                     }
                 }
@@ -424,11 +424,11 @@ namespace TranslationUi
             }
 
             ContextMenuStrip cms = new ContextMenuStrip();
-            ToolStripMenuItem addRow = new ToolStripMenuItem(CadExtension.pv(110));
+            ToolStripMenuItem addRow = new ToolStripMenuItem(CadExtension.GetLocalizedText(110));
             addRow.Click += (z, x) => SelectCurrentRow(z, x);
             cms.Items.Add(addRow);
 
-            ToolStripMenuItem deleteRow = new ToolStripMenuItem(CadExtension.pv(111));
+            ToolStripMenuItem deleteRow = new ToolStripMenuItem(CadExtension.GetLocalizedText(111));
             // The lambdas capture the clicked row and column indices. They only stay correct while
             // the grid's rows are not reordered or removed before the menu item is clicked.
             deleteRow.Click += (z, x) => DeleteRow(dataGrid.Rows[w.RowIndex]);
@@ -437,7 +437,7 @@ namespace TranslationUi
             object ox = dataGrid.Rows[w.RowIndex].Cells[0].Value;
             if (ox != null)
             {
-                ToolStripMenuItem autoTranslate = new ToolStripMenuItem(CadExtension.pv(124));
+                ToolStripMenuItem autoTranslate = new ToolStripMenuItem(CadExtension.GetLocalizedText(124));
                 autoTranslate.Click += (z, x) =>
                 {
                     // The clicked row is added to the selection, because ApplyToSelectedRows works
@@ -454,13 +454,13 @@ namespace TranslationUi
             {
                 if (ox != null)
                 {
-                    ToolStripMenuItem translateCell = new ToolStripMenuItem(CadExtension.pv(121));
+                    ToolStripMenuItem translateCell = new ToolStripMenuItem(CadExtension.GetLocalizedText(121));
                     translateCell.Click += (z, x) => PropagateCell(w.RowIndex, w.ColumnIndex);
                     cms.Items.Add(translateCell);
 
                     if (allLanguageCells && clickedInSelection)
                     {
-                        ToolStripMenuItem translateSelection = new ToolStripMenuItem(CadExtension.pv(127));
+                        ToolStripMenuItem translateSelection = new ToolStripMenuItem(CadExtension.GetLocalizedText(127));
                         translateSelection.Click += (z, x) =>
                         {
                             // The loop uses the selection captured when the menu opened, not the
@@ -499,7 +499,7 @@ namespace TranslationUi
                 // The form is hidden while the user picks entities in the drawing and shown again
                 // right after, whatever the outcome.
                 this.Hide();
-                PromptSelectionResult selResult = context.SelectEntities(CadExtension.pv(129), filter, false, false);
+                PromptSelectionResult selResult = context.SelectEntities(CadExtension.GetLocalizedText(129), filter, false, false);
                 ed.WriteMessage(Environment.NewLine);
                 this.Show();
                 if (selResult == null)
@@ -510,7 +510,7 @@ namespace TranslationUi
                 }
                 if (selResult.Status != PromptStatus.OK)
                 {
-                    ed.WriteMessage(string.Format(CadExtension.pv(25), Environment.NewLine));
+                    ed.WriteMessage(string.Format(CadExtension.GetLocalizedText(25), Environment.NewLine));
                     ed.WriteMessage(Environment.NewLine);
                     if (busyIndicator != null)
                         busyIndicator.EnableEditButtons();
@@ -528,7 +528,7 @@ namespace TranslationUi
                 // add many rows.
                 if (ids.Length > 50)
                 {
-                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(153), ids.Length), CadExtension.pv(154), true, CadExtension.pv(153));
+                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(153), ids.Length), CadExtension.GetLocalizedText(154), true, CadExtension.GetLocalizedText(153));
                     if (mf.ResolveResult() != DialogResult.Yes)
                     {
                         if (busyIndicator != null)
@@ -550,7 +550,7 @@ namespace TranslationUi
 
                 if (hasTranslatable)
                 {
-                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.pv(139), Environment.NewLine), CadExtension.pv(140), false, CadExtension.pv(139));
+                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(139), Environment.NewLine), CadExtension.GetLocalizedText(140), false, CadExtension.GetLocalizedText(139));
                     if (mf.ResolveResult() == DialogResult.Yes)
                     {
                         useTranslatable = true;
@@ -574,7 +574,7 @@ namespace TranslationUi
                         // Each collected text is split on the separator string. Empty parts,
                         // single-character parts and parts that parse as an int are skipped, so
                         // "7" and "x" never become keys.
-                        string[] sStr = xe.Split(new string[] { (string)StringTable.StringAt11742Len4() }, StringSplitOptions.None);
+                        string[] sStr = xe.Split(new string[] { StringTable.StringAt11742Len4() }, StringSplitOptions.None);
                         foreach (string sin in sStr)
                         {
                             if (sin.Equals(""))
@@ -604,7 +604,7 @@ namespace TranslationUi
                 }
                 if (duplicateFound)
                 {
-                    MessageBox.Show(CadExtension.pv(125), CadExtension.pv(118));
+                    MessageBox.Show(CadExtension.GetLocalizedText(125), CadExtension.GetLocalizedText(118));
                 }
             }
             if (busyIndicator != null)
@@ -620,13 +620,13 @@ namespace TranslationUi
                 string currentText = "";
                 // A row without a Tag opens the dialog with empty text, even if the key cell holds
                 // something.
-                if (currentVal != null) currentText = Convert.ToString(dataGrid.Rows[e.RowIndex].Cells[(string)StringTable.StringAt10606Len28()].Value);
+                if (currentVal != null) currentText = Convert.ToString(dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value);
 
                 MessageDialog frm = new MessageDialog(currentText);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     string newText = frm.ResultText;
-                    dataGrid.Rows[e.RowIndex].Cells[(string)StringTable.StringAt10606Len28()].Value = newText;
+                    dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value = newText;
                     CommitCellEdit(dataGrid, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
                 }
             }
@@ -635,13 +635,13 @@ namespace TranslationUi
                 object langCheck = dataGrid.Rows[e.RowIndex].Cells[0].Value;
                 if (langCheck == null || langCheck.Equals(""))
                 {
-                    MessageBox.Show(CadExtension.pv(115), CadExtension.pv(106));
+                    MessageBox.Show(CadExtension.GetLocalizedText(115), CadExtension.GetLocalizedText(106));
                     return;
                 }
 
                 // The key text is passed to the dialog as context for the translation. The check
                 // above guarantees it is non-empty.
-                string bitKey = dataGrid.Rows[e.RowIndex].Cells[(string)StringTable.StringAt10606Len28()].Value.ToString();
+                string bitKey = dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value.ToString();
                 object cellVal = dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                 string currentText = "";
                 if (cellVal != null) currentText = cellVal.ToString();
@@ -660,7 +660,7 @@ namespace TranslationUi
 
         private void ClearAllData(object v, EventArgs w)
         {
-            DialogResult result = MessageBox.Show(CadExtension.pv(164), CadExtension.pv(163), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+            DialogResult result = MessageBox.Show(CadExtension.GetLocalizedText(164), CadExtension.GetLocalizedText(163), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             if (result == DialogResult.Yes)
             {
                 // The store is recreated and the grid is rebuilt. This can't be undone once the
@@ -677,7 +677,7 @@ namespace TranslationUi
             int count = rows.Count;
             if (count == 0)
             {
-                MessageBox.Show(CadExtension.pv(169));
+                MessageBox.Show(CadExtension.GetLocalizedText(169));
                 return;
             }
 
@@ -686,7 +686,7 @@ namespace TranslationUi
                 bool hasExisting = false;
                 bool overwrite = false;
                 int itemId = Convert.ToInt32(row.Tag);
-                string sMain = Convert.ToString(row.Cells[(string)StringTable.StringAt10606Len28()].Value);
+                string sMain = Convert.ToString(row.Cells[StringTable.StringAt10606Len28()].Value);
 
                 // First pass: it checks whether any non-null cell already has a stored
                 // translation, so the user is asked only once per row whether to overwrite.
@@ -705,7 +705,7 @@ namespace TranslationUi
 
                 if (hasExisting)
                 {
-                    ConfirmDialog confirm = new ConfirmDialog(string.Format(CadExtension.pv(145), sMain), CadExtension.pv(124), false, CadExtension.pv(145));
+                    ConfirmDialog confirm = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(145), sMain), CadExtension.GetLocalizedText(124), false, CadExtension.GetLocalizedText(145));
                     if (confirm.ResolveResult() == DialogResult.Yes)
                     {
                         overwrite = true;
@@ -745,7 +745,7 @@ namespace TranslationUi
 
         private void ExportToFile(object v, EventArgs w)
         {
-            LanlaZa.Windows.SaveFileDialog saveDialog = new LanlaZa.Windows.SaveFileDialog(CadExtension.pv(173), (string)StringTable.StringAt5570Len46(), (string)StringTable.StringAt156Len4(), CadExtension.pv(171), LanlaZa.Windows.SaveFileDialog.SaveFileDialogFlags.DefaultIsFolder);
+            LanlaZa.Windows.SaveFileDialog saveDialog = new LanlaZa.Windows.SaveFileDialog(CadExtension.GetLocalizedText(173), StringTable.StringAt5570Len46(), StringTable.StringAt156Len4(), CadExtension.GetLocalizedText(171), LanlaZa.Windows.SaveFileDialog.SaveFileDialogFlags.DefaultIsFolder);
             if (saveDialog.ShowDialog() == DialogResult.OK)
             {
                 string fullPath = saveDialog.Filename;
@@ -762,30 +762,30 @@ namespace TranslationUi
                 }
                 catch (System.Exception)
                 {
-                    MessageBox.Show(CadExtension.pv(175));
+                    MessageBox.Show(CadExtension.GetLocalizedText(175));
                 }
             }
         }
 
         private void ImportFromFile(object v, EventArgs w)
         {
-            LanlaZa.Windows.OpenFileDialog openDialog = new LanlaZa.Windows.OpenFileDialog(CadExtension.pv(174), (string)StringTable.StringAt5570Len46(), (string)StringTable.StringAt156Len4(), CadExtension.pv(172), LanlaZa.Windows.OpenFileDialog.OpenFileDialogFlags.DefaultIsFolder);
+            LanlaZa.Windows.OpenFileDialog openDialog = new LanlaZa.Windows.OpenFileDialog(CadExtension.GetLocalizedText(174), StringTable.StringAt5570Len46(), StringTable.StringAt156Len4(), CadExtension.GetLocalizedText(172), LanlaZa.Windows.OpenFileDialog.OpenFileDialogFlags.DefaultIsFolder);
             if (openDialog.ShowDialog() == DialogResult.OK)
             {
                 string[] fileNames = openDialog.GetFilenames();
                 string sourcePath = fileNames[0];
-                string connectionString = string.Concat((string)StringTable.StringAt4926Len24(), sourcePath, (string)StringTable.StringAt4616Len22());
+                string connectionString = string.Concat(StringTable.StringAt4926Len24(), sourcePath, StringTable.StringAt4616Len22());
                 DatabaseManager source = new DatabaseManager(sourcePath, connectionString, projectStore.GetRequiredTables(), context.TargetMappings);
 
                 // The source must pass validation against the required tables and mappings before
                 // anything is written.
                 if (!source.IsValid())
                 {
-                    MessageBox.Show(CadExtension.pv(177));
+                    MessageBox.Show(CadExtension.GetLocalizedText(177));
                     return;
                 }
 
-                using (SQLiteConnection conn = new SQLiteConnection(string.Concat((string)StringTable.StringAt4926Len24(), projectStore.FilePath, (string)StringTable.StringAt4616Len22())))
+                using (SQLiteConnection conn = new SQLiteConnection(string.Concat(StringTable.StringAt4926Len24(), projectStore.FilePath, StringTable.StringAt4616Len22())))
                 {
                     conn.Open();
 
@@ -832,7 +832,7 @@ namespace TranslationUi
 
                             if (conflictDetected)
                             {
-                                DialogResult answer = MessageBox.Show(CadExtension.pv(178), CadExtension.pv(172), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                                DialogResult answer = MessageBox.Show(CadExtension.GetLocalizedText(178), CadExtension.GetLocalizedText(172), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                                 if (answer == DialogResult.Yes)
                                 {
                                     foreach (var conflict in conflicts)
@@ -849,7 +849,7 @@ namespace TranslationUi
                         catch (System.Exception)
                         {
                             transaction.Rollback();
-                            MessageBox.Show(CadExtension.pv(176));
+                            MessageBox.Show(CadExtension.GetLocalizedText(176));
                         }
                     }
                     conn.Close();

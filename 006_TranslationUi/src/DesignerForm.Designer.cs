@@ -329,7 +329,7 @@ namespace TranslationUi
 
             internal void DeleteRow(object v, EventArgs w)
             {
-                var confirm = new ConfirmDialog(GridAccessor.FormatText(CadExtension.pv(117), 1), CadExtension.pv(116), true, CadExtension.pv(117));
+                var confirm = new ConfirmDialog(GridAccessor.FormatText(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
                 if (confirm.ResolveResult() == DialogResult.Yes)
                 {
                     var rw = GridAccessor.GetRowFromMouse(GridAccessor.GetGridRowsForRead(owner.dataGrid), GridAccessor.GetMouseRowIndex(cellEvent));
@@ -356,7 +356,7 @@ namespace TranslationUi
                 }
                 if (abs)
                 {
-                    var answer = new ConfirmDialog(GridAccessor.FormatMessage(CadExtension.pv(145), t), CadExtension.pv(124), false, CadExtension.pv(145));
+                    var answer = new ConfirmDialog(GridAccessor.FormatMessage(CadExtension.GetLocalizedText(145), t), CadExtension.GetLocalizedText(124), false, CadExtension.GetLocalizedText(145));
                     if (answer.ResolveResult() == DialogResult.Yes)
                     {
                         any = true;
@@ -470,7 +470,7 @@ namespace TranslationUi
 
                 if (abs)
                 {
-                    var answer = new ConfirmDialog(CadExtension.pv(128), CadExtension.pv(127), false, "");
+                    var answer = new ConfirmDialog(CadExtension.GetLocalizedText(128), CadExtension.GetLocalizedText(127), false, "");
                     if (answer.ResolveResult() == DialogResult.Yes)
                     {
                         any = true;

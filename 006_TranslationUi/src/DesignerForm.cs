@@ -291,12 +291,12 @@ namespace TranslationUi
             // IndexOutOfRangeException. A missing key throws KeyNotFoundException.
             if (Entries.Count == 0)
             {
-                string temp = context.TargetMappings[(string)StringTable.StringAt24Len4()];
+                string temp = context.TargetMappings[StringTable.StringAt24Len4()];
                 string[] c_id = temp.Split('|');
                 string[] b_nom = c_id[0].Split('>');
                 // Example: a mapping value "a>Label|x" gives c_id[0] = "a>Label" and a header text
                 // of "Label".
-                dataGrid.Columns.Add((string)StringTable.StringAt24Len4(), b_nom[1]);
+                dataGrid.Columns.Add(StringTable.StringAt24Len4(), b_nom[1]);
             }
 
             // Columns follow the alphabetical order of their header text, not the dictionary
@@ -408,7 +408,7 @@ namespace TranslationUi
             }
             catch (SQLiteException)
             {
-                MessageBox.Show(CadExtension.pv(114), "PRIDAVAN_options");
+                MessageBox.Show(CadExtension.GetLocalizedText(114), "PRIDAVAN_options");
             }
 
 
@@ -453,7 +453,7 @@ namespace TranslationUi
             {
                 // Errors go to the active document's command line. This needs an open document, or
                 // MdiActiveDocument is null.
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return false;
             }
         }
@@ -486,7 +486,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return false;
             }
         }
@@ -524,7 +524,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return false;
             }
         }
@@ -555,7 +555,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return false;
             }
         }
@@ -592,7 +592,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return false;
             }
         }
@@ -634,7 +634,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -670,7 +670,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -713,7 +713,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
 
             }
@@ -752,7 +752,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
 
             }
@@ -786,7 +786,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -815,7 +815,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -860,7 +860,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -893,7 +893,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -925,7 +925,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -956,11 +956,11 @@ namespace TranslationUi
                 using (SQLiteConnection conn = new SQLiteConnection(projectStore.ConnectionString))
                 {
                     conn.Open();
-                    string update = (string)StringTable.StringAt4754Len136();
+                    string update = StringTable.StringAt4754Len136();
                     using (SQLiteCommand command = new SQLiteCommand(update, conn))
                     {
-                        command.Parameters.AddWithValue((string)StringTable.StringAt2700Len16(), order);
-                        command.Parameters.AddWithValue((string)StringTable.StringAt4884Len6(), c_id);
+                        command.Parameters.AddWithValue(StringTable.StringAt2700Len16(), order);
+                        command.Parameters.AddWithValue(StringTable.StringAt4884Len6(), c_id);
                         int nrow = command.ExecuteNonQuery();
 
                         if (nrow > 0)
@@ -976,7 +976,7 @@ namespace TranslationUi
             }
             catch (SQLiteException ex)
             {
-                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage((string)StringTable.StringAt2574Len22() + ex.Message);
+                InteliCADApplication.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 return -1;
             }
         }
@@ -1011,7 +1011,7 @@ namespace TranslationUi
                             while (reader.Read())
                             {
                                 exist = true;
-                                ret = Convert.ToString(reader[(string)StringTable.StringAt22Len24()]);
+                                ret = Convert.ToString(reader[StringTable.StringAt22Len24()]);
                             }
                         }
                     }
@@ -1035,7 +1035,7 @@ namespace TranslationUi
             }
             catch (SQLiteException)
             {
-                MessageBox.Show(CadExtension.pv(114), "PRIDAVAN_options");
+                MessageBox.Show(CadExtension.GetLocalizedText(114), "PRIDAVAN_options");
                 return "";
             }
         }
@@ -1051,7 +1051,7 @@ namespace TranslationUi
             Dictionary<string, string> names = new Dictionary<string, string>();
             // File.ReadLines throws FileNotFoundException if the file is absent. The constructors
             // that call this method do not catch it.
-            foreach (string line in File.ReadLines(Path.Combine(supportPath, (string)StringTable.StringAt4646Len30())))
+            foreach (string line in File.ReadLines(Path.Combine(supportPath, StringTable.StringAt4646Len30())))
             {
                 // Blank or whitespace-only lines are skipped. Any other line needs at least one
                 // '|' and one '>', or indexing throws.

@@ -41,7 +41,7 @@ namespace TranslationUi
         {
             LoadIcon();
             this.InitializeComponent();
-            promptLabel.Text = string.Format(CadExtension.pv(131), formatArg0, formatArg1, Environment.NewLine);
+            promptLabel.Text = string.Format(CadExtension.GetLocalizedText(131), formatArg0, formatArg1, Environment.NewLine);
             promptLabel.Width = labelPanel.Width;
             promptLabel.Height = labelPanel.Height;
             // The label is not docked, so it is resized by hand to follow its panel and keep long
@@ -58,7 +58,7 @@ namespace TranslationUi
         {
             LoadIcon();
             this.InitializeComponent();
-            promptLabel.Text = CadExtension.pv(132);
+            promptLabel.Text = CadExtension.GetLocalizedText(132);
             // This prompt has no format arguments, so the label panel is given a fixed height of
             // 60.
             labelPanel.Height = 60;
@@ -81,9 +81,9 @@ namespace TranslationUi
 
         private void ApplyCaptions()
         {
-            this.Text = CadExtension.pv(130);
-            okButton.Text = CadExtension.pv(43);
-            cancelButton.Text = CadExtension.pv(44);
+            this.Text = CadExtension.GetLocalizedText(130);
+            okButton.Text = CadExtension.GetLocalizedText(43);
+            cancelButton.Text = CadExtension.GetLocalizedText(44);
         }
 
         private void OkButton_Click(object sender, EventArgs e)
@@ -117,7 +117,7 @@ namespace TranslationUi
             textBox.Dock = System.Windows.Forms.DockStyle.Fill;
             textBox.Location = new System.Drawing.Point(3, 123);
             textBox.Multiline = true;
-            textBox.Name = (string)StringTable.StringAt13440Len30();
+            textBox.Name = StringTable.StringAt13440Len30();
             textBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             textBox.Size = new System.Drawing.Size(566, 180);
             textBox.TabIndex = 0;
@@ -125,32 +125,32 @@ namespace TranslationUi
             buttonPanel.Controls.Add(cancelButton);
             buttonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             buttonPanel.Location = new System.Drawing.Point(3, 309);
-            buttonPanel.Name = (string)StringTable.StringAt12848Len12();
+            buttonPanel.Name = StringTable.StringAt12848Len12();
             buttonPanel.Size = new System.Drawing.Size(566, 52);
             buttonPanel.TabIndex = 1;
             okButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             okButton.Location = new System.Drawing.Point(361, 17);
-            okButton.Name = (string)StringTable.StringAt12026Len22();
+            okButton.Name = StringTable.StringAt12026Len22();
             okButton.Size = new System.Drawing.Size(75, 23);
             okButton.TabIndex = 1;
-            okButton.Text = (string)StringTable.StringAt3312Len10();
+            okButton.Text = StringTable.StringAt3312Len10();
             okButton.UseVisualStyleBackColor = true;
             okButton.Click += new System.EventHandler(this.OkButton_Click);
             cancelButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             cancelButton.Location = new System.Drawing.Point(458, 17);
-            cancelButton.Name = (string)StringTable.StringAt11718Len24();
+            cancelButton.Name = StringTable.StringAt11718Len24();
             cancelButton.Size = new System.Drawing.Size(75, 23);
             cancelButton.TabIndex = 0;
-            cancelButton.Text = (string)StringTable.StringAt11540Len12();
+            cancelButton.Text = StringTable.StringAt11540Len12();
             cancelButton.UseVisualStyleBackColor = true;
-			promptLabel.Font = new Font((string)StringTable.StringAt12294Len40(), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+			promptLabel.Font = new Font(StringTable.StringAt12294Len40(), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             promptLabel.Location = new System.Drawing.Point(9, 6);
-            promptLabel.Name = (string)StringTable.StringAt10654Len22();
+            promptLabel.Name = StringTable.StringAt10654Len22();
             promptLabel.Size = new System.Drawing.Size(41, 13);
             promptLabel.TabIndex = 2;
-            promptLabel.Text = (string)StringTable.StringAt10296Len12();
+            promptLabel.Text = StringTable.StringAt10296Len12();
             layoutPanel.ColumnCount = 1;
             layoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             layoutPanel.Controls.Add(labelPanel, 0, 0);
@@ -158,7 +158,7 @@ namespace TranslationUi
             layoutPanel.Controls.Add(buttonPanel, 0, 2);
             layoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             layoutPanel.Location = new System.Drawing.Point(0, 0);
-            layoutPanel.Name = (string)StringTable.StringAt9920Len34();
+            layoutPanel.Name = StringTable.StringAt9920Len34();
             layoutPanel.RowCount = 3;
             layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 39.24051F));
             layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 60.75949F));
@@ -168,7 +168,7 @@ namespace TranslationUi
             labelPanel.Controls.Add(promptLabel);
             labelPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             labelPanel.Location = new System.Drawing.Point(3, 3);
-            labelPanel.Name = (string)StringTable.StringAt8292Len12();
+            labelPanel.Name = StringTable.StringAt8292Len12();
             labelPanel.Size = new System.Drawing.Size(566, 114);
             labelPanel.TabIndex = 4;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -176,9 +176,9 @@ namespace TranslationUi
             this.ClientSize = new System.Drawing.Size(572, 364);
             this.Controls.Add(layoutPanel);
             this.MinimumSize = new System.Drawing.Size(314, 233);
-            this.Name = (string)StringTable.StringAt8172Len20();
+            this.Name = StringTable.StringAt8172Len20();
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = (string)StringTable.StringAt8172Len20();
+            this.Text = StringTable.StringAt8172Len20();
             buttonPanel.ResumeLayout(false);
             layoutPanel.ResumeLayout(false);
             layoutPanel.PerformLayout();

@@ -9,7 +9,7 @@ namespace TranslationUi {
     // Formulaire répertoire
     public partial class SelectionForm : Form {
         public Dictionary<string, string> ValueLookup = new Dictionary<string, string>();
-        public string SelectedMode = (string)StringTable.StringAt1854Len2();
+        public string SelectedMode = StringTable.StringAt1854Len2();
         public bool SelectedOnly = false;
         public bool IncludeHeader = true;
         public bool IncludeFooter = true;
@@ -23,19 +23,19 @@ namespace TranslationUi {
             // captions and must follow InitializeComponent, which creates the controls.
             this.LoadIcon();
             this.InitializeComponent();
-            this.Text = CadExtension.pv(62);
-            this.lblCaption.Text = CadExtension.pv(36);
-            this.grpOptions.Text = CadExtension.pv(37);
-            this.lblHint.Text = CadExtension.pv(38);
-            this.rbNoneMode.Text = CadExtension.pv(39);
-            this.rbFullMode.Text = CadExtension.pv(41);
-            this.rbPartialMode.Text = CadExtension.pv(40);
-            this.chkSelectedOnly.Text = CadExtension.pv(87);
-            this.chkIncludeHeader.Text = CadExtension.pv(170);
-            this.chkIncludeFooter.Text = CadExtension.pv(180);
-            this.btnSave.Text = CadExtension.pv(43);
-            this.btnCancel.Text = CadExtension.pv(44);
-            this.btnPreview.Text = CadExtension.pv(106);
+            this.Text = CadExtension.GetLocalizedText(62);
+            this.lblCaption.Text = CadExtension.GetLocalizedText(36);
+            this.grpOptions.Text = CadExtension.GetLocalizedText(37);
+            this.lblHint.Text = CadExtension.GetLocalizedText(38);
+            this.rbNoneMode.Text = CadExtension.GetLocalizedText(39);
+            this.rbFullMode.Text = CadExtension.GetLocalizedText(41);
+            this.rbPartialMode.Text = CadExtension.GetLocalizedText(40);
+            this.chkSelectedOnly.Text = CadExtension.GetLocalizedText(87);
+            this.chkIncludeHeader.Text = CadExtension.GetLocalizedText(170);
+            this.chkIncludeFooter.Text = CadExtension.GetLocalizedText(180);
+            this.btnSave.Text = CadExtension.GetLocalizedText(43);
+            this.btnCancel.Text = CadExtension.GetLocalizedText(44);
+            this.btnPreview.Text = CadExtension.GetLocalizedText(106);
             this.ValueLookup = e;
             this.cadExtension = d;
         }
@@ -56,7 +56,7 @@ namespace TranslationUi {
             // one '>'. A line lacking either throws IndexOutOfRangeException, and the dialog fails
             // to load. The raw line is kept whole in entries so that Save can write it back
             // unchanged.
-            foreach (string e in File.ReadLines(Path.Combine(d, (string)StringTable.StringAt4638Len38()))) {
+            foreach (string e in File.ReadLines(Path.Combine(d, StringTable.StringAt4638Len38()))) {
                 string[] f = e.Split('|');
                 string[] g = f[0].Split('>');
                 string h = f[1];
@@ -82,11 +82,11 @@ namespace TranslationUi {
 
         // Usage : Affichage des options dans la fenêtre.
         private void ApplyOptions() {
-            if (this.SelectedMode == (string)StringTable.StringAt600Len2()) {
+            if (this.SelectedMode == StringTable.StringAt600Len2()) {
                 this.rbNoneMode.Checked = true;
-            } else if (this.SelectedMode == (string)StringTable.StringAt660Len2()) {
+            } else if (this.SelectedMode == StringTable.StringAt660Len2()) {
                 this.rbPartialMode.Checked = true;
-            } else if (this.SelectedMode == (string)StringTable.StringAt1854Len2()) {
+            } else if (this.SelectedMode == StringTable.StringAt1854Len2()) {
                 this.rbFullMode.Checked = true;
             }
             this.chkSelectedOnly.Checked = this.SelectedOnly;
@@ -120,14 +120,14 @@ namespace TranslationUi {
             // With nothing ticked, a message is shown and the dialog stays open. No file is
             // written.
             if (this.lstEntries.CheckedItems.Count == 0) {
-                MessageBox.Show(CadExtension.pv(49), (string)StringTable.StringAt802Len20());
+                MessageBox.Show(CadExtension.GetLocalizedText(49), StringTable.StringAt802Len20());
             } else {
                 // DialogResult is set before writing. If StreamWriter throws, for example because
                 // OutputFolder is empty or missing, the exception escapes and Close is not
                 // reached.
                 this.DialogResult = DialogResult.OK;
                 // The output file is overwritten, not appended, on every save.
-                using (StreamWriter f = new StreamWriter(Path.Combine(this.OutputFolder, (string)StringTable.StringAt4646Len30()))) {
+                using (StreamWriter f = new StreamWriter(Path.Combine(this.OutputFolder, StringTable.StringAt4646Len30()))) {
                     for (int g = 0; g < this.lstEntries.Items.Count; g++) {
                         if (this.lstEntries.GetItemChecked(g)) {
                             f.WriteLine(this.entries[g]);

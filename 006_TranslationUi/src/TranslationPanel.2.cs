@@ -239,12 +239,12 @@ namespace TranslationUi
                 if (!this.layerComboBox.Items.Contains(splitMessage[1]))
                 {
                     this.layerComboBox.Items.Add(splitMessage[1]);
-                    yd();
+                    WidenLanguageList();
                 }
                 this.layerComboBox.SelectedItem = splitMessage[1];
             }
             EnableControls();
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         /// <summary>
@@ -339,42 +339,42 @@ namespace TranslationUi
                 if (!this.layerComboBox.Items.Contains(splitMessage[1]))
                 {
                     this.layerComboBox.Items.Add(splitMessage[1]);
-                    yd();
+                    WidenLanguageList();
                 }
                 this.layerComboBox.SelectedItem = splitMessage[1];
             }
             EnableControls();
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnBatchRun(object sender, EventArgs e)
         {
             this.translationData.ReportStatus();
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnEditMTextClick(object sender, EventArgs e)
         {
-            this.translationData.ToggleSetting((string)StringTable.StringAt5192Len10(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MTEXT.ToUpper());
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            this.translationData.ToggleSetting(StringTable.StringAt5192Len10(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MTEXT.ToUpper());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnEditTextClick(object sender, EventArgs e)
         {
-            this.translationData.ToggleSetting((string)StringTable.StringAt1502Len8(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_TEXT.ToUpper());
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            this.translationData.ToggleSetting(StringTable.StringAt1502Len8(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_TEXT.ToUpper());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnEditMLeaderClick(object sender, EventArgs e)
         {
-            this.translationData.ToggleSetting((string)StringTable.StringAt10004Len22(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MLEADER.ToUpper());
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            this.translationData.ToggleSetting(StringTable.StringAt10004Len22(), PRIDAVAN.Properties.Resources.TRANSLATION_EDIT_MLEADER.ToUpper());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnCleanClick(object sender, EventArgs e)
         {
             this.translationData.TranslateNestedEntity();
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnApplyClick(object sender, EventArgs e)
@@ -386,7 +386,7 @@ namespace TranslationUi
                 // The default display item maps to the default key. Any other name is looked up by
                 // value. A name that matches no dictionary value yields a null key, because
                 // FirstOrDefault returns a default KeyValuePair.
-                this.translationData.TranslateEntities((string)(this.layerComboBox.SelectedItem.ToString() == (string)StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == layerComboBox.SelectedItem.ToString()).Key), true, null);
+                this.translationData.TranslateEntities((string)(this.layerComboBox.SelectedItem.ToString() == StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == layerComboBox.SelectedItem.ToString()).Key), true, null);
             }
             else
             {
@@ -398,7 +398,7 @@ namespace TranslationUi
 
         private void OnApplyDefaultClick(object sender, EventArgs e)
         {
-            this.translationData.TranslateEntities((string)StringTable.StringAt582Len6(), true, null);
+            this.translationData.TranslateEntities(StringTable.StringAt582Len6(), true, null);
         }
 
         /// <summary>
@@ -407,13 +407,13 @@ namespace TranslationUi
         /// </summary>
         private void OnTextComboChanged(object sender, EventArgs e)
         {
-            string _exportStr = (string)StringTable.StringAt582Len6();
+            string _exportStr = StringTable.StringAt582Len6();
             if (this.linetypeComboBox.SelectedItem != null)
             {
                 // This item opens the languages dialog instead of choosing a language. Afterwards
                 // the combo goes back to the previous language. Returning early leaves
                 // ActiveProfile unchanged.
-                if (this.linetypeComboBox.SelectedItem.ToString() == CadExtension.pv(126))
+                if (this.linetypeComboBox.SelectedItem.ToString() == CadExtension.GetLocalizedText(126))
                 {
                     this.languagesButton.PerformClick();
                     if (this.Translations.ContainsKey(this.selectedLanguage))
@@ -424,7 +424,7 @@ namespace TranslationUi
                 }
                 // Any item other than the default is mapped from its display name back to its
                 // dictionary key and registered through AppendMapping.
-                if (this.linetypeComboBox.SelectedItem.ToString().ToLower() != (string)StringTable.StringAt2622Len6())
+                if (this.linetypeComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt2622Len6())
                 {
                     _exportStr = Translations.FirstOrDefault(x => x.Value == linetypeComboBox.SelectedItem.ToString()).Key;
                     this.translationData.AppendMapping(_exportStr);
@@ -432,7 +432,7 @@ namespace TranslationUi
             }
             if (_exportStr == this.translationData.ActiveSource)
             {
-                MessageBox.Show(string.Format(CadExtension.pv(149), _exportStr), CadExtension.pv(151));
+                MessageBox.Show(string.Format(CadExtension.GetLocalizedText(149), _exportStr), CadExtension.GetLocalizedText(151));
                 LoadTranslations();
             }
             else
@@ -448,16 +448,16 @@ namespace TranslationUi
         /// </summary>
         private void OnLayerComboChanged(object sender, EventArgs e)
         {
-            string _exportStr = (string)StringTable.StringAt862Len8();
+            string _exportStr = StringTable.StringAt862Len8();
             // SelectedItem must not be null here, since ToString is called on it without a check.
-            if (this.colorComboBox.SelectedItem.ToString().ToLower() != (string)StringTable.StringAt862Len8())
+            if (this.colorComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt862Len8())
             {
                 _exportStr = Translations.FirstOrDefault(x => x.Value == colorComboBox.SelectedItem.ToString()).Key;
                 this.translationData.AppendMapping(_exportStr);
             }
             if (_exportStr == this.translationData.ActiveProfile)
             {
-                MessageBox.Show(string.Format(CadExtension.pv(150), _exportStr), CadExtension.pv(152));
+                MessageBox.Show(string.Format(CadExtension.GetLocalizedText(150), _exportStr), CadExtension.GetLocalizedText(152));
                 LoadTranslations();
             }
             else
@@ -476,8 +476,8 @@ namespace TranslationUi
                 // The radio's Tag holds the value that is both stored in InstallPath and written
                 // to the settings file.
                 translationData.InstallPath = this.mTextRadio.Tag.ToString();
-                IniFile ini = new IniFile(cachedFilePath + (string)StringTable.StringAt13642Len30());
-                ini.WriteString((string)StringTable.StringAt1986Len24(), this.mTextRadio.Tag.ToString(), (string)StringTable.StringAt802Len20());
+                IniFile ini = new IniFile(cachedFilePath + StringTable.StringAt13642Len30());
+                ini.WriteString(StringTable.StringAt1986Len24(), this.mTextRadio.Tag.ToString(), StringTable.StringAt802Len20());
             }
         }
 
@@ -486,8 +486,8 @@ namespace TranslationUi
             if (isReady == true)
             {
                 translationData.InstallPath = this.textRadio.Tag.ToString();
-                IniFile ini = new IniFile(cachedFilePath + (string)StringTable.StringAt13642Len30());
-                ini.WriteString((string)StringTable.StringAt1986Len24(), this.textRadio.Tag.ToString(), (string)StringTable.StringAt802Len20());
+                IniFile ini = new IniFile(cachedFilePath + StringTable.StringAt13642Len30());
+                ini.WriteString(StringTable.StringAt1986Len24(), this.textRadio.Tag.ToString(), StringTable.StringAt802Len20());
             }
         }
 
@@ -496,21 +496,21 @@ namespace TranslationUi
             if (isReady == true)
             {
                 translationData.InstallPath = this.bothRadio.Tag.ToString();
-                IniFile ini = new IniFile(cachedFilePath + (string)StringTable.StringAt13642Len30());
-                ini.WriteString((string)StringTable.StringAt1986Len24(), this.bothRadio.Tag.ToString(), (string)StringTable.StringAt802Len20());
+                IniFile ini = new IniFile(cachedFilePath + StringTable.StringAt13642Len30());
+                ini.WriteString(StringTable.StringAt1986Len24(), this.bothRadio.Tag.ToString(), StringTable.StringAt802Len20());
             }
         }
 
         private void OnAutoUpdateOff(object sender, EventArgs e)
         {
             translationData.ApplyTranslatableFlag(false);
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnOverlayOff(object sender, EventArgs e)
         {
             translationData.ApplyUntranslatableFlag(false);
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnResetAndRefresh(object sender, EventArgs e)
@@ -528,11 +528,11 @@ namespace TranslationUi
         {
             // The call is skipped if the system variable returns null, so no process starts
             // without a root path.
-            string rootPath = (string)Application.GetSystemVariable((string)StringTable.StringAt1928Len20());
+            string rootPath = (string)Application.GetSystemVariable(StringTable.StringAt1928Len20());
             if (rootPath != null)
             {
-                string filePath = Path.Combine(rootPath, (string)StringTable.StringAt5306Len24());
-                Process.Start(filePath, (string)StringTable.StringAt792Len30());
+                string filePath = Path.Combine(rootPath, StringTable.StringAt5306Len24());
+                Process.Start(filePath, StringTable.StringAt792Len30());
             }
         }
 
@@ -546,18 +546,18 @@ namespace TranslationUi
                 translationData.SourceMappings = translationData.LoadForwardMap();
                 Translations = translationData.SourceMappings;
                 LoadTranslations();
-                yd();
+                WidenLanguageList();
             }
             form.Dispose();
         }
 
         private void OnSaveSettingsClick(object sender, EventArgs e)
         {
-            string rootPath = (string)Application.GetSystemVariable((string)StringTable.StringAt1928Len20());
+            string rootPath = (string)Application.GetSystemVariable(StringTable.StringAt1928Len20());
             if (rootPath != null)
             {
-                string filePath = Path.Combine(rootPath, (string)StringTable.StringAt5306Len24());
-                Process.Start(filePath, (string)StringTable.StringAt792Len30());
+                string filePath = Path.Combine(rootPath, StringTable.StringAt5306Len24());
+                Process.Start(filePath, StringTable.StringAt792Len30());
             }
         }
 
@@ -569,7 +569,7 @@ namespace TranslationUi
                 translationData.SourceMappings = translationData.LoadForwardMap();
                 Translations = translationData.SourceMappings;
                 LoadTranslations();
-                yd();
+                WidenLanguageList();
             }
             form.Dispose();
         }
@@ -593,26 +593,26 @@ namespace TranslationUi
         private void OnAutoSaveCheckChanged(object sender, EventArgs e)
         {
             translationData.ApplyToSelection = autoSaveCheck.Checked;
-            SaveOption((string)StringTable.StringAt1796Len16(), autoSaveCheck.Checked);
+            SaveOption(StringTable.StringAt1796Len16(), autoSaveCheck.Checked);
         }
 
         private void OnAutoSelectCheckChanged(object sender, EventArgs e)
         {
             translationData.KeepOriginals = autoSelectCheck.Checked;
-            SaveOption((string)StringTable.StringAt5468Len26(), autoSelectCheck.Checked);
+            SaveOption(StringTable.StringAt5468Len26(), autoSelectCheck.Checked);
         }
 
         private void OnMarkCheckChanged(object sender, EventArgs e)
         {
             translationData.ReplaceEntities = markCheck.Checked;
-            SaveOption((string)StringTable.StringAt5236Len36(), markCheck.Checked);
+            SaveOption(StringTable.StringAt5236Len36(), markCheck.Checked);
         }
 
         /// <summary>Writes an option to the settings file that Initialize reads it from.</summary>
         private void SaveOption(string key, bool value)
         {
-            IniFile ini = new IniFile(cachedFilePath + (string)StringTable.StringAt13642Len30());
-            ini.WriteString(key, value.ToString(), (string)StringTable.StringAt802Len20());
+            IniFile ini = new IniFile(cachedFilePath + StringTable.StringAt13642Len30());
+            ini.WriteString(key, value.ToString(), StringTable.StringAt802Len20());
         }
 
         /// <summary>The close and help buttons share the footer's width.</summary>
@@ -628,7 +628,7 @@ namespace TranslationUi
         }
 
         /// <summary>Widens the target language list so that its longest name shows whole.</summary>
-        private void yd()
+        private void WidenLanguageList()
         {
             foreach (object item in this.layerComboBox.Items)
                 this.layerComboBox.DropDownWidth = Math.Max(this.layerComboBox.DropDownWidth, TextRenderer.MeasureText(item.ToString(), this.layerComboBox.Font).Width);
@@ -656,7 +656,7 @@ namespace TranslationUi
             Application.MainWindow.Focus();
             // Arguments: do not activate the document, do not wrap up an inactive document, and
             // echo the command.
-            Application.DocumentManager.MdiActiveDocument.SendStringToExecute((string)StringTable.StringAt424Len38(), false, false, true);
+            Application.DocumentManager.MdiActiveDocument.SendStringToExecute(StringTable.StringAt424Len38(), false, false, true);
         }
 
         /// <summary>
@@ -676,12 +676,12 @@ namespace TranslationUi
                 if (!this.layerComboBox.Items.Contains(splitMessage[1]))
                 {
                     this.layerComboBox.Items.Add(splitMessage[1]);
-                    yd();
+                    WidenLanguageList();
                 }
                 this.layerComboBox.SelectedItem = splitMessage[1];
             }
             EnableControls();
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnTranslateClick(object sender, EventArgs e)
@@ -691,8 +691,8 @@ namespace TranslationUi
             {
                 // The same name-to-key lookup as in OnApplyClick. The default key translates with
                 // the flag set to true, a found key with false, and a null key does nothing.
-                string language = (string)(this.layerComboBox.SelectedItem.ToString() == (string)StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == layerComboBox.SelectedItem.ToString()).Key);
-                if (language == (string)StringTable.StringAt582Len6())
+                string language = (string)(this.layerComboBox.SelectedItem.ToString() == StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == layerComboBox.SelectedItem.ToString()).Key);
+                if (language == StringTable.StringAt582Len6())
                 {
                     this.translationData.TranslateSelection(language, true);
                 }
@@ -705,14 +705,14 @@ namespace TranslationUi
             {
                 this.layerComboBox.Text = "";
             }
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void OnTranslateDefaultClick(object sender, EventArgs e)
         {
             Application.MainWindow.Focus();
-            this.translationData.TranslateSelection((string)StringTable.StringAt582Len6(), true);
-            Utils.StatusBarMessage((string)StringTable.StringAt1948Len4());
+            this.translationData.TranslateSelection(StringTable.StringAt582Len6(), true);
+            Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
 
         private void RefreshComboItems(object sender, EventArgs e)
@@ -733,7 +733,7 @@ namespace TranslationUi
                     this.layerComboBox.Items.Add(splitMessage[1]);
                 }
             }
-            yd();
+            WidenLanguageList();
         }
 
         protected override void Dispose(bool disposing)

@@ -9,7 +9,7 @@ namespace TranslationUi
 {
     public partial class TranslationPanel : UserControl
     {
-        internal partial class З
+        internal partial class ControlCalls
         {
             /// <summary>
             /// Docking is laid out in reverse z-order: the control at the back of the z-order takes

@@ -252,51 +252,51 @@ namespace TranslationUi
             }
             // The extra entry is appended after the selection is made, so it is always the last
             // item and never shifts the index chosen above.
-            linetypeComboBox.Items.Add(CadExtension.GetString(126));
+            linetypeComboBox.Items.Add(CadExtension.GetLocalizedText(126));
         }
         private void ApplyButtonTexts()
         {
             // The same padding string is placed on both sides of the tab titles.
-            mainTab.Text = StringTable.StringAt1310Len6() + CadExtension.GetString(61) + StringTable.StringAt1310Len6();
-            optionsTab.Text = StringTable.StringAt1310Len6() + CadExtension.GetString(62) + StringTable.StringAt1310Len6();
-            editGroup.Text = CadExtension.GetString(65);
-            layerGroup.Text = CadExtension.GetString(66);
-            actionGroup.Text = CadExtension.GetString(64);
-            pageGroup.Text = CadExtension.GetString(100);
-            displayGroup.Text = CadExtension.GetString(82);
-            toolTip.SetToolTip(pageNewButton, CadExtension.GetString(67));
-            toolTip.SetToolTip(pageBrowseButton, CadExtension.GetString(68));
-            toolTip.SetToolTip(bottomButton3, CadExtension.GetString(72));
-            toolTip.SetToolTip(bottomButton1, CadExtension.GetString(71));
-            toolTip.SetToolTip(makeNotTranslatableButton, CadExtension.GetString(70));
-            toolTip.SetToolTip(makeTranslatableButton, CadExtension.GetString(69));
-            toolTip.SetToolTip(editAddButton, CadExtension.GetString(73));
-            toolTip.SetToolTip(addTranslationButton, CadExtension.GetString(74));
-            toolTip.SetToolTip(editDeleteButton, CadExtension.GetString(75));
-            toolTip.SetToolTip(layerButton1, CadExtension.GetString(76));
-            toolTip.SetToolTip(layerButton2, CadExtension.GetString(77));
-            toolTip.SetToolTip(layerButton3, CadExtension.GetString(78));
-            toolTip.SetToolTip(layerButton4, CadExtension.GetString(79));
-            toolTip.SetToolTip(cancelButton, CadExtension.GetString(93));
-            toolTip.SetToolTip(languagesButton, CadExtension.GetString(94));
-            toolTip.SetToolTip(closeButton, CadExtension.GetString(93));
-            toolTip.SetToolTip(helpButton, CadExtension.GetString(94));
-            toolTip.SetToolTip(markAllButton, CadExtension.GetString(134));
-            toolTip.SetToolTip(topButton4, CadExtension.GetString(135));
-            toolTip.SetToolTip(bottomButton2, CadExtension.GetString(136));
-            toolTip.SetToolTip(editRemoveButton, CadExtension.GetString(137));
-            toolTip.SetToolTip(pageEditButton, CadExtension.GetString(161));
-            toolTip.SetToolTip(oriSelectedButton, CadExtension.GetString(162));
-            layerLabel.Text = CadExtension.GetString(80);
-            editLabel.Text = CadExtension.GetString(81);
-            bothRadio.Text = CadExtension.GetString(84);
-            textRadio.Text = CadExtension.GetString(85);
-            mTextRadio.Text = CadExtension.GetString(86);
-            autoSaveCheck.Text = CadExtension.GetString(87);
-            autoSelectCheck.Text = CadExtension.GetString(170);
-            markCheck.Text = CadExtension.GetString(180);
-            displayLabel.Text = CadExtension.GetString(83);
-            defaultButton.Text = CadExtension.GetString(106);
+            mainTab.Text = StringTable.StringAt1310Len6() + CadExtension.GetLocalizedText(61) + StringTable.StringAt1310Len6();
+            optionsTab.Text = StringTable.StringAt1310Len6() + CadExtension.GetLocalizedText(62) + StringTable.StringAt1310Len6();
+            editGroup.Text = CadExtension.GetLocalizedText(65);
+            layerGroup.Text = CadExtension.GetLocalizedText(66);
+            actionGroup.Text = CadExtension.GetLocalizedText(64);
+            pageGroup.Text = CadExtension.GetLocalizedText(100);
+            displayGroup.Text = CadExtension.GetLocalizedText(82);
+            toolTip.SetToolTip(pageNewButton, CadExtension.GetLocalizedText(67));
+            toolTip.SetToolTip(pageBrowseButton, CadExtension.GetLocalizedText(68));
+            toolTip.SetToolTip(bottomButton3, CadExtension.GetLocalizedText(72));
+            toolTip.SetToolTip(bottomButton1, CadExtension.GetLocalizedText(71));
+            toolTip.SetToolTip(makeNotTranslatableButton, CadExtension.GetLocalizedText(70));
+            toolTip.SetToolTip(makeTranslatableButton, CadExtension.GetLocalizedText(69));
+            toolTip.SetToolTip(editAddButton, CadExtension.GetLocalizedText(73));
+            toolTip.SetToolTip(addTranslationButton, CadExtension.GetLocalizedText(74));
+            toolTip.SetToolTip(editDeleteButton, CadExtension.GetLocalizedText(75));
+            toolTip.SetToolTip(layerButton1, CadExtension.GetLocalizedText(76));
+            toolTip.SetToolTip(layerButton2, CadExtension.GetLocalizedText(77));
+            toolTip.SetToolTip(layerButton3, CadExtension.GetLocalizedText(78));
+            toolTip.SetToolTip(layerButton4, CadExtension.GetLocalizedText(79));
+            toolTip.SetToolTip(cancelButton, CadExtension.GetLocalizedText(93));
+            toolTip.SetToolTip(languagesButton, CadExtension.GetLocalizedText(94));
+            toolTip.SetToolTip(closeButton, CadExtension.GetLocalizedText(93));
+            toolTip.SetToolTip(helpButton, CadExtension.GetLocalizedText(94));
+            toolTip.SetToolTip(markAllButton, CadExtension.GetLocalizedText(134));
+            toolTip.SetToolTip(topButton4, CadExtension.GetLocalizedText(135));
+            toolTip.SetToolTip(bottomButton2, CadExtension.GetLocalizedText(136));
+            toolTip.SetToolTip(editRemoveButton, CadExtension.GetLocalizedText(137));
+            toolTip.SetToolTip(pageEditButton, CadExtension.GetLocalizedText(161));
+            toolTip.SetToolTip(oriSelectedButton, CadExtension.GetLocalizedText(162));
+            layerLabel.Text = CadExtension.GetLocalizedText(80);
+            editLabel.Text = CadExtension.GetLocalizedText(81);
+            bothRadio.Text = CadExtension.GetLocalizedText(84);
+            textRadio.Text = CadExtension.GetLocalizedText(85);
+            mTextRadio.Text = CadExtension.GetLocalizedText(86);
+            autoSaveCheck.Text = CadExtension.GetLocalizedText(87);
+            autoSelectCheck.Text = CadExtension.GetLocalizedText(170);
+            markCheck.Text = CadExtension.GetLocalizedText(180);
+            displayLabel.Text = CadExtension.GetLocalizedText(83);
+            defaultButton.Text = CadExtension.GetLocalizedText(106);
         }
         public void LoadOptions()
         {
