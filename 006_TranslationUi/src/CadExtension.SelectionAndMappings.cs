@@ -35,17 +35,17 @@ namespace TranslationUi
             this.activeOps = 0;
             this.isBusy = false;
             this.cancelRequested = false;
-            DocumentLock obj = mdiActiveDocument.LockDocument();
+            DocumentLock documentLock = mdiActiveDocument.LockDocument();
             try
             {
-                CommandContext obj2 = new CommandContext();
-                obj2.owner = this;
+                CommandContext context = new CommandContext();
+                context.owner = this;
                 ObjectId[] objectIds = null;
                 if (entityIds == null)
                 {
-                    TypedValue[] array = new TypedValue[1];
-                    array[0] = new TypedValue(0, StringTable.StringAt12084Len208());
-                    SelectionFilter filter = new SelectionFilter(array);
+                    TypedValue[] filterValues = new TypedValue[1];
+                    filterValues[0] = new TypedValue(0, StringTable.StringAt12084Len208());
+                    SelectionFilter filter = new SelectionFilter(filterValues);
                     PromptSelectionResult promptSelectionResult = editor.SelectAll(filter);
                     if (promptSelectionResult.Status != PromptStatus.OK)
                     {
@@ -65,9 +65,9 @@ namespace TranslationUi
                     objectIds = entityIds;
                 }
                 // Only entities that pass FilterTranslatable continue to the next steps.
-                obj2.entityIds = this.FilterTranslatable(objectIds);
+                context.entityIds = this.FilterTranslatable(objectIds);
                 int conflictCount;
-                if (obj2.entityIds.Length == 0)
+                if (context.entityIds.Length == 0)
                 {
                     System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
                     if (entityIds == null)
@@ -85,7 +85,7 @@ namespace TranslationUi
                     return;
                 }
 
-                (int, ObjectId[]) conflictResult = this.FindConflictingEntities(obj2.entityIds, this.ActiveProfile);
+                (int, ObjectId[]) conflictResult = this.FindConflictingEntities(context.entityIds, this.ActiveProfile);
                 conflictCount = conflictResult.Item1;
                 ObjectId[] conflictingIds = conflictResult.Item2;
                 if (conflictCount > 0)
@@ -103,18 +103,18 @@ namespace TranslationUi
                             break;
                         case 2:
                             {
-                                int num;
+                                int overwrite;
                                 // The user is asked whenever there are conflicts; the answer No
                                 // means Skip.
                                 if (conflictCount != 0)
                                 {
-                                    num = ((MessageBox.Show(string.Format(GetLocalizedText(184), this.ActiveProfile, Environment.NewLine), StringTable.StringAt802Len20(), MessageBoxButtons.YesNo) == DialogResult.Yes) ? 1 : 0);
+                                    overwrite = ((MessageBox.Show(string.Format(GetLocalizedText(184), this.ActiveProfile, Environment.NewLine), StringTable.StringAt802Len20(), MessageBoxButtons.YesNo) == DialogResult.Yes) ? 1 : 0);
                                 }
                                 else
                                 {
-                                    num = 0;
+                                    overwrite = 0;
                                 }
-                                if (num != 0)
+                                if (overwrite != 0)
                                 {
                                     processState = ProcessState.Overwrite;
                                 }
@@ -131,18 +131,18 @@ namespace TranslationUi
                     // the first occurrence of each id.
                     if (processState == ProcessState.Skip)
                     {
-                        List<ObjectId> list = obj2.entityIds.ToList<ObjectId>();
+                        List<ObjectId> list = context.entityIds.ToList<ObjectId>();
                         foreach (ObjectId item in conflictingIds)
                         {
                             list.Remove(item);
                         }
 
-                        obj2.entityIds = list.ToArray();
+                        context.entityIds = list.ToArray();
                     }
                 }
 
                     // If Skip removed every entity, there is nothing left to translate.
-                    if (obj2.entityIds.Length == 0)
+                    if (context.entityIds.Length == 0)
                     {
                         System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
                         return;
@@ -157,82 +157,73 @@ namespace TranslationUi
                     {
                     }
 
-                    bool flag = true;
-                    // flag records whether the status bar meter could be set up. When it could
-                    // not, position updates and the final restore are both skipped.
+                    bool hasProgressMeter = true;
+                    // hasProgressMeter records whether the status bar meter could be set up. When it
+                    // could not, position updates and the final restore are both skipped.
                     try
                     {
                         SetStatusBarProgressMeter(string.Format(GetLocalizedText(11), ""), 0, 100);
                     }
                     catch (System.Exception)
                     {
-                        flag = false;
+                        hasProgressMeter = false;
                     }
 
-                    obj2.collectedKeys = this.CollectTranslatableStrings(obj2.entityIds);
-                    int num2 = 0;
-                    int num3 = (int)((double)obj2.collectedKeys.Count / 127.0) + 1;
-                    if (obj2.collectedKeys.Count % 127 < 0)
+                    context.collectedKeys = this.CollectTranslatableStrings(context.entityIds);
+                    int progressSteps = 0;
+                    int chunkCount = (int)((double)context.collectedKeys.Count / 127.0) + 1;
+                    if (context.collectedKeys.Count % 127 < 0)
                     {
-                        num2 = num3 + 1;
+                        progressSteps = chunkCount + 1;
                     }
                     else
                     {
-                        // Example: 300 collected keys gives num3 = (int)(300 / 127.0) + 1 = 3.
-                        // Because a remainder is never negative for a non-negative count, num2 = 3
-                        // + 2 = 5. That value is the denominator of the progress percentage.
-                        num2 = num3 + 2;
+                        // Example: 300 collected keys gives chunkCount = (int)(300 / 127.0) + 1
+                        // = 3. Because a remainder is never negative for a non-negative count,
+                        // progressSteps = 3 + 2 = 5. That value is the denominator of the progress
+                        // percentage.
+                        progressSteps = chunkCount + 2;
                     }
 
                     // activeOps starts at 1 before the worker runs, so the first poll already
                     // counts as progress.
                     this.activeOps++;
                     editor.WriteMessage(StringTable.StringAt1308Len2() + GetLocalizedText(146) + StringTable.StringAt1308Len2());
-                    Task task = Task.Factory.StartNew(new Action(obj2.RunRefresh));
-                    int num4 = 0;
+                    Task task = Task.Factory.StartNew(new Action(context.RunRefresh));
+                    int shownOps = 0;
                     // This polls the worker every 80 ms. It pumps UI messages in between so the
                     // status bar and the key filter stay responsive. The loop also ends early when
                     // isBusy is set.
                     while (!task.IsCompleted && !this.isBusy)
                     {
-                        // num4 follows activeOps one step per poll. The meter is only repositioned
-                        // when the worker has reported new progress since the last poll.
-                        if (num4 != this.activeOps)
+                        // shownOps follows activeOps one step per poll. The meter is only
+                        // repositioned when the worker has reported new progress since the last poll.
+                        if (shownOps != this.activeOps)
                         {
-                            if (flag)
+                            if (hasProgressMeter)
                             {
-                                // The percentage is activeOps over num2 and is capped at 100.
-                                // Example: activeOps 2 with num2 5 gives 40. The worker can push
-                                // activeOps past num2, and the cap keeps the meter in range when
-                                // that happens.
-                                int num5 = (int)((double)this.activeOps / (double)num2 * 100.0);
-                                if (num5 > 100)
+                                // The percentage is activeOps over progressSteps and is capped at
+                                // 100. Example: activeOps 2 with progressSteps 5 gives 40. The
+                                // worker can push activeOps past progressSteps, and the cap keeps
+                                // the meter in range when that happens.
+                                int percent = (int)((double)this.activeOps / (double)progressSteps * 100.0);
+                                if (percent > 100)
                                 {
-                                    num5 = 100;
+                                    percent = 100;
                                 }
 
-                                SetStatusBarProgressMeterPos(num5);
+                                SetStatusBarProgressMeterPos(percent);
                             }
 
-                            num4++;
+                            shownOps++;
                         }
 
                         Thread.Sleep(80);
-                        object obj3 = this.moduleHandle;
-                        bool flag2 = false;
-                        try
+                        // DoEvents runs under the moduleHandle lock. This keeps message
+                        // pumping from overlapping other code that takes the same lock.
+                        lock (this.moduleHandle)
                         {
-                            // DoEvents runs under the moduleHandle lock. This keeps message
-                            // pumping from overlapping other code that takes the same lock.
-                            Monitor.Enter(obj3, ref flag2);
                             System.Windows.Forms.Application.DoEvents();
-                        }
-                        finally
-                        {
-                            if (flag2)
-                            {
-                                Monitor.Exit(obj3);
-                            }
                         }
 
                         // Once the key filter has flagged a key, the user is asked to confirm
@@ -241,20 +232,10 @@ namespace TranslationUi
                         if (keyFilter.SuppressKeys)
                         {
                             DialogResult result = DialogResult.No;
-                            object obj4 = this.moduleHandle;
-                            bool flag3 = false;
-                            try
+                            lock (this.moduleHandle)
                             {
-                                Monitor.Enter(obj4, ref flag3);
                                 ConfirmDialog confirmDialog = new ConfirmDialog(GetLocalizedText(92), GetLocalizedText(144), true, "");
                                 result = confirmDialog.ResolveResult();
-                            }
-                            finally
-                            {
-                                if (flag3)
-                                {
-                                    Monitor.Exit(obj4);
-                                }
                             }
 
                             if (result == DialogResult.Yes)
@@ -274,16 +255,16 @@ namespace TranslationUi
                     {
                         task.Wait();
                     }
-                    catch (AggregateException ex3)
+                    catch (AggregateException ex)
                     {
-                        System.Exception innerException = ex3.InnerException;
+                        System.Exception innerException = ex.InnerException;
                         MessageBox.Show(StringTable.StringAt8404Len14() + ((innerException != null) ? innerException.ToString() : null));
                     }
 
                     // Progress and status bar state are cleared before the result message is
                     // written.
                     ProgressSink.Clear();
-                    if (flag)
+                    if (hasProgressMeter)
                     {
                         RestoreStatusBar();
                     }
@@ -302,8 +283,8 @@ namespace TranslationUi
                 }
                 finally
                 {
-                    // obj is a DocumentLock (disposable) - dispose it at end.
-                    if (obj != null) obj.Dispose();
+                    // documentLock is a DocumentLock (disposable) - dispose it at end.
+                    if (documentLock != null) documentLock.Dispose();
                     System.Windows.Forms.Application.RemoveMessageFilter(keyFilter);
                 }
 
@@ -354,26 +335,26 @@ namespace TranslationUi
         /// </summary>
         private ObjectId[] ResolveSelection(ObjectId[] allIds, ObjectId[] selectedIds, string language)
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool hasOtherChanges = false;
+            bool translateAll = false;
             if (selectedIds != null)
             {
-                ObjectId[] array = allIds.Except(selectedIds).ToArray<ObjectId>();
-                if (this.HasPendingChanges(array, language))
+                ObjectId[] otherIds = allIds.Except(selectedIds).ToArray<ObjectId>();
+                if (this.HasPendingChanges(otherIds, language))
                 {
-                    flag = true;
+                    hasOtherChanges = true;
                 }
 
-                if (flag)
+                if (hasOtherChanges)
                 {
                     ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(GetLocalizedText(147), Environment.NewLine), GetLocalizedText(148), false, GetLocalizedText(147));
                     if (confirmDialog.ResolveResult() == DialogResult.Yes)
                     {
-                        flag2 = true;
+                        translateAll = true;
                     }
                 }
 
-                if (flag2)
+                if (translateAll)
                 {
                     return allIds;
                 }
@@ -402,9 +383,9 @@ namespace TranslationUi
             DocumentLock documentLock = mdiActiveDocument.LockDocument();
             try
             {
-                TypedValue[] array = new TypedValue[1];
-                array[0] = new TypedValue(0, StringTable.StringAt12084Len208());
-                SelectionFilter filter = new SelectionFilter(array);
+                TypedValue[] filterValues = new TypedValue[1];
+                filterValues[0] = new TypedValue(0, StringTable.StringAt12084Len208());
+                SelectionFilter filter = new SelectionFilter(filterValues);
                 PromptSelectionResult promptSelectionResult = editor.SelectAll(filter);
                 if (promptSelectionResult.Status != PromptStatus.OK)
                 {
@@ -423,15 +404,15 @@ namespace TranslationUi
                         targetIds = this.ResolveSelection(objectIds, selectedIds, language);
                     }
 
-                    bool flag = false;
+                    bool changed = false;
                     // Every entity is visited; the loop does not stop at the first change.
                     foreach (ObjectId id in targetIds)
                     {
                         if (this.ApplyTranslation(id, language, forceUpdate))
-                            flag = true;
+                            changed = true;
                     }
 
-                    if (!flag)
+                    if (!changed)
                     {
                         if (language == StringTable.StringAt582Len6())
                         {
@@ -469,8 +450,8 @@ namespace TranslationUi
             Editor editor = mdiActiveDocument.Editor;
             foreach (KeyValuePair<string, string> keyValuePair in this.TargetMappings)
             {
-                string[] array = keyValuePair.Value.Split(new char[] { '>' });
-                editor.WriteMessage(array[0]);
+                string[] parts = keyValuePair.Value.Split(new char[] { '>' });
+                editor.WriteMessage(parts[0]);
                 editor.WriteMessage(Environment.NewLine);
             }
         }
@@ -486,35 +467,34 @@ namespace TranslationUi
             Database database = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string text = string.Format(GetLocalizedText(3), Environment.NewLine);
+            string prompt = string.Format(GetLocalizedText(3), Environment.NewLine);
             PromptStringOptions promptStringOptions;
             if (SourceMappings.Count < 15)
             {
-                text = text + StringTable.StringAt2972Len4();
+                prompt = prompt + StringTable.StringAt2972Len4();
                 foreach (KeyValuePair<string, string> keyValuePair in this.SourceMappings)
                 {
-                    string[] array = keyValuePair.Key.Split(new char[] { '>' });
-                    text = text + array[0] + StringTable.StringAt2232Len2();
+                    string[] keyParts = keyValuePair.Key.Split(new char[] { '>' });
+                    prompt = prompt + keyParts[0] + StringTable.StringAt2232Len2();
                 }
-                // Removes the last character of the trailing separator before the closing text is
+                // Removes the last character of the trailing separator before the closing prompt is
                 // appended.
-                text = text.Substring(0, text.Length - 1) + StringTable.StringAt6380Len26();
+                prompt = prompt.Substring(0, prompt.Length - 1) + StringTable.StringAt6380Len26();
             }
             else
             {
-                text = text + StringTable.StringAt5992Len28();
+                prompt = prompt + StringTable.StringAt5992Len28();
             }
 
             // With no mappings there is nothing to choose from, so the current key is kept.
             if (SourceMappings.Count > 0)
-                promptStringOptions = new PromptStringOptions(text);
+                promptStringOptions = new PromptStringOptions(prompt);
             else
                 return currentKey;
 
-            string text2 = "";
-            text2 = this.SourceMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == currentKey).Key;
-            if (currentKey != StringTable.StringAt582Len6() && !string.IsNullOrEmpty(text2))
-                promptStringOptions.DefaultValue = text2;
+            string currentName = this.SourceMappings.FirstOrDefault((KeyValuePair<string, string> pair) => pair.Value == currentKey).Key;
+            if (currentKey != StringTable.StringAt582Len6() && !string.IsNullOrEmpty(currentName))
+                promptStringOptions.DefaultValue = currentName;
             // A single mapping always becomes the default, overriding the earlier default.
             if (this.SourceMappings.Count == 1)
             {
@@ -522,10 +502,10 @@ namespace TranslationUi
                 promptStringOptions.DefaultValue = keyValuePair.Key;
             }
 
-            PromptResult @string = editor.GetString(promptStringOptions);
-            if (@string.Status == PromptStatus.OK)
+            PromptResult answer = editor.GetString(promptStringOptions);
+            if (answer.Status == PromptStatus.OK)
             {
-                if (@string.StringResult == StringTable.StringAt5546Len2())
+                if (answer.StringResult == StringTable.StringAt5546Len2())
                 {
                     this.ListEntries();
                     // After listing the entries the prompt is shown again. This repeats for as
@@ -533,17 +513,17 @@ namespace TranslationUi
                     return this.PromptForKey(currentKey);
                 }
 
-                using (Dictionary<string, string>.Enumerator enumerator2 = this.TargetMappings.GetEnumerator())
+                using (Dictionary<string, string>.Enumerator enumerator = this.TargetMappings.GetEnumerator())
                 {
-                    while (enumerator2.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        KeyValuePair<string, string> entry = enumerator2.Current;
-                        string[] array2 = entry.Value.Split(new char[] { '>' });
+                        KeyValuePair<string, string> entry = enumerator.Current;
+                        string[] valueParts = entry.Value.Split(new char[] { '>' });
                         // Input matches either the full name before '>' or its abbreviation made
                         // of only the uppercase letters and digits. Example: "English (UK)"
                         // abbreviates to "EUK".
-                        string str = new string(array2[0].Where((char c) => char.IsUpper(c) || char.IsDigit(c)).ToArray<char>());
-                        if (!(array2[0] == @string.StringResult) && !(str == @string.StringResult))
+                        string abbreviation = new string(valueParts[0].Where((char c) => char.IsUpper(c) || char.IsDigit(c)).ToArray<char>());
+                        if (!(valueParts[0] == answer.StringResult) && !(abbreviation == answer.StringResult))
                         {
                             continue;
                         }
@@ -578,8 +558,8 @@ namespace TranslationUi
             Database database = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
             Editor editor = mdiActiveDocument.Editor;
-            string ttxt = string.Format(GetLocalizedText(30), Environment.NewLine);
-            ttxt = ttxt + GetLocalizedText(29) + StringTable.StringAt2232Len2();
+            string prompt = string.Format(GetLocalizedText(30), Environment.NewLine);
+            prompt = prompt + GetLocalizedText(29) + StringTable.StringAt2232Len2();
 
             PromptStringOptions promptStringOptions;
 
@@ -587,16 +567,16 @@ namespace TranslationUi
             {
                 foreach (KeyValuePair<string, string> keyValuePair in this.SourceMappings)
                 {
-                    string[] array = keyValuePair.Key.Split(new char[] { '>' });
-                    ttxt = ttxt + array[0] + StringTable.StringAt2232Len2();
+                    string[] keyParts = keyValuePair.Key.Split(new char[] { '>' });
+                    prompt = prompt + keyParts[0] + StringTable.StringAt2232Len2();
                 }
-                ttxt = ttxt.Substring(0, ttxt.Length - 1) + StringTable.StringAt6380Len26();
+                prompt = prompt.Substring(0, prompt.Length - 1) + StringTable.StringAt6380Len26();
             }
             else
             {
-                ttxt = ttxt + StringTable.StringAt5546Len24();
+                prompt = prompt + StringTable.StringAt5546Len24();
             }
-            promptStringOptions = new PromptStringOptions(ttxt);
+            promptStringOptions = new PromptStringOptions(prompt);
 
             // The default is the key whose value equals currentValue. If no key has that value,
             // the default is the GetLocalizedText(29) option.
@@ -608,27 +588,27 @@ namespace TranslationUi
             {
                 promptStringOptions.DefaultValue = GetLocalizedText(29);
             }
-            PromptResult @string = editor.GetString(promptStringOptions);
-            if (@string.Status == PromptStatus.OK)
+            PromptResult answer = editor.GetString(promptStringOptions);
+            if (answer.Status == PromptStatus.OK)
             {
-                if (@string.StringResult == StringTable.StringAt5546Len2())
+                if (answer.StringResult == StringTable.StringAt5546Len2())
                 {
                     this.ListEntries();
                     return this.PromptForValue(currentValue);
                 }
-                else if (@string.StringResult == GetLocalizedText(29))
+                else if (answer.StringResult == GetLocalizedText(29))
                 {
                     return GetLocalizedText(29).ToLower();
                 }
 
-                using (Dictionary<string, string>.Enumerator enumerator2 = this.TargetMappings.GetEnumerator())
+                using (Dictionary<string, string>.Enumerator enumerator = this.TargetMappings.GetEnumerator())
                 {
-                    while (enumerator2.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        KeyValuePair<string, string> entry = enumerator2.Current;
-                        string[] array2 = entry.Value.Split(new char[] { '>' });
-                        string str = new string(array2[0].Where((char c) => char.IsUpper(c) || char.IsDigit(c)).ToArray<char>());
-                        if (!(array2[0] == @string.StringResult) && !(str == @string.StringResult))
+                        KeyValuePair<string, string> entry = enumerator.Current;
+                        string[] valueParts = entry.Value.Split(new char[] { '>' });
+                        string abbreviation = new string(valueParts[0].Where((char c) => char.IsUpper(c) || char.IsDigit(c)).ToArray<char>());
+                        if (!(valueParts[0] == answer.StringResult) && !(abbreviation == answer.StringResult))
                         {
                             continue;
                         }
@@ -786,13 +766,13 @@ namespace TranslationUi
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             try
             {
-                foreach (string text in File.ReadLines(Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30())))
+                foreach (string line in File.ReadLines(Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30())))
                 {
-                    if (!string.IsNullOrWhiteSpace(text))
+                    if (!string.IsNullOrWhiteSpace(line))
                     {
-                        string[] array = text.Split(new char[] { '|' });
-                        string[] array2 = array[0].Split(new char[] { '>' });
-                        dictionary.Add(array2[0], array[1]);
+                        string[] lineParts = line.Split(new char[] { '|' });
+                        string[] nameParts = lineParts[0].Split(new char[] { '>' });
+                        dictionary.Add(nameParts[0], lineParts[1]);
                     }
                 }
             }
@@ -801,13 +781,13 @@ namespace TranslationUi
                 Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(StringTable.StringAt2574Len22() + ex.Message);
                 this.EnsureConfigFile();
                 dictionary = new Dictionary<string, string>();
-                foreach (string text2 in File.ReadLines(Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30())))
+                foreach (string line in File.ReadLines(Path.Combine(GetHostFolder(), StringTable.StringAt4646Len30())))
                 {
-                    if (!string.IsNullOrWhiteSpace(text2))
+                    if (!string.IsNullOrWhiteSpace(line))
                     {
-                        string[] array3 = text2.Split(new char[] { '|' });
-                        string[] array4 = array3[0].Split(new char[] { '>' });
-                        dictionary.Add(array4[0], array3[1]);
+                        string[] lineParts = line.Split(new char[] { '|' });
+                        string[] nameParts = lineParts[0].Split(new char[] { '>' });
+                        dictionary.Add(nameParts[0], lineParts[1]);
                     }
                 }
             }
@@ -823,13 +803,13 @@ namespace TranslationUi
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            foreach (string text in File.ReadLines(Path.Combine(directoryName, StringTable.StringAt4638Len38())))
+            foreach (string line in File.ReadLines(Path.Combine(directoryName, StringTable.StringAt4638Len38())))
             {
-                if (!string.IsNullOrWhiteSpace(text))
+                if (!string.IsNullOrWhiteSpace(line))
                 {
-                    string[] array = text.Split(new char[] { '|' });
-                    string[] array2 = array[0].Split(new char[] { '>' });
-                    dictionary.Add(array[1], text);
+                    string[] lineParts = line.Split(new char[] { '|' });
+                    string[] nameParts = lineParts[0].Split(new char[] { '>' });
+                    dictionary.Add(lineParts[1], line);
                 }
             }
 
@@ -892,23 +872,23 @@ namespace TranslationUi
                         object systemVariable = Application.GetSystemVariable(StringTable.StringAt4890Len18());
                         // The system variable defaults to 1 when it cannot be read. Only the value
                         // 1 lets the pre-selection be reused.
-                        int num = 1;
+                        int variableValue = 1;
                         if (systemVariable != null)
                         {
-                            num = Convert.ToInt32(systemVariable);
+                            variableValue = Convert.ToInt32(systemVariable);
                         }
 
                         PromptSelectionResult promptSelectionResult = editor.SelectImplied();
-                        if (num == 1)
+                        if (variableValue == 1)
                         {
                             ObjectId[] objectIds = promptSelectionResult.Value.GetObjectIds();
-                            ObjectId[] array = this.FilterSelectedIds(objectIds);
-                            if (array.Length != 0)
+                            ObjectId[] filteredIds = this.FilterSelectedIds(objectIds);
+                            if (filteredIds.Length != 0)
                             {
                                 // This is a reference comparison. It holds only when
-                                // FilterSelectedIds returns the same array instance, in which case
+                                // FilterSelectedIds returns the same filteredIds instance, in which case
                                 // the original result is reused.
-                                if (objectIds == array)
+                                if (objectIds == filteredIds)
                                 {
                                     result = promptSelectionResult;
                                     return result;
@@ -917,7 +897,7 @@ namespace TranslationUi
                                 // The pre-selection is replaced with only the entities that passed
                                 // the filter.
                                 editor.RemoveImpliedSelection(objectIds);
-                                editor.AddImpliedSelection(array);
+                                editor.AddImpliedSelection(filteredIds);
                                 result = editor.SelectImplied();
                                 return result;
                             }
@@ -930,8 +910,8 @@ namespace TranslationUi
                         }
                         else
                         {
-                            ObjectId[] objectIds2 = promptSelectionResult.Value.GetObjectIds();
-                            editor.RemoveImpliedSelection(objectIds2);
+                            ObjectId[] pickedIds = promptSelectionResult.Value.GetObjectIds();
+                            editor.RemoveImpliedSelection(pickedIds);
                             result = editor.GetSelection(promptSelectionOptions, filter);
                             return result;
                         }
