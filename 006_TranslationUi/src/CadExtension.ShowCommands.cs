@@ -193,7 +193,7 @@ namespace TranslationUi
         /// no extended data for that application yet. An entity that is already tagged is left as
         /// it is, so calling this twice is harmless.
         /// </summary>
-        private void TagEntityWithXData(ObjectId d)
+        private void TagEntityWithXData(ObjectId id)
         {
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = Plugin.DocumentManager.MdiActiveDocument.Editor;
@@ -203,10 +203,9 @@ namespace TranslationUi
             {
                 try
                 {
-                    Entity entity = (Entity)transaction.GetObject(d, OpenMode.ForRead);
+                    Entity entity = (Entity)transaction.GetObject(id, OpenMode.ForRead);
                     ResultBuffer resultBuffer = entity.GetXDataForApplication(StringTable.StringAt4590Len8());
-                    bool flag = resultBuffer == null;
-                    if (flag)
+                    if (resultBuffer == null)
                     {
                         // The entity is opened for read first and upgraded only when a write is
                         // needed, so already tagged entities are never opened for write.
@@ -246,9 +245,9 @@ namespace TranslationUi
         /// attribute separately. Every TagEntityWithXData call opens its own transaction nested
         /// inside this outer one.
         /// </summary>
-        private void TagBlockAttributes(ObjectId d)
+        private void TagBlockAttributes(ObjectId id)
         {
-            this.TagEntityWithXData(d);
+            this.TagEntityWithXData(id);
             Database workingDatabase = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = Plugin.DocumentManager.MdiActiveDocument.Editor;
@@ -257,11 +256,11 @@ namespace TranslationUi
             {
                 try
                 {
-                    BlockReference blockReference = (BlockReference)transaction.GetObject(d, OpenMode.ForRead);
+                    BlockReference blockReference = (BlockReference)transaction.GetObject(id, OpenMode.ForRead);
                     AttributeCollection attributeCollection = blockReference.AttributeCollection;
-                    foreach (ObjectId d2 in attributeCollection)
+                    foreach (ObjectId attributeId in attributeCollection)
                     {
-                        this.TagEntityWithXData(d2);
+                        this.TagEntityWithXData(attributeId);
                     }
                     transaction.Commit();
                 }
@@ -285,7 +284,7 @@ namespace TranslationUi
         /// it, which removes this application's data from the entity. Entities without the tag are
         /// left untouched.
         /// </summary>
-        private void UntagEntity(ObjectId d)
+        private void UntagEntity(ObjectId id)
         {
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = Plugin.DocumentManager.MdiActiveDocument.Editor;
@@ -295,10 +294,9 @@ namespace TranslationUi
             {
                 try
                 {
-                    Entity entity = (Entity)transaction.GetObject(d, OpenMode.ForRead);
+                    Entity entity = (Entity)transaction.GetObject(id, OpenMode.ForRead);
                     ResultBuffer xDataForApplication = entity.GetXDataForApplication(StringTable.StringAt4590Len8());
-                    bool flag = xDataForApplication != null;
-                    if (flag)
+                    if (xDataForApplication != null)
                     {
                         entity.UpgradeOpen();
                         entity.XData = new ResultBuffer(new TypedValue[]
@@ -324,11 +322,11 @@ namespace TranslationUi
             }
         }
 
-        private void UntagBlockAttributes(ObjectId d)
+        private void UntagBlockAttributes(ObjectId id)
         {
             // The reference is untagged before its attributes, the same order TagBlockAttributes
             // uses.
-            this.UntagEntity(d);
+            this.UntagEntity(id);
             Database workingDatabase = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = Plugin.DocumentManager.MdiActiveDocument.Editor;
@@ -337,11 +335,11 @@ namespace TranslationUi
             {
                 try
                 {
-                    BlockReference blockReference = (BlockReference)transaction.GetObject(d, OpenMode.ForRead);
+                    BlockReference blockReference = (BlockReference)transaction.GetObject(id, OpenMode.ForRead);
                     AttributeCollection attributeCollection = blockReference.AttributeCollection;
-                    foreach (ObjectId d2 in attributeCollection)
+                    foreach (ObjectId attributeId in attributeCollection)
                     {
-                        this.UntagEntity(d2);
+                        this.UntagEntity(attributeId);
                     }
                     transaction.Commit();
                 }
@@ -365,9 +363,9 @@ namespace TranslationUi
         /// GetObject throws, for instance on an erased id, the error is written to the command line
         /// and false is returned.
         /// </summary>
-        private bool HasTranslationTag(ObjectId d)
+        private bool HasTranslationTag(ObjectId id)
         {
-            bool flag = false;
+            bool tagged = false;
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = Plugin.DocumentManager.MdiActiveDocument.Editor;
             Database workingDatabase = HostApplicationServices.WorkingDatabase;
@@ -376,9 +374,9 @@ namespace TranslationUi
             {
                 try
                 {
-                    Entity entity = (Entity)transaction.GetObject(d, OpenMode.ForRead);
+                    Entity entity = (Entity)transaction.GetObject(id, OpenMode.ForRead);
                     ResultBuffer xDataForApplication = entity.GetXDataForApplication(StringTable.StringAt4590Len8());
-                    flag = (xDataForApplication != null);
+                    tagged = (xDataForApplication != null);
                     xDataForApplication?.Dispose();
                     transaction.Commit();
                 }
@@ -395,25 +393,24 @@ namespace TranslationUi
                     transaction.Dispose();
                 }
             }
-            return flag;
+            return tagged;
         }
 
         /// <summary>
         /// Keeps the input order and drops ids without the tag. Each id costs one transaction, so
         /// large arrays cost one transaction per element.
         /// </summary>
-        private ObjectId[] FilterTranslatable(ObjectId[] d)
+        private ObjectId[] FilterTranslatable(ObjectId[] ids)
         {
-            List<ObjectId> list = new List<ObjectId>();
-            for (int i = 0; i < d.Length; i++)
+            List<ObjectId> tagged = new List<ObjectId>();
+            for (int i = 0; i < ids.Length; i++)
             {
-                bool flag = this.HasTranslationTag(d[i]);
-                if (flag)
+                if (this.HasTranslationTag(ids[i]))
                 {
-                    list.Add(d[i]);
+                    tagged.Add(ids[i]);
                 }
             }
-            return list.ToArray();
+            return tagged.ToArray();
         }
 
         /// <summary>
@@ -421,13 +418,13 @@ namespace TranslationUi
         /// order they are first seen. Only attributes are read; the reference's own entries are not
         /// included.
         /// </summary>
-        private List<string> CollectBlockAttributeKeys(ObjectId d)
+        private List<string> CollectBlockAttributeKeys(ObjectId id)
         {
             List<string> list = new List<string>();
             Database workingDatabase = HostApplicationServices.WorkingDatabase;
             Document mdiActiveDocument = Plugin.DocumentManager.MdiActiveDocument;
             Editor editor = Plugin.DocumentManager.MdiActiveDocument.Editor;
-            DocumentLock l = mdiActiveDocument.LockDocument();
+            DocumentLock documentLock = mdiActiveDocument.LockDocument();
             try
             {
                 Transaction transaction = workingDatabase.TransactionManager.StartTransaction();
@@ -435,17 +432,16 @@ namespace TranslationUi
                 {
                     try
                     {
-                        BlockReference blockReference = (BlockReference)transaction.GetObject(d, OpenMode.ForRead);
+                        BlockReference blockReference = (BlockReference)transaction.GetObject(id, OpenMode.ForRead);
                         AttributeCollection attributeCollection = blockReference.AttributeCollection;
-                        foreach (ObjectId d2 in attributeCollection)
+                        foreach (ObjectId attributeId in attributeCollection)
                         {
                             // Passing false leaves out the one excluded key, as
                             // GetEntityTranslationKeys defines for that flag.
-                            List<string> list2 = this.GetEntityTranslationKeys(d2, false);
-                            foreach (string item in list2)
+                            List<string> keys = this.GetEntityTranslationKeys(attributeId, false);
+                            foreach (string item in keys)
                             {
-                                bool flag = !list.Contains(item);
-                                if (flag)
+                                if (!list.Contains(item))
                                 {
                                     list.Add(item);
                                 }
@@ -469,39 +465,38 @@ namespace TranslationUi
             }
             finally
             {
-                if (l != null)
+                if (documentLock != null)
                 {
-                    l.Dispose();
+                    documentLock.Dispose();
                 }
             }
             return list;
         }
 
         /// <summary>
-        /// With e set to true every translation key is returned. With false, the single key equal
+        /// With includeDefault set to true every translation key is returned. With false, the single key equal
         /// to the excluded string table entry is skipped. The order follows the enumeration of the
         /// dictionary.
         /// </summary>
-        public List<string> GetEntityTranslationKeys(ObjectId d, bool e = false)
+        public List<string> GetEntityTranslationKeys(ObjectId id, bool includeDefault = false)
         {
              Document mdiActiveDocument=Plugin.DocumentManager.MdiActiveDocument;
             List<string> list = new List<string>();
             // The document is locked around GetEntityTranslations, and callers that already hold a
             // lock nest this one inside theirs.
-            DocumentLock l = mdiActiveDocument.LockDocument();
+            DocumentLock documentLock = mdiActiveDocument.LockDocument();
             try
             {
-                Dictionary<string, string> dictionary = this.GetExtensionData(d);
+                Dictionary<string, string> dictionary = this.GetExtensionData(id);
                 foreach (KeyValuePair<string, string> keyValuePair in dictionary)
                 {
-                    if (e)
+                    if (includeDefault)
                     {
                         list.Add(keyValuePair.Key);
                     }
                     else
                     {
-                        bool flag4 = keyValuePair.Key != StringTable.StringAt582Len6();
-                        if (flag4)
+                        if (keyValuePair.Key != StringTable.StringAt582Len6())
                         {
                             list.Add(keyValuePair.Key);
                         }
@@ -510,9 +505,9 @@ namespace TranslationUi
             }
             finally
             {
-                if (l != null)
+                if (documentLock != null)
                 {
-                    l.Dispose();
+                    documentLock.Dispose();
                 }
             }
             return list;
@@ -537,28 +532,24 @@ namespace TranslationUi
             // ListUsedLanguages with its second argument set to true.
             promptKeywordOptions.Keywords.Default = GetLocalizedText(31);
             PromptResult keywords = editor.GetKeywords(promptKeywordOptions);
-            bool flag = keywords.Status == PromptStatus.OK || keywords.Status == PromptStatus.Keyword;
-            if (flag)
+            if (keywords.Status == PromptStatus.OK || keywords.Status == PromptStatus.Keyword)
             {
                 string text = keywords.StringResult;
                 // When IsFilePath matches, every match of the pattern has its first group read as
                 // a hexadecimal code point and replaced by that character before the keyword is
                 // compared. For example, a group of "41" becomes "A".
-                bool flag2 = this.IsFilePath(text);
-                if (flag2)
+                if (this.IsFilePath(text))
                 {
-                    text = Regex.Replace(text, StringTable.StringAt14474Len42(), delegate (Match cd)
+                    text = Regex.Replace(text, StringTable.StringAt14474Len42(), delegate (Match match)
                     {
-                        return char.ConvertFromUtf32(Convert.ToInt32(cd.Groups[1].Value, 16));
+                        return char.ConvertFromUtf32(Convert.ToInt32(match.Groups[1].Value, 16));
                     });
                 }
-                bool flag3 = text == GetLocalizedText(60);
-                if (flag3)
+                if (text == GetLocalizedText(60))
                 {
                     this.ListUsedLanguages(true, false);
                 }
-                bool flag4 = text == GetLocalizedText(31);
-                if (flag4)
+                if (text == GetLocalizedText(31))
                 {
                     this.ListUsedLanguages(true, true);
                 }
@@ -575,13 +566,11 @@ namespace TranslationUi
         {
             // A negative result from Initialize aborts the command before any mapping is loaded or
             // the form is shown.
-            bool flag = this.Initialize() < 0;
-            if (!flag)
+            if (this.Initialize() >= 0)
             {
                 // The reverse map is loaded only once, while TargetMappings is still empty, and
                 // later calls reuse it.
-                bool flag2 = this.TargetMappings.Count == 0;
-                if (flag2)
+                if (this.TargetMappings.Count == 0)
                 {
                     this.TargetMappings = this.LoadReverseMap();
                 }
