@@ -321,13 +321,13 @@ namespace TranslationUi
             public DesignerForm owner;
             public DataGridViewCellMouseEventArgs cellEvent;
 
-            internal void SelectLastRow(object v, EventArgs w)
+            internal void SelectLastRow(object sender, EventArgs e)
             {
                 int index = GridAccessor.AddNewRow(GridAccessor.GetGridRows(owner.dataGrid));
                 GridAccessor.SetCurrentCell(owner.dataGrid, GridAccessor.GetCellByIndex(GridAccessor.GetRowCells(GridAccessor.GetRowAt(GridAccessor.GetGridRowsForAdd(owner.dataGrid), index)), 0));
             }
 
-            internal void DeleteRow(object v, EventArgs w)
+            internal void DeleteRow(object sender, EventArgs e)
             {
                 var confirm = new ConfirmDialog(GridAccessor.FormatText(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
                 if (confirm.ResolveResult() == DialogResult.Yes)
@@ -337,7 +337,7 @@ namespace TranslationUi
                 }
             }
 
-            internal void ToggleRowSelection(object v, EventArgs w)
+            internal void ToggleRowSelection(object sender, EventArgs e)
             {
                 bool abs = false;
                 bool any = false;
@@ -350,7 +350,7 @@ namespace TranslationUi
                     var x = GridAccessor.GetCellValueOf(GridAccessor.GetCellValueAt(GridAccessor.GetCellsForValue(GridAccessor.GetRowByCellIndex(GridAccessor.GetRowsForCell(owner.dataGrid), GridAccessor.GetMouseRowIndexForCell(cellEvent))), j));
                     if (x != null)
                     {
-                        if (owner.UpdateItemName(id, name))
+                        if (owner.UpdateItemColumn(id, name))
                             abs = true;
                     }
                 }
@@ -371,7 +371,7 @@ namespace TranslationUi
                     var name2 = GridAccessor.GetColumnNameOf(GridAccessor.GetColumnAt(GridAccessor.GetColumnsForName(owner.dataGrid), j));
                     if (abs)
                     {
-                        if (owner.UpdateItemName(id, name2))
+                        if (owner.UpdateItemColumn(id, name2))
                         {
                             if (any)
                                 owner.PropagateCell(GridAccessor.GetMouseRowForLeft(cellEvent), j, false);
@@ -384,7 +384,7 @@ namespace TranslationUi
                 }
             }
 
-            internal void SelectRowCells(object v, EventArgs w) => owner.PropagateCell(GridAccessor.GetMouseRowForSelectCell(cellEvent), GridAccessor.GetMouseColumnIndex(cellEvent), true);
+            internal void SelectRowCells(object sender, EventArgs e) => owner.PropagateCell(GridAccessor.GetMouseRowForSelectCell(cellEvent), GridAccessor.GetMouseColumnIndex(cellEvent), true);
 
             internal class GridAccessor
             {
@@ -438,16 +438,16 @@ namespace TranslationUi
             public DataGridViewSelectedCellCollection selectedCells;
             public GridEventHandlers owner;
 
-            internal void ApplySelection(object v, EventArgs w)
+            internal void ApplySelection(object sender, EventArgs e)
             {
-                bool abs = false;
+                bool changed = false;
                 bool any = false;
-                var e = CellAccessors.GetCollectionEnumerator(selectedCells);
+                var enumerator = CellAccessors.GetCollectionEnumerator(selectedCells);
                 try
                 {
-                    while (CellAccessors.MoveNextEnumerator(e))
+                    while (CellAccessors.MoveNextEnumerator(enumerator))
                     {
-                        var cell = (DataGridViewCell)CellAccessors.GetEnumeratorCurrent(e);
+                        var cell = (DataGridViewCell)CellAccessors.GetEnumeratorCurrent(enumerator);
                         var row = CellAccessors.GetRowAt(CellAccessors.GetRowsOfGrid(owner.owner.dataGrid), CellAccessors.GetCellRowIndex(cell));
                         int id = CellAccessors.ToIntValue(CellAccessors.GetBandTag(row));
                         if (CellAccessors.GetBandTagB(row) != null)
@@ -456,19 +456,19 @@ namespace TranslationUi
                             var x = CellAccessors.GetCellValueOf(CellAccessors.GetCellAt(CellAccessors.GetRowCellsOf(CellAccessors.GetRowAtB(CellAccessors.GetRowsOfGridB(owner.owner.dataGrid), CellAccessors.GetCellRowIndexB(cell))), CellAccessors.GetCellColumnIndexB(cell)));
                             if (x != null)
                             {
-                                if (owner.owner.UpdateItemName(id, name))
-                                    abs = true;
+                                if (owner.owner.UpdateItemColumn(id, name))
+                                    changed = true;
                             }
                         }
                     }
                 }
                 finally
                 {
-                    var d = e as IDisposable;
+                    var d = enumerator as IDisposable;
                     if (d != null) CellAccessors.DisposeEnumerator(d);
                 }
 
-                if (abs)
+                if (changed)
                 {
                     var answer = new ConfirmDialog(CadExtension.GetLocalizedText(128), CadExtension.GetLocalizedText(127), false, "");
                     if (answer.ResolveResult() == DialogResult.Yes)
@@ -491,9 +491,9 @@ namespace TranslationUi
                         var x = CellAccessors.GetBandTagD(row);
                         if (x != null)
                         {
-                            if (abs)
+                            if (changed)
                             {
-                                if (owner.owner.UpdateItemName(id, name))
+                                if (owner.owner.UpdateItemColumn(id, name))
                                 {
                                     if (any)
                                         owner.owner.PropagateCell(CellAccessors.GetCellRowIndexD(cell), CellAccessors.GetCellColumnIndexD(cell), false);

@@ -78,7 +78,7 @@ namespace TranslationUi
             }
         }
 
-        private void EditColumnsClick(object v, EventArgs w)
+        private void EditColumnsClick(object sender, EventArgs e)
         {
             ExportForm dlg = new ExportForm(Entries, false);
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -92,16 +92,16 @@ namespace TranslationUi
             }
         }
 
-        private void ReloadClick(object v, EventArgs w)
+        private void ReloadClick(object sender, EventArgs e)
         {
             ApplyFilter();
         }
 
-        private void NoOpHandler(object v, EventArgs w)
+        private void NoOpHandler(object sender, EventArgs e)
         {
         }
 
-        private void SelectCurrentRow(object v, EventArgs w)
+        private void SelectCurrentRow(object sender, EventArgs e)
         {
             // Rows.Add() with no arguments appends an empty row with no Tag. Moving the current
             // cell to its first column starts the user on the key text, which CommitCellEdit
@@ -110,37 +110,37 @@ namespace TranslationUi
             dataGrid.CurrentCell = dataGrid.Rows[i].Cells[0];
         }
 
-        private void ClearSearch(object v, EventArgs w)
+        private void ClearSearch(object sender, EventArgs e)
         {
             searchBox.Text = "";
             SelectAllRows();
         }
 
-        private void DeleteRow(DataGridViewRow v)
+        private void DeleteRow(DataGridViewRow row)
         {
-            object value = v.Cells[0].Value;
+            object value = row.Cells[0].Value;
             // The row is only removed from storage when its key cell holds non-empty text. A null
             // or empty key means the row was never stored, so it is just dropped from the grid.
             if (value != null)
             {
                 if (!string.IsNullOrEmpty(value.ToString()))
                 {
-                    int gh = ClearItem(Convert.ToInt32(v.Tag));
+                    int result = ClearItem(Convert.ToInt32(row.Tag));
                     // ClearItem returning 0 means success here. On any other result the row stays
                     // visible so the grid still matches the database.
-                    if (gh == 0) dataGrid.Rows.Remove(v);
+                    if (result == 0) dataGrid.Rows.Remove(row);
                     else MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                 }
                 else
-                    dataGrid.Rows.Remove(v);
+                    dataGrid.Rows.Remove(row);
             }
             else
             {
-                dataGrid.Rows.Remove(v);
+                dataGrid.Rows.Remove(row);
             }
         }
 
-        private void DeleteSelectedRows(object v, EventArgs w)
+        private void DeleteSelectedRows(object sender, EventArgs e)
         {
             DataGridViewSelectedRowCollection selectedRows = dataGrid.SelectedRows;
             int count = selectedRows.Count;
@@ -150,24 +150,24 @@ namespace TranslationUi
                 return;
             }
 
-            ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(117), count), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
-            if (mf.ResolveResult() == DialogResult.Yes)
+            ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(117), count), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
+            if (confirmDialog.ResolveResult() == DialogResult.Yes)
             {
                 // The new-row placeholder is skipped because it has no stored key and the grid
                 // does not allow it to be removed.
-                foreach (DataGridViewRow t in from DataGridViewRow t in selectedRows
-                                              where !t.IsNewRow
-                                              select t)
+                foreach (DataGridViewRow row in from DataGridViewRow row in selectedRows
+                                              where !row.IsNewRow
+                                              select row)
                 {
-                    DeleteRow(t);
+                    DeleteRow(row);
                 }
             }
         }
 
-        private void CommitCellEdit(object v, DataGridViewCellEventArgs w)
+        private void CommitCellEdit(object sender, DataGridViewCellEventArgs e)
         {
-            int row = w.RowIndex;
-            int col = w.ColumnIndex;
+            int row = e.RowIndex;
+            int col = e.ColumnIndex;
             DataGridViewRow currentRow = dataGrid.Rows[row];
 
             // Column 0 holds the key text. All other columns hold per-language translations tied
@@ -178,14 +178,14 @@ namespace TranslationUi
                 // if no key with the same text exists, and the returned id becomes the row's Tag.
                 if (currentRow.Tag == null)
                 {
-                    object ox = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
-                    if (ox == null || ox.Equals(""))
+                    object keyValue = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
+                    if (keyValue == null || keyValue.Equals(""))
                         return;
 
-                    bool fa = ItemExists(ox.ToString());
-                    if (!fa)
+                    bool duplicate = ItemExists(keyValue.ToString());
+                    if (!duplicate)
                     {
-                        int id = DeleteItem(ox.ToString());
+                        int id = DeleteItem(keyValue.ToString());
                         currentRow.Tag = id;
                     }
                     else
@@ -200,18 +200,18 @@ namespace TranslationUi
                 else
                 {
                     int id = Convert.ToInt32(currentRow.Tag);
-                    object ox = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
+                    object keyValue = currentRow.Cells[StringTable.StringAt10606Len28()].Value;
                     string name = this.GetItemName(id);
                     // Clearing the key text of a stored row is treated as a delete request. If the
                     // user declines, the stored name is written back so the cell and the database
                     // agree.
-                    if (ox == null || ox.Equals(""))
+                    if (keyValue == null || keyValue.Equals(""))
                     {
-                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
-                        if (mf.ResolveResult() == DialogResult.Yes)
+                        ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), true, CadExtension.GetLocalizedText(117));
+                        if (confirmDialog.ResolveResult() == DialogResult.Yes)
                         {
-                            int g = ClearItem(id);
-                            if (g == 0)
+                            int result = ClearItem(id);
+                            if (result == 0)
                                 dataGrid.Rows.Remove(currentRow);
                             else
                                 MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
@@ -226,11 +226,11 @@ namespace TranslationUi
                     // Renaming to a text that already exists as another key is refused and the old
                     // name is restored. Keys therefore stay unique by text; the key's own text is
                     // no other key.
-                    bool fa = !ox.ToString().Equals(name) && ItemExists(ox.ToString());
-                    if (!fa)
+                    bool duplicate = !keyValue.ToString().Equals(name) && ItemExists(keyValue.ToString());
+                    if (!duplicate)
                     {
-                        int g = UpdateItemOrder(id, ox.ToString());
-                        if (g != 0)
+                        int result = UpdateItemOrder(id, keyValue.ToString());
+                        if (result != 0)
                         {
                             MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                         }
@@ -251,9 +251,9 @@ namespace TranslationUi
                 {
                     int langId = Convert.ToInt32(currentRow.Tag);
                     string langName = dataGrid.Columns[col].Name;
-                    if (UpdateItemName(langId, langName))
+                    if (UpdateItemColumn(langId, langName))
                     {
-                        int i = UpdateItemDetail(Convert.ToInt32(currentRow.Tag), langName);
+                        int i = InsertCategory(Convert.ToInt32(currentRow.Tag), langName);
                         // Here a result below 1 counts as failure. The insert calls further down
                         // use the opposite convention, where non-zero means failure.
                         if (i < 1)
@@ -274,16 +274,16 @@ namespace TranslationUi
                         {
                             string txt = value.ToString();
                             // When a value for this key and language already exists it goes
-                            // through InsertItem; otherwise it goes through InsertItemDetail. The
+                            // through UpdateItemPosition; otherwise it goes through InsertItem. The
                             // same split is used in PropagateCell and in the merge.
-                            if (UpdateItemName(langId, langName))
+                            if (UpdateItemColumn(langId, langName))
                             {
-                                int i = InsertItem(langId, langName, txt);
+                                int i = UpdateItemPosition(langId, langName, txt);
                                 if (i != 0) MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                             }
                             else
                             {
-                                int i = InsertItemDetail(langId, langName, txt);
+                                int i = InsertItem(langId, langName, txt);
                                 if (i != 0) MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                             }
                         }
@@ -292,11 +292,11 @@ namespace TranslationUi
             }
         }
 
-        private void ValidateCellEditing(object v, DataGridViewCellCancelEventArgs w)
+        private void ValidateCellEditing(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (w.ColumnIndex > 0)
+            if (e.ColumnIndex > 0)
             {
-                object keyValue = dataGrid.Rows[w.RowIndex].Cells[0].Value;
+                object keyValue = dataGrid.Rows[e.RowIndex].Cells[0].Value;
                 if (keyValue == null || keyValue.Equals(""))
                 {
                     MessageBox.Show(CadExtension.GetLocalizedText(115), CadExtension.GetLocalizedText(106));
@@ -304,12 +304,12 @@ namespace TranslationUi
             }
             // Every in-place edit is cancelled, including valid ones. All editing goes through the
             // dialogs in EditCellValue, which then call CommitCellEdit themselves.
-            w.Cancel = true;
+            e.Cancel = true;
         }
 
-        private void ConfirmRowDelete(object v, DataGridViewRowCancelEventArgs w)
+        private void ConfirmRowDelete(object sender, DataGridViewRowCancelEventArgs e)
         {
-            object value = w.Row.Cells[0].Value;
+            object value = e.Row.Cells[0].Value;
             if (value != null)
             {
                 if (!string.IsNullOrEmpty(value.ToString()))
@@ -318,17 +318,17 @@ namespace TranslationUi
                     // data both stay.
                     if (MessageBox.Show(string.Format(CadExtension.GetLocalizedText(117), 1), CadExtension.GetLocalizedText(116), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
-                        w.Cancel = true;
+                        e.Cancel = true;
                         return;
                     }
 
                     // On success the grid removes the row itself once this event returns.
-                    int g = ClearItem(Convert.ToInt32(w.Row.Tag));
-                    if (g != 0)
+                    int result = ClearItem(Convert.ToInt32(e.Row.Tag));
+                    if (result != 0)
                     {
                         // When the stored delete fails, the grid delete is cancelled too, so the
                         // row doesn't disappear while its data remains.
-                        w.Cancel = true;
+                        e.Cancel = true;
                         MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                     }
                 }
@@ -337,53 +337,53 @@ namespace TranslationUi
 
         /// <summary>
         /// Fills one translation cell by machine translation of the row's key text into the
-        /// column's language. When x is false, an existing translation is overwritten without
+        /// column's language. When askFirst is false, an existing translation is overwritten without
         /// asking; this is how the bulk paths call it.
         /// </summary>
-        private void PropagateCell(int v, int w, bool x = true)
+        private void PropagateCell(int rowIndex, int columnIndex, bool askFirst = true)
         {
-            DataGridViewRow ap = dataGrid.Rows[v];
-            int ai = Convert.ToInt32(ap.Tag);
-            string psMain = Convert.ToString(ap.Cells[StringTable.StringAt10606Len28()].Value);
-            string psAlt = Convert.ToString(dataGrid.Columns[w].Name);
-            object ox = ap.Cells[w].Value;
+            DataGridViewRow row = dataGrid.Rows[rowIndex];
+            int keyId = Convert.ToInt32(row.Tag);
+            string keyText = Convert.ToString(row.Cells[StringTable.StringAt10606Len28()].Value);
+            string language = Convert.ToString(dataGrid.Columns[columnIndex].Name);
+            object cellValue = row.Cells[columnIndex].Value;
             // An empty cell is filled straight away. The translated text is shown even when the
             // store call fails, so after an error the grid can differ from the file.
-            if (ox == null || ox.Equals(""))
+            if (cellValue == null || cellValue.Equals(""))
             {
-                string bs = TMOD.TModule.doTranslation(psMain, psAlt, "");
-                int gh = InsertItemDetail(ai, psAlt, bs);
-                ap.Cells[w].Value = bs;
-                if (gh != 0)
+                string translation = TMOD.TModule.doTranslation(keyText, language, "");
+                int result = InsertItem(keyId, language, translation);
+                row.Cells[columnIndex].Value = translation;
+                if (result != 0)
                 {
                     MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                 }
             }
             else
             {
-                bool fa = UpdateItemName(ai, psAlt);
-                if (fa)
+                bool stored = UpdateItemColumn(keyId, language);
+                if (stored)
                 {
-                    bool cp = false;
-                    if (!x)
+                    bool overwrite = false;
+                    if (!askFirst)
                     {
-                        cp = true;
+                        overwrite = true;
                     }
                     else
                     {
-                        ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(122), psMain), CadExtension.GetLocalizedText(121), true, CadExtension.GetLocalizedText(122));
-                        if (mf.ResolveResult() == DialogResult.Yes)
+                        ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(122), keyText), CadExtension.GetLocalizedText(121), true, CadExtension.GetLocalizedText(122));
+                        if (confirmDialog.ResolveResult() == DialogResult.Yes)
                         {
-                            cp = true;
+                            overwrite = true;
                         }
                     }
 
-                    if (cp)
+                    if (overwrite)
                     {
-                        string bs = TMOD.TModule.doTranslation(psMain, psAlt, "");
-                        int gh = InsertItem(ai, psAlt, bs);
-                        ap.Cells[w].Value = bs;
-                        if (gh != 0)
+                        string translation = TMOD.TModule.doTranslation(keyText, language, "");
+                        int result = UpdateItemPosition(keyId, language, translation);
+                        row.Cells[columnIndex].Value = translation;
+                        if (result != 0)
                         {
                             MessageBox.Show(CadExtension.GetLocalizedText(114), StringTable.StringAt802Len20());
                         }
@@ -392,12 +392,12 @@ namespace TranslationUi
             }
         }
 
-        private void ShowContextMenu(object v, DataGridViewCellMouseEventArgs w)
+        private void ShowContextMenu(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (w.Button != MouseButtons.Right)
+            if (e.Button != MouseButtons.Right)
                 return;
 
-            if (w.RowIndex < 0 || w.ColumnIndex < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
 
             DataGridViewSelectedCellCollection selectedCells = dataGrid.SelectedCells;
@@ -409,7 +409,7 @@ namespace TranslationUi
                 {
                     allLanguageCells = false;
                 }
-                if (t.ColumnIndex == w.ColumnIndex && t.RowIndex == w.RowIndex)
+                if (t.ColumnIndex == e.ColumnIndex && t.RowIndex == e.RowIndex)
                 {
                     clickedInSelection = true;
                 }
@@ -420,7 +420,7 @@ namespace TranslationUi
             // contains the click is kept so it can be translated as a group.
             if (!(selectedCells.Count != 1 && selectedCells.Count != 0 && allLanguageCells) || !clickedInSelection)
             {
-                dataGrid.CurrentCell = dataGrid[w.ColumnIndex, w.RowIndex];
+                dataGrid.CurrentCell = dataGrid[e.ColumnIndex, e.RowIndex];
             }
 
             ContextMenuStrip cms = new ContextMenuStrip();
@@ -431,18 +431,18 @@ namespace TranslationUi
             ToolStripMenuItem deleteRow = new ToolStripMenuItem(CadExtension.GetLocalizedText(111));
             // The lambdas capture the clicked row and column indices. They only stay correct while
             // the grid's rows are not reordered or removed before the menu item is clicked.
-            deleteRow.Click += (z, x) => DeleteRow(dataGrid.Rows[w.RowIndex]);
+            deleteRow.Click += (z, x) => DeleteRow(dataGrid.Rows[e.RowIndex]);
             cms.Items.Add(deleteRow);
 
-            object ox = dataGrid.Rows[w.RowIndex].Cells[0].Value;
-            if (ox != null)
+            object keyValue = dataGrid.Rows[e.RowIndex].Cells[0].Value;
+            if (keyValue != null)
             {
                 ToolStripMenuItem autoTranslate = new ToolStripMenuItem(CadExtension.GetLocalizedText(124));
                 autoTranslate.Click += (z, x) =>
                 {
                     // The clicked row is added to the selection, because ApplyToSelectedRows works
                     // on SelectedRows and shows a message when none are selected.
-                    dataGrid.Rows[w.RowIndex].Selected = true;
+                    dataGrid.Rows[e.RowIndex].Selected = true;
                     ApplyToSelectedRows(z, x);
                 };
                 cms.Items.Add(autoTranslate);
@@ -450,12 +450,12 @@ namespace TranslationUi
 
             // Single-cell and selection translation are only offered on language columns, since
             // column 0 is the key itself.
-            if (w.ColumnIndex > 0 && w.ColumnIndex < dataGrid.Columns.Count)
+            if (e.ColumnIndex > 0 && e.ColumnIndex < dataGrid.Columns.Count)
             {
-                if (ox != null)
+                if (keyValue != null)
                 {
                     ToolStripMenuItem translateCell = new ToolStripMenuItem(CadExtension.GetLocalizedText(121));
-                    translateCell.Click += (z, x) => PropagateCell(w.RowIndex, w.ColumnIndex);
+                    translateCell.Click += (z, x) => PropagateCell(e.RowIndex, e.ColumnIndex);
                     cms.Items.Add(translateCell);
 
                     if (allLanguageCells && clickedInSelection)
@@ -485,7 +485,7 @@ namespace TranslationUi
         }
 
 
-        private void ImportSelectedObjects(object v, EventArgs w)
+        private void ImportSelectedObjects(object sender, EventArgs e)
         {
             Document doc = LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             LanlaZa.EditorInput.Editor ed = doc.Editor;
@@ -528,8 +528,8 @@ namespace TranslationUi
                 // add many rows.
                 if (ids.Length > 50)
                 {
-                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(153), ids.Length), CadExtension.GetLocalizedText(154), true, CadExtension.GetLocalizedText(153));
-                    if (mf.ResolveResult() != DialogResult.Yes)
+                    ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(153), ids.Length), CadExtension.GetLocalizedText(154), true, CadExtension.GetLocalizedText(153));
+                    if (confirmDialog.ResolveResult() != DialogResult.Yes)
                     {
                         if (busyIndicator != null)
                             busyIndicator.EnableEditButtons();
@@ -550,8 +550,8 @@ namespace TranslationUi
 
                 if (hasTranslatable)
                 {
-                    ConfirmDialog mf = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(139), Environment.NewLine), CadExtension.GetLocalizedText(140), false, CadExtension.GetLocalizedText(139));
-                    if (mf.ResolveResult() == DialogResult.Yes)
+                    ConfirmDialog confirmDialog = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(139), Environment.NewLine), CadExtension.GetLocalizedText(140), false, CadExtension.GetLocalizedText(139));
+                    if (confirmDialog.ResolveResult() == DialogResult.Yes)
                     {
                         useTranslatable = true;
                     }
@@ -560,39 +560,39 @@ namespace TranslationUi
                 // all other objects use the plain text path.
                 foreach (ObjectId objID in ids)
                 {
-                    List<string> lt = new List<string>();
+                    List<string> texts = new List<string>();
                     if (context.IsTranslatable(objID) && useTranslatable)
                     {
-                        lt = context.ReadBlockTexts(objID);
+                        texts = context.ReadBlockTexts(objID);
                     }
                     else
                     {
-                        lt = context.ReadEntityTexts(objID);
+                        texts = context.ReadEntityTexts(objID);
                     }
-                    foreach (string xe in lt)
+                    foreach (string text in texts)
                     {
                         // Each collected text is split on the separator string. Empty parts,
                         // single-character parts and parts that parse as an int are skipped, so
                         // "7" and "x" never become keys.
-                        string[] sStr = xe.Split(new string[] { StringTable.StringAt11742Len4() }, StringSplitOptions.None);
-                        foreach (string sin in sStr)
+                        string[] parts = text.Split(new string[] { StringTable.StringAt11742Len4() }, StringSplitOptions.None);
+                        foreach (string part in parts)
                         {
-                            if (sin.Equals(""))
+                            if (part.Equals(""))
                                 continue;
-                            if (sin.Length <= 1)
+                            if (part.Length <= 1)
                                 continue;
-                            if (IsInteger(sin))
+                            if (IsInteger(part))
                                 continue;
                             // Texts that already exist as keys are not added again. A single
                             // notice after the loop reports that at least one duplicate was
                             // skipped.
-                            bool fa = ItemExists(sin);
-                            if (!fa)
+                            bool exists = ItemExists(part);
+                            if (!exists)
                             {
-                                int nId = DeleteItem(sin);
-                                int i = dataGrid.Rows.Add(sin);
+                                int keyId = DeleteItem(part);
+                                int i = dataGrid.Rows.Add(part);
                                 DataGridViewRow row = dataGrid.Rows[i];
-                                row.Tag = nId;
+                                row.Tag = keyId;
                                 dataGrid.CurrentCell = row.Cells[0];
                             }
                             else
@@ -622,10 +622,10 @@ namespace TranslationUi
                 // something.
                 if (currentVal != null) currentText = Convert.ToString(dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value);
 
-                MessageDialog frm = new MessageDialog(currentText);
-                if (frm.ShowDialog() == DialogResult.OK)
+                MessageDialog dialog = new MessageDialog(currentText);
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string newText = frm.ResultText;
+                    string newText = dialog.ResultText;
                     dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value = newText;
                     CommitCellEdit(dataGrid, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
                 }
@@ -641,24 +641,24 @@ namespace TranslationUi
 
                 // The key text is passed to the dialog as context for the translation. The check
                 // above guarantees it is non-empty.
-                string bitKey = dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value.ToString();
+                string keyText = dataGrid.Rows[e.RowIndex].Cells[StringTable.StringAt10606Len28()].Value.ToString();
                 object cellVal = dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                 string currentText = "";
                 if (cellVal != null) currentText = cellVal.ToString();
 
                 string colName = dataGrid.Columns[e.ColumnIndex].Name;
 
-                MessageDialog frm = new MessageDialog(currentText, colName, bitKey);
-                if (frm.ShowDialog() == DialogResult.OK)
+                MessageDialog dialog = new MessageDialog(currentText, colName, keyText);
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string newText = frm.ResultText;
+                    string newText = dialog.ResultText;
                     dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = newText;
                     CommitCellEdit(dataGrid, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
                 }
             }
         }
 
-        private void ClearAllData(object v, EventArgs w)
+        private void ClearAllData(object sender, EventArgs e)
         {
             DialogResult result = MessageBox.Show(CadExtension.GetLocalizedText(164), CadExtension.GetLocalizedText(163), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             if (result == DialogResult.Yes)
@@ -671,7 +671,7 @@ namespace TranslationUi
             }
         }
 
-        private void ApplyToSelectedRows(object v, EventArgs w)
+        private void ApplyToSelectedRows(object sender, EventArgs e)
         {
             DataGridViewSelectedRowCollection rows = dataGrid.SelectedRows;
             int count = rows.Count;
@@ -686,17 +686,17 @@ namespace TranslationUi
                 bool hasExisting = false;
                 bool overwrite = false;
                 int itemId = Convert.ToInt32(row.Tag);
-                string sMain = Convert.ToString(row.Cells[StringTable.StringAt10606Len28()].Value);
+                string keyText = Convert.ToString(row.Cells[StringTable.StringAt10606Len28()].Value);
 
                 // First pass: it checks whether any non-null cell already has a stored
                 // translation, so the user is asked only once per row whether to overwrite.
                 for (int i = 1; i < dataGrid.ColumnCount; i++)
                 {
-                    string sAlt = dataGrid.Columns[i].Name;
-                    object ds = row.Cells[i].Value;
-                    if (ds != null)
+                    string language = dataGrid.Columns[i].Name;
+                    object cellValue = row.Cells[i].Value;
+                    if (cellValue != null)
                     {
-                        if (UpdateItemName(itemId, sAlt))
+                        if (UpdateItemColumn(itemId, language))
                         {
                             hasExisting = true;
                         }
@@ -705,7 +705,7 @@ namespace TranslationUi
 
                 if (hasExisting)
                 {
-                    ConfirmDialog confirm = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(145), sMain), CadExtension.GetLocalizedText(124), false, CadExtension.GetLocalizedText(145));
+                    ConfirmDialog confirm = new ConfirmDialog(string.Format(CadExtension.GetLocalizedText(145), keyText), CadExtension.GetLocalizedText(124), false, CadExtension.GetLocalizedText(145));
                     if (confirm.ResolveResult() == DialogResult.Yes)
                     {
                         overwrite = true;
@@ -718,12 +718,12 @@ namespace TranslationUi
 
                 for (int i = 1; i < dataGrid.ColumnCount; i++)
                 {
-                    string sAlt = dataGrid.Columns[i].Name;
+                    string language = dataGrid.Columns[i].Name;
                     // Second pass: languages without a stored translation are always filled.
                     // Languages that have one are filled only when overwrite was confirmed.
                     if (hasExisting)
                     {
-                        if (UpdateItemName(itemId, sAlt))
+                        if (UpdateItemColumn(itemId, language))
                         {
                             if (overwrite)
                             {
@@ -743,7 +743,7 @@ namespace TranslationUi
             }
         }
 
-        private void ExportToFile(object v, EventArgs w)
+        private void ExportToFile(object sender, EventArgs e)
         {
             LanlaZa.Windows.SaveFileDialog saveDialog = new LanlaZa.Windows.SaveFileDialog(CadExtension.GetLocalizedText(173), StringTable.StringAt5570Len46(), StringTable.StringAt156Len4(), CadExtension.GetLocalizedText(171), LanlaZa.Windows.SaveFileDialog.SaveFileDialogFlags.DefaultIsFolder);
             if (saveDialog.ShowDialog() == DialogResult.OK)
@@ -767,7 +767,7 @@ namespace TranslationUi
             }
         }
 
-        private void ImportFromFile(object v, EventArgs w)
+        private void ImportFromFile(object sender, EventArgs e)
         {
             LanlaZa.Windows.OpenFileDialog openDialog = new LanlaZa.Windows.OpenFileDialog(CadExtension.GetLocalizedText(174), StringTable.StringAt5570Len46(), StringTable.StringAt156Len4(), CadExtension.GetLocalizedText(172), LanlaZa.Windows.OpenFileDialog.OpenFileDialogFlags.DefaultIsFolder);
             if (openDialog.ShowDialog() == DialogResult.OK)
@@ -819,9 +819,9 @@ namespace TranslationUi
                                 // New translations are inserted right away. Ones that already
                                 // exist are collected and only overwritten if the user agrees to
                                 // all of them at once.
-                                if (!UpdateItemName(conn, keyId, detail.id_Language))
+                                if (!UpdateItemColumn(conn, keyId, detail.id_Language))
                                 {
-                                    InsertItemDetail(conn, keyId, detail.id_Language, detail.Content);
+                                    InsertItem(conn, keyId, detail.id_Language, detail.Content);
                                 }
                                 else
                                 {
@@ -839,7 +839,7 @@ namespace TranslationUi
                                     {
                                         string key = sourceItems.FirstOrDefault(item => item.Id == conflict.id_Sentence).Content;
                                         int KeyID = targetItems.FirstOrDefault(item => item.Content == key).Id;
-                                        InsertItem(conn, KeyID, conflict.id_Language, conflict.Content);
+                                        UpdateItemPosition(conn, KeyID, conflict.id_Language, conflict.Content);
                                     }
                                 }
                             }

@@ -436,10 +436,10 @@ namespace TranslationUi
                     using (SQLiteCommand command = new SQLiteCommand(sql, cnn))
                     {
                         command.Parameters.AddWithValue("@id", filename);
-                        int nrow = Convert.ToInt32(command.ExecuteScalar());
+                        int rowCount = Convert.ToInt32(command.ExecuteScalar());
 
 
-                        if (nrow > 0) { ret = true; }
+                        if (rowCount > 0) { ret = true; }
                         else { ret = false; }
                     }
 
@@ -474,10 +474,10 @@ namespace TranslationUi
                 using (SQLiteCommand command = new SQLiteCommand(sql, conn))
                 {
                     command.Parameters.AddWithValue("@id", filename);
-                    int nrow = Convert.ToInt32(command.ExecuteScalar());
+                    int rowCount = Convert.ToInt32(command.ExecuteScalar());
 
 
-                    if (nrow > 0) { ret = true; }
+                    if (rowCount > 0) { ret = true; }
                     else { ret = false; }
                 }
 
@@ -495,7 +495,7 @@ namespace TranslationUi
         /// Returns true only when at least one rapport3 row with that c_nom was changed. If no row
         /// has that name, it returns false without inserting one.
         /// </summary>
-        private bool UpdateItemName(int c_id, string b_nom)
+        private bool UpdateItemColumn(int c_id, string b_nom)
         {
             try
             {
@@ -511,9 +511,9 @@ namespace TranslationUi
                     {
                         command.Parameters.AddWithValue("@col", c_id);
                         command.Parameters.AddWithValue("@c_nom", b_nom);
-                        int nrow = command.ExecuteNonQuery();
+                        int rowCount = command.ExecuteNonQuery();
 
-                        if (nrow > 0) { ret = true; }
+                        if (rowCount > 0) { ret = true; }
                     }
 
 
@@ -533,7 +533,7 @@ namespace TranslationUi
         /// This is the same update run on a caller-owned connection. It neither opens nor closes
         /// the connection.
         /// </summary>
-        private bool UpdateItemName(SQLiteConnection conn, int c_id, string b_nom)
+        private bool UpdateItemColumn(SQLiteConnection conn, int c_id, string b_nom)
         {
             try
             {
@@ -545,9 +545,9 @@ namespace TranslationUi
                 {
                     command.Parameters.AddWithValue("@col", c_id);
                     command.Parameters.AddWithValue("@c_nom", b_nom);
-                    int nrow = command.ExecuteNonQuery();
+                    int rowCount = command.ExecuteNonQuery();
 
-                    if (nrow > 0) { ret = true; }
+                    if (rowCount > 0) { ret = true; }
                 }
 
 
@@ -560,10 +560,10 @@ namespace TranslationUi
             }
         }
         /// <summary>
-        /// This is the reverse lookup of UpdateItemName: it renames by col instead of setting col
+        /// This is the reverse lookup of UpdateItemColumn: it renames by col instead of setting col
         /// by name. Every row sharing that col gets the new c_nom.
         /// </summary>
-        private bool UpdateItemValue(string c_id, string b_nom)
+        private bool RenameItemByColumn(string c_id, string b_nom)
         {
             try
             {
@@ -579,9 +579,9 @@ namespace TranslationUi
                     {
                         command.Parameters.AddWithValue("@b_nom", b_nom);
                         command.Parameters.AddWithValue("@c_id", c_id);
-                        int nrow = command.ExecuteNonQuery();
+                        int rowCount = command.ExecuteNonQuery();
 
-                        if (nrow > 0) { ret = true; }
+                        if (rowCount > 0) { ret = true; }
                     }
 
 
@@ -601,7 +601,7 @@ namespace TranslationUi
         /// Returns 0 if one or more rows had their position set and -1 otherwise. Both col and
         /// c_nom must match, so a row is never created here.
         /// </summary>
-        private int InsertItem(int c_id, string b_nom, string pos)
+        private int UpdateItemPosition(int c_id, string b_nom, string pos)
         {
             try
             {
@@ -618,9 +618,9 @@ namespace TranslationUi
                         command.Parameters.AddWithValue("@position", pos);
                         command.Parameters.AddWithValue("@c_id", c_id);
                         command.Parameters.AddWithValue("@b_nom", b_nom);
-                        int nrow = command.ExecuteNonQuery();
+                        int rowCount = command.ExecuteNonQuery();
 
-                        if (nrow > 0)
+                        if (rowCount > 0)
                         {
                             ret = 0;
 
@@ -642,7 +642,7 @@ namespace TranslationUi
         /// <summary>
         /// This runs on the caller's connection, with the same 0/-1 result as the overload above.
         /// </summary>
-        private int InsertItem(SQLiteConnection conn, int c_id, string b_nom, string pos)
+        private int UpdateItemPosition(SQLiteConnection conn, int c_id, string b_nom, string pos)
         {
             try
             {
@@ -656,9 +656,9 @@ namespace TranslationUi
                     command.Parameters.AddWithValue("@position", pos);
                     command.Parameters.AddWithValue("@c_id", c_id);
                     command.Parameters.AddWithValue("@b_nom", b_nom);
-                    int nrow = command.ExecuteNonQuery();
+                    int rowCount = command.ExecuteNonQuery();
 
-                    if (nrow > 0)
+                    if (rowCount > 0)
                     {
                         ret = 0;
 
@@ -679,7 +679,7 @@ namespace TranslationUi
         /// Adds a new rapport3 row. A successful insert affects one row and returns 0; an SQLite
         /// error such as a constraint violation returns -1.
         /// </summary>
-        private int InsertItemDetail(int c_id, string b_nom, string position)
+        private int InsertItem(int c_id, string b_nom, string position)
         {
             try
             {
@@ -697,9 +697,9 @@ namespace TranslationUi
                         command.Parameters.AddWithValue("@col", c_id);
                         command.Parameters.AddWithValue("@c_nom", b_nom);
                         command.Parameters.AddWithValue("@position", position);
-                        int nrw = command.ExecuteNonQuery();
+                        int rowCount = command.ExecuteNonQuery();
 
-                        if (nrw > 0)
+                        if (rowCount > 0)
                         {
                             ret = 0;
                         }
@@ -723,7 +723,7 @@ namespace TranslationUi
         /// <summary>
         /// This is the insert on a caller-owned connection, which is left open afterwards.
         /// </summary>
-        private int InsertItemDetail(SQLiteConnection conn, int c_id, string b_nom, string position)
+        private int InsertItem(SQLiteConnection conn, int c_id, string b_nom, string position)
         {
             try
             {
@@ -739,9 +739,9 @@ namespace TranslationUi
                     command.Parameters.AddWithValue("@col", c_id);
                     command.Parameters.AddWithValue("@c_nom", b_nom);
                     command.Parameters.AddWithValue("@position", position);
-                    int nrw = command.ExecuteNonQuery();
+                    int rowCount = command.ExecuteNonQuery();
 
-                    if (nrw > 0)
+                    if (rowCount > 0)
                     {
                         ret = 0;
                     }
@@ -838,12 +838,12 @@ namespace TranslationUi
                     using (SQLiteCommand command = new SQLiteCommand(sql, conn))
                     {
                         command.Parameters.AddWithValue("@col", col);
-                        int nrow = command.ExecuteNonQuery();
+                        int rowCount = command.ExecuteNonQuery();
 
 
 
 
-                        if (nrow > 0)
+                        if (rowCount > 0)
                         {
                             ret = 0;
 
@@ -869,7 +869,7 @@ namespace TranslationUi
         /// Inserts one categories row and returns the affected-row count, which is 1 on success, or
         /// -1 after an SQLite error.
         /// </summary>
-        private int UpdateItemDetail(int c_id, string b_nom)
+        private int InsertCategory(int c_id, string b_nom)
         {
             try
             {
@@ -898,7 +898,7 @@ namespace TranslationUi
             }
         }
 
-        private int CountItemDetails(int c_id)
+        private int DeleteCategory(int c_id)
         {
             try
             {
@@ -936,7 +936,7 @@ namespace TranslationUi
         /// </summary>
         private int ClearItem(int c_id)
         {
-            int val = CountItemDetails(c_id);
+            int val = DeleteCategory(c_id);
             int val2 = DeleteItemDetails(c_id);
             if (val == -1 || val2 == -1) { return -1; }
             else { return 0; }
@@ -961,9 +961,9 @@ namespace TranslationUi
                     {
                         command.Parameters.AddWithValue(StringTable.StringAt2700Len16(), order);
                         command.Parameters.AddWithValue(StringTable.StringAt4884Len6(), c_id);
-                        int nrow = command.ExecuteNonQuery();
+                        int rowCount = command.ExecuteNonQuery();
 
-                        if (nrow > 0)
+                        if (rowCount > 0)
                         {
                             ret = 0;
                         }
