@@ -477,7 +477,7 @@ namespace TranslationUi
                     string[] keyParts = keyValuePair.Key.Split(new char[] { '>' });
                     prompt = prompt + keyParts[0] + StringTable.StringAt2232Len2();
                 }
-                // Removes the last character of the trailing separator before the closing prompt is
+                // Removes the last character of the trailing separator before the closing text is
                 // appended.
                 prompt = prompt.Substring(0, prompt.Length - 1) + StringTable.StringAt6380Len26();
             }
@@ -886,7 +886,7 @@ namespace TranslationUi
                             if (filteredIds.Length != 0)
                             {
                                 // This is a reference comparison. It holds only when
-                                // FilterSelectedIds returns the same filteredIds instance, in which case
+                                // FilterSelectedIds returns the same array instance, in which case
                                 // the original result is reused.
                                 if (objectIds == filteredIds)
                                 {

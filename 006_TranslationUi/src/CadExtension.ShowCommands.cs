@@ -475,8 +475,8 @@ namespace TranslationUi
 
         /// <summary>
         /// With includeDefault set to true every translation key is returned. With false, the single
-        /// key equal to the excluded string table entry is skipped. The order follows the enumeration of the
-        /// dictionary.
+        /// key equal to the excluded string table entry is skipped. The order follows the
+        /// enumeration of the dictionary.
         /// </summary>
         public List<string> GetEntityTranslationKeys(ObjectId id, bool includeDefault = false)
         {

@@ -212,14 +212,14 @@ namespace TranslationUi
         private void RefreshSelection(object sender, EventArgs e)
         {
             DisableControls();
-            ObjectId[] ErroObject = this.translationData.SelectTranslatableEntities();
+            ObjectId[] selectedIds = this.translationData.SelectTranslatableEntities();
             if (this.translationData.ApplyToSelection)
             {
                 // An empty result is passed as null, the same as when nothing is returned, so
                 // TranslateEntities never gets a zero-length array.
-                if (ErroObject != null && ErroObject.Length != 0)
+                if (selectedIds != null && selectedIds.Length != 0)
                 {
-                    this.translationData.TranslateEntities("", false, ErroObject);
+                    this.translationData.TranslateEntities("", false, selectedIds);
                 }
                 else
                 {
@@ -231,17 +231,17 @@ namespace TranslationUi
             // before any '|', or indexing [1] throws.
             if (this.Translations.ContainsKey(this.translationData.ActiveProfile))
             {
-                string _str = this.translationData.TargetMappings[this.translationData.ActiveProfile];
-                string[] init_splitMessage = _str.Split('|');
-                string[] splitMessage = init_splitMessage[0].Split('>');
+                string mapping = this.translationData.TargetMappings[this.translationData.ActiveProfile];
+                string[] mappingParts = mapping.Split('|');
+                string[] nameParts = mappingParts[0].Split('>');
                 // The name is added only if it is missing, so repeated refreshes don't duplicate
-                // combo items. yd runs only when an item was actually added.
-                if (!this.layerComboBox.Items.Contains(splitMessage[1]))
+                // combo items. WidenLanguageList runs only when an item was actually added.
+                if (!this.layerComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(splitMessage[1]);
+                    this.layerComboBox.Items.Add(nameParts[1]);
                     WidenLanguageList();
                 }
-                this.layerComboBox.SelectedItem = splitMessage[1];
+                this.layerComboBox.SelectedItem = nameParts[1];
             }
             EnableControls();
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
@@ -333,15 +333,15 @@ namespace TranslationUi
             if (this.translationData.ApplyToSelection) this.translationData.TranslateEntities("", false, null);
             if (this.Translations.ContainsKey(this.translationData.ActiveProfile))
             {
-                string _str = this.translationData.TargetMappings[this.translationData.ActiveProfile];
-                string[] init_splitMessage = _str.Split('|');
-                string[] splitMessage = init_splitMessage[0].Split('>');
-                if (!this.layerComboBox.Items.Contains(splitMessage[1]))
+                string mapping = this.translationData.TargetMappings[this.translationData.ActiveProfile];
+                string[] mappingParts = mapping.Split('|');
+                string[] nameParts = mappingParts[0].Split('>');
+                if (!this.layerComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(splitMessage[1]);
+                    this.layerComboBox.Items.Add(nameParts[1]);
                     WidenLanguageList();
                 }
-                this.layerComboBox.SelectedItem = splitMessage[1];
+                this.layerComboBox.SelectedItem = nameParts[1];
             }
             EnableControls();
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
@@ -670,15 +670,15 @@ namespace TranslationUi
             if (this.translationData.ApplyToSelection) this.translationData.TranslateEntities("", false, null);
             if (this.Translations.ContainsKey(this.translationData.ActiveProfile))
             {
-                string _str = this.translationData.TargetMappings[this.translationData.ActiveProfile];
-                string[] init_splitMessage = _str.Split('|');
-                string[] splitMessage = init_splitMessage[0].Split('>');
-                if (!this.layerComboBox.Items.Contains(splitMessage[1]))
+                string mapping = this.translationData.TargetMappings[this.translationData.ActiveProfile];
+                string[] mappingParts = mapping.Split('|');
+                string[] nameParts = mappingParts[0].Split('>');
+                if (!this.layerComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(splitMessage[1]);
+                    this.layerComboBox.Items.Add(nameParts[1]);
                     WidenLanguageList();
                 }
-                this.layerComboBox.SelectedItem = splitMessage[1];
+                this.layerComboBox.SelectedItem = nameParts[1];
             }
             EnableControls();
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
@@ -719,18 +719,18 @@ namespace TranslationUi
         {
             // Each key returned must exist in TargetMappings, because the indexer throws on a
             // missing key.
-            List<string> ErrorObjectRetval = this.translationData.ListUsedLanguages(false, true);
+            List<string> languages = this.translationData.ListUsedLanguages(false, true);
 
-            foreach (string retval in ErrorObjectRetval)
+            foreach (string language in languages)
             {
-                string _str = this.translationData.TargetMappings[retval];
-                string[] init_splitMessage = _str.Split('|');
-                string[] splitMessage = init_splitMessage[0].Split('>');
-                // Display names already in the combo are skipped. yd runs once after the loop,
-                // even if nothing was added.
-                if (!this.layerComboBox.Items.Contains(splitMessage[1]))
+                string mapping = this.translationData.TargetMappings[language];
+                string[] mappingParts = mapping.Split('|');
+                string[] nameParts = mappingParts[0].Split('>');
+                // Display names already in the combo are skipped. WidenLanguageList runs once
+                // after the loop, even if nothing was added.
+                if (!this.layerComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(splitMessage[1]);
+                    this.layerComboBox.Items.Add(nameParts[1]);
                 }
             }
             WidenLanguageList();
