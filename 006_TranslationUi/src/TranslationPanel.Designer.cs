@@ -5,7 +5,7 @@ namespace TranslationUi
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.colorComboBox = new System.Windows.Forms.ComboBox();
+            this.sourceComboBox = new System.Windows.Forms.ComboBox();
             this.layerLabel = new System.Windows.Forms.Label();
             this.mainTabs = new System.Windows.Forms.TabControl();
             this.mainTab = new System.Windows.Forms.TabPage();
@@ -21,12 +21,12 @@ namespace TranslationUi
             this.oriSelectedButton = new System.Windows.Forms.Button();
             this.pageEditButton = new System.Windows.Forms.Button();
             this.pageNewButton = new System.Windows.Forms.Button();
-            this.layerComboBox = new System.Windows.Forms.ComboBox();
+            this.usedLanguageComboBox = new System.Windows.Forms.ComboBox();
             this.pageBrowseButton = new System.Windows.Forms.Button();
             this.editGroup = new System.Windows.Forms.GroupBox();
             this.editRemoveButton = new System.Windows.Forms.Button();
             this.editLabel = new System.Windows.Forms.Label();
-            this.linetypeComboBox = new System.Windows.Forms.ComboBox();
+            this.targetComboBox = new System.Windows.Forms.ComboBox();
             this.editAddButton = new System.Windows.Forms.Button();
             this.addTranslationButton = new System.Windows.Forms.Button();
             this.editDeleteButton = new System.Windows.Forms.Button();
@@ -65,15 +65,15 @@ namespace TranslationUi
             this.SuspendLayout();
 
             // 
-            // colorComboBox
+            // sourceComboBox
             // 
-            this.colorComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.colorComboBox.FormattingEnabled = true;
-            this.colorComboBox.Location = new System.Drawing.Point(9, 28);
-            this.colorComboBox.Name = StringTable.StringAt15314Len28();
-            this.colorComboBox.Size = new System.Drawing.Size(226, 21);
-            this.colorComboBox.TabIndex = 1;
-            this.colorComboBox.SelectedIndexChanged += new System.EventHandler(this.OnLayerComboChanged);
+            this.sourceComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.sourceComboBox.FormattingEnabled = true;
+            this.sourceComboBox.Location = new System.Drawing.Point(9, 28);
+            this.sourceComboBox.Name = StringTable.StringAt15314Len28();
+            this.sourceComboBox.Size = new System.Drawing.Size(226, 21);
+            this.sourceComboBox.TabIndex = 1;
+            this.sourceComboBox.SelectedIndexChanged += new System.EventHandler(this.OnSourceComboChanged);
             // 
             // layerLabel
             // 
@@ -214,7 +214,7 @@ namespace TranslationUi
             this.pageGroup.Controls.Add(this.oriSelectedButton);
             this.pageGroup.Controls.Add(this.pageEditButton);
             this.pageGroup.Controls.Add(this.pageNewButton);
-            this.pageGroup.Controls.Add(this.layerComboBox);
+            this.pageGroup.Controls.Add(this.usedLanguageComboBox);
             this.pageGroup.Controls.Add(this.pageBrowseButton);
             this.pageGroup.Font = new System.Drawing.Font(StringTable.StringAt12294Len40(), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.pageGroup.Location = new System.Drawing.Point(6, 144);
@@ -262,16 +262,16 @@ namespace TranslationUi
             this.pageNewButton.UseVisualStyleBackColor = true;
             this.pageNewButton.Click += new System.EventHandler(this.OnApplyClick);
             // 
-            // layerComboBox
+            // usedLanguageComboBox
             // 
-            this.layerComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.layerComboBox.Font = new System.Drawing.Font(StringTable.StringAt12294Len40(), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.layerComboBox.FormattingEnabled = true;
-            this.layerComboBox.Location = new System.Drawing.Point(13, 23);
-            this.layerComboBox.Name = StringTable.StringAt552Len24();
-            this.layerComboBox.Size = new System.Drawing.Size(194, 21);
-            this.layerComboBox.TabIndex = 6;
-            this.layerComboBox.DropDown += new System.EventHandler(this.RefreshComboItems);
+            this.usedLanguageComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.usedLanguageComboBox.Font = new System.Drawing.Font(StringTable.StringAt12294Len40(), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.usedLanguageComboBox.FormattingEnabled = true;
+            this.usedLanguageComboBox.Location = new System.Drawing.Point(13, 23);
+            this.usedLanguageComboBox.Name = StringTable.StringAt552Len24();
+            this.usedLanguageComboBox.Size = new System.Drawing.Size(194, 21);
+            this.usedLanguageComboBox.TabIndex = 6;
+            this.usedLanguageComboBox.DropDown += new System.EventHandler(this.RefreshComboItems);
             // 
             // pageBrowseButton
             // 
@@ -289,7 +289,7 @@ namespace TranslationUi
             // 
             this.editGroup.Controls.Add(this.editRemoveButton);
             this.editGroup.Controls.Add(this.editLabel);
-            this.editGroup.Controls.Add(this.linetypeComboBox);
+            this.editGroup.Controls.Add(this.targetComboBox);
             this.editGroup.Controls.Add(this.editAddButton);
             this.editGroup.Controls.Add(this.addTranslationButton);
             this.editGroup.Controls.Add(this.editDeleteButton);
@@ -323,15 +323,15 @@ namespace TranslationUi
             this.editLabel.TabIndex = 6;
             this.editLabel.Text = StringTable.StringAt13278Len44();
             // 
-            // linetypeComboBox
+            // targetComboBox
             // 
-            this.linetypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.linetypeComboBox.FormattingEnabled = true;
-            this.linetypeComboBox.Location = new System.Drawing.Point(13, 41);
-            this.linetypeComboBox.Name = StringTable.StringAt11502Len38();
-            this.linetypeComboBox.Size = new System.Drawing.Size(194, 21);
-            this.linetypeComboBox.TabIndex = 1;
-            this.linetypeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnTextComboChanged);
+            this.targetComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.targetComboBox.FormattingEnabled = true;
+            this.targetComboBox.Location = new System.Drawing.Point(13, 41);
+            this.targetComboBox.Name = StringTable.StringAt11502Len38();
+            this.targetComboBox.Size = new System.Drawing.Size(194, 21);
+            this.targetComboBox.TabIndex = 1;
+            this.targetComboBox.SelectedIndexChanged += new System.EventHandler(this.OnTargetComboChanged);
             // 
             // editAddButton
             // 
@@ -473,7 +473,7 @@ namespace TranslationUi
             this.optionsTab.Controls.Add(this.footerPanel);
             this.optionsTab.Controls.Add(this.displayGroup);
             this.optionsTab.Controls.Add(this.layerLabel);
-            this.optionsTab.Controls.Add(this.colorComboBox);
+            this.optionsTab.Controls.Add(this.sourceComboBox);
             this.optionsTab.Controls.Add(this.autoSaveCheck);
             this.optionsTab.Location = new System.Drawing.Point(4, 22);
             this.optionsTab.Name = StringTable.StringAt0Len22();

@@ -47,14 +47,14 @@ namespace TranslationUi
             this.editButtonsLayout.Controls.Add(this.editRemoveButton, 1, 0);
             this.editButtonsLayout.Controls.Add(this.addTranslationButton, 2, 0);
             this.editButtonsLayout.Controls.Add(this.editDeleteButton, 3, 0);
-            this.linetypeComboBox.Dock = DockStyle.Top;
+            this.targetComboBox.Dock = DockStyle.Top;
             this.editLabel.Dock = DockStyle.Top;
             this.editAddButton.Dock = DockStyle.Fill;
             this.editRemoveButton.Dock = DockStyle.Fill;
             this.addTranslationButton.Dock = DockStyle.Fill;
             this.editDeleteButton.Dock = DockStyle.Fill;
             this.editGroup.Controls.Add(this.editButtonsLayout);
-            this.editGroup.Controls.Add(this.linetypeComboBox);
+            this.editGroup.Controls.Add(this.targetComboBox);
             this.editGroup.Controls.Add(this.editLabel);
             // Four equal 25% columns, one per button, so the buttons share the width evenly as the
             // panel resizes.
@@ -73,13 +73,13 @@ namespace TranslationUi
             this.footerLayout.Controls.Add(this.pageEditButton, 1, 0);
             this.footerLayout.Controls.Add(this.pageBrowseButton, 2, 0);
             this.footerLayout.Controls.Add(this.oriSelectedButton, 3, 0);
-            this.layerComboBox.Dock = DockStyle.Top;
+            this.usedLanguageComboBox.Dock = DockStyle.Top;
             this.pageNewButton.Dock = DockStyle.Fill;
             this.pageEditButton.Dock = DockStyle.Fill;
             this.pageBrowseButton.Dock = DockStyle.Fill;
             this.oriSelectedButton.Dock = DockStyle.Fill;
             this.pageGroup.Controls.Add(this.footerLayout);
-            this.pageGroup.Controls.Add(this.layerComboBox);
+            this.pageGroup.Controls.Add(this.usedLanguageComboBox);
             this.footerLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25.0F));
             this.footerLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25.0F));
             this.footerLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25.0F));
@@ -159,7 +159,7 @@ namespace TranslationUi
             panelFileSetting.Height = 30;
 
             this.optionsTab.Controls.Add(this.layerLabel);
-            this.optionsTab.Controls.Add(this.colorComboBox);
+            this.optionsTab.Controls.Add(this.sourceComboBox);
             this.optionsTab.Controls.Add(panelPregress);
             this.optionsTab.Controls.Add(this.displayGroup);
             this.optionsTab.Controls.Add(panelReprojection);
@@ -179,7 +179,7 @@ namespace TranslationUi
             this.optionsTab.Controls.SetChildIndex(panelReprojection, 5);
             this.optionsTab.Controls.SetChildIndex(this.displayGroup, 6);
             this.optionsTab.Controls.SetChildIndex(panelPregress, 7);
-            this.optionsTab.Controls.SetChildIndex(this.colorComboBox, 8);
+            this.optionsTab.Controls.SetChildIndex(this.sourceComboBox, 8);
             this.optionsTab.Controls.SetChildIndex(this.layerLabel, 9);
 
             this.markCheck.Dock = DockStyle.Top;
@@ -190,7 +190,7 @@ namespace TranslationUi
             panelReprojection.Dock = DockStyle.Top;
             this.displayGroup.Dock = DockStyle.Top;
             panelPregress.Dock = DockStyle.Top;
-            this.colorComboBox.Dock = DockStyle.Top;
+            this.sourceComboBox.Dock = DockStyle.Top;
             this.layerLabel.Dock = DockStyle.Top;
 
             this.footerPanel.Dock = DockStyle.Bottom;
@@ -236,12 +236,12 @@ namespace TranslationUi
                 string[] nameParts = mappingParts[0].Split('>');
                 // The name is added only if it is missing, so repeated refreshes don't duplicate
                 // combo items. WidenLanguageList runs only when an item was actually added.
-                if (!this.layerComboBox.Items.Contains(nameParts[1]))
+                if (!this.usedLanguageComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(nameParts[1]);
+                    this.usedLanguageComboBox.Items.Add(nameParts[1]);
                     WidenLanguageList();
                 }
-                this.layerComboBox.SelectedItem = nameParts[1];
+                this.usedLanguageComboBox.SelectedItem = nameParts[1];
             }
             EnableControls();
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
@@ -253,12 +253,12 @@ namespace TranslationUi
         /// </summary>
         private void DisableControls()
         {
-            this.linetypeComboBox.Enabled = false;
+            this.targetComboBox.Enabled = false;
             this.editAddButton.Enabled = false;
             this.editRemoveButton.Enabled = false;
             this.addTranslationButton.Enabled = false;
             this.editDeleteButton.Enabled = false;
-            this.layerComboBox.Enabled = false;
+            this.usedLanguageComboBox.Enabled = false;
             this.pageNewButton.Enabled = false;
             this.pageBrowseButton.Enabled = false;
             this.layerButton4.Enabled = false;
@@ -272,7 +272,7 @@ namespace TranslationUi
             this.bottomButton1.Enabled = false;
             this.bottomButton2.Enabled = false;
             this.bottomButton3.Enabled = false;
-            this.colorComboBox.Enabled = false;
+            this.sourceComboBox.Enabled = false;
             this.bothRadio.Enabled = false;
             this.textRadio.Enabled = false;
             this.mTextRadio.Enabled = false;
@@ -288,12 +288,12 @@ namespace TranslationUi
 
         private void EnableControls()
         {
-            this.linetypeComboBox.Enabled = true;
+            this.targetComboBox.Enabled = true;
             this.editAddButton.Enabled = true;
             this.editRemoveButton.Enabled = true;
             this.addTranslationButton.Enabled = true;
             this.editDeleteButton.Enabled = true;
-            this.layerComboBox.Enabled = true;
+            this.usedLanguageComboBox.Enabled = true;
             this.pageNewButton.Enabled = true;
             this.pageBrowseButton.Enabled = true;
             this.layerButton4.Enabled = true;
@@ -307,7 +307,7 @@ namespace TranslationUi
             this.bottomButton1.Enabled = true;
             this.bottomButton2.Enabled = true;
             this.bottomButton3.Enabled = true;
-            this.colorComboBox.Enabled = true;
+            this.sourceComboBox.Enabled = true;
             this.bothRadio.Enabled = true;
             this.textRadio.Enabled = true;
             this.mTextRadio.Enabled = true;
@@ -336,12 +336,12 @@ namespace TranslationUi
                 string mapping = this.translationData.TargetMappings[this.translationData.ActiveProfile];
                 string[] mappingParts = mapping.Split('|');
                 string[] nameParts = mappingParts[0].Split('>');
-                if (!this.layerComboBox.Items.Contains(nameParts[1]))
+                if (!this.usedLanguageComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(nameParts[1]);
+                    this.usedLanguageComboBox.Items.Add(nameParts[1]);
                     WidenLanguageList();
                 }
-                this.layerComboBox.SelectedItem = nameParts[1];
+                this.usedLanguageComboBox.SelectedItem = nameParts[1];
             }
             EnableControls();
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
@@ -381,18 +381,18 @@ namespace TranslationUi
         {
             // Focus goes back to the drawing window before the command runs against the document.
             Application.MainWindow.Focus();
-            if (this.layerComboBox.SelectedItem != null)
+            if (this.usedLanguageComboBox.SelectedItem != null)
             {
                 // The default display item maps to the default key. Any other name is looked up by
                 // value. A name that matches no dictionary value yields a null key, because
                 // FirstOrDefault returns a default KeyValuePair.
-                this.translationData.TranslateEntities((string)(this.layerComboBox.SelectedItem.ToString() == StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == layerComboBox.SelectedItem.ToString()).Key), true, null);
+                this.translationData.TranslateEntities((string)(this.usedLanguageComboBox.SelectedItem.ToString() == StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == usedLanguageComboBox.SelectedItem.ToString()).Key), true, null);
             }
             else
             {
                 // With no selected item, any typed text is cleared instead of being used as a
                 // language.
-                this.layerComboBox.Text = "";
+                this.usedLanguageComboBox.Text = "";
             }
         }
 
@@ -405,28 +405,28 @@ namespace TranslationUi
         /// Handles a change of the target language combo. The target must differ from ActiveSource;
         /// a choice equal to the source is rejected and the lists are reloaded.
         /// </summary>
-        private void OnTextComboChanged(object sender, EventArgs e)
+        private void OnTargetComboChanged(object sender, EventArgs e)
         {
             string _exportStr = StringTable.StringAt582Len6();
-            if (this.linetypeComboBox.SelectedItem != null)
+            if (this.targetComboBox.SelectedItem != null)
             {
                 // This item opens the languages dialog instead of choosing a language. Afterwards
                 // the combo goes back to the previous language. Returning early leaves
                 // ActiveProfile unchanged.
-                if (this.linetypeComboBox.SelectedItem.ToString() == CadExtension.GetLocalizedText(126))
+                if (this.targetComboBox.SelectedItem.ToString() == CadExtension.GetLocalizedText(126))
                 {
                     this.languagesButton.PerformClick();
                     if (this.Translations.ContainsKey(this.selectedLanguage))
                     {
-                        this.linetypeComboBox.SelectedIndex = this.linetypeComboBox.Items.IndexOf(this.Translations[this.selectedLanguage]);
+                        this.targetComboBox.SelectedIndex = this.targetComboBox.Items.IndexOf(this.Translations[this.selectedLanguage]);
                     }
                     return;
                 }
                 // Any item other than the default is mapped from its display name back to its
                 // dictionary key and registered through AppendMapping.
-                if (this.linetypeComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt2622Len6())
+                if (this.targetComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt2622Len6())
                 {
-                    _exportStr = Translations.FirstOrDefault(x => x.Value == linetypeComboBox.SelectedItem.ToString()).Key;
+                    _exportStr = Translations.FirstOrDefault(x => x.Value == targetComboBox.SelectedItem.ToString()).Key;
                     this.translationData.AppendMapping(_exportStr);
                 }
             }
@@ -443,16 +443,16 @@ namespace TranslationUi
         }
 
         /// <summary>
-        /// Mirror of OnTextComboChanged for the source side: the source may not equal
+        /// Mirror of OnTargetComboChanged for the source side: the source may not equal
         /// ActiveProfile.
         /// </summary>
-        private void OnLayerComboChanged(object sender, EventArgs e)
+        private void OnSourceComboChanged(object sender, EventArgs e)
         {
             string _exportStr = StringTable.StringAt862Len8();
             // SelectedItem must not be null here, since ToString is called on it without a check.
-            if (this.colorComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt862Len8())
+            if (this.sourceComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt862Len8())
             {
-                _exportStr = Translations.FirstOrDefault(x => x.Value == colorComboBox.SelectedItem.ToString()).Key;
+                _exportStr = Translations.FirstOrDefault(x => x.Value == sourceComboBox.SelectedItem.ToString()).Key;
                 this.translationData.AppendMapping(_exportStr);
             }
             if (_exportStr == this.translationData.ActiveProfile)
@@ -463,7 +463,7 @@ namespace TranslationUi
             else
             {
                 this.translationData.ActiveSource = _exportStr;
-                this.selectedLayerKey = _exportStr;
+                this.selectedSource = _exportStr;
             }
         }
 
@@ -630,8 +630,8 @@ namespace TranslationUi
         /// <summary>Widens the target language list so that its longest name shows whole.</summary>
         private void WidenLanguageList()
         {
-            foreach (object item in this.layerComboBox.Items)
-                this.layerComboBox.DropDownWidth = Math.Max(this.layerComboBox.DropDownWidth, TextRenderer.MeasureText(item.ToString(), this.layerComboBox.Font).Width);
+            foreach (object item in this.usedLanguageComboBox.Items)
+                this.usedLanguageComboBox.DropDownWidth = Math.Max(this.usedLanguageComboBox.DropDownWidth, TextRenderer.MeasureText(item.ToString(), this.usedLanguageComboBox.Font).Width);
         }
 
         /// <summary>
@@ -673,12 +673,12 @@ namespace TranslationUi
                 string mapping = this.translationData.TargetMappings[this.translationData.ActiveProfile];
                 string[] mappingParts = mapping.Split('|');
                 string[] nameParts = mappingParts[0].Split('>');
-                if (!this.layerComboBox.Items.Contains(nameParts[1]))
+                if (!this.usedLanguageComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(nameParts[1]);
+                    this.usedLanguageComboBox.Items.Add(nameParts[1]);
                     WidenLanguageList();
                 }
-                this.layerComboBox.SelectedItem = nameParts[1];
+                this.usedLanguageComboBox.SelectedItem = nameParts[1];
             }
             EnableControls();
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
@@ -687,11 +687,11 @@ namespace TranslationUi
         private void OnTranslateClick(object sender, EventArgs e)
         {
             Application.MainWindow.Focus();
-            if (this.layerComboBox.SelectedItem != null)
+            if (this.usedLanguageComboBox.SelectedItem != null)
             {
                 // The same name-to-key lookup as in OnApplyClick. The default key translates with
                 // the flag set to true, a found key with false, and a null key does nothing.
-                string language = (string)(this.layerComboBox.SelectedItem.ToString() == StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == layerComboBox.SelectedItem.ToString()).Key);
+                string language = (string)(this.usedLanguageComboBox.SelectedItem.ToString() == StringTable.StringAt2642Len16() ? StringTable.StringAt582Len6() : Translations.FirstOrDefault(x => x.Value == usedLanguageComboBox.SelectedItem.ToString()).Key);
                 if (language == StringTable.StringAt582Len6())
                 {
                     this.translationData.TranslateSelection(language, true);
@@ -703,7 +703,7 @@ namespace TranslationUi
             }
             else
             {
-                this.layerComboBox.Text = "";
+                this.usedLanguageComboBox.Text = "";
             }
             Utils.StatusBarMessage(StringTable.StringAt1948Len4());
         }
@@ -728,9 +728,9 @@ namespace TranslationUi
                 string[] nameParts = mappingParts[0].Split('>');
                 // Display names already in the combo are skipped. WidenLanguageList runs once
                 // after the loop, even if nothing was added.
-                if (!this.layerComboBox.Items.Contains(nameParts[1]))
+                if (!this.usedLanguageComboBox.Items.Contains(nameParts[1]))
                 {
-                    this.layerComboBox.Items.Add(nameParts[1]);
+                    this.usedLanguageComboBox.Items.Add(nameParts[1]);
                 }
             }
             WidenLanguageList();

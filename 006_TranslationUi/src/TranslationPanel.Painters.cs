@@ -11,24 +11,24 @@ namespace TranslationUi
         /// Compares the entry's translated value with the shown selection text. SelectedItem must
         /// not be null here, or ToString throws.
         /// </summary>
-        private bool MatchesLayerItem(KeyValuePair<string, string> x)
+        private bool MatchesUsedLanguageItem(KeyValuePair<string, string> x)
         {
-            return x.Value == layerComboBox.SelectedItem.ToString();
+            return x.Value == usedLanguageComboBox.SelectedItem.ToString();
         }
 
-        private bool MatchesLinetypeItem(KeyValuePair<string, string> x)
+        private bool MatchesTargetItem(KeyValuePair<string, string> x)
         {
-            return x.Value == linetypeComboBox.SelectedItem.ToString();
+            return x.Value == targetComboBox.SelectedItem.ToString();
         }
 
-        private bool MatchesColorItem(KeyValuePair<string, string> x)
+        private bool MatchesSourceItem(KeyValuePair<string, string> x)
         {
-            return x.Value == colorComboBox.SelectedItem.ToString();
+            return x.Value == sourceComboBox.SelectedItem.ToString();
         }
 
-        private bool MatchesLayerEntry(KeyValuePair<string, string> x)
+        private bool MatchesUsedLanguageEntry(KeyValuePair<string, string> x)
         {
-            return x.Value == layerComboBox.SelectedItem.ToString();
+            return x.Value == usedLanguageComboBox.SelectedItem.ToString();
         }
 
         /// <summary>

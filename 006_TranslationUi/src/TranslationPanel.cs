@@ -55,15 +55,15 @@ namespace TranslationUi
         private TableLayoutPanel buttonLayout;
         private TableLayoutPanel bottomButtonsLayout;
         private TableLayoutPanel footerLayout;
-        private string selectedLayerKey;
+        private string selectedSource;
         private string selectedLanguage;
         private CadExtension translationData;
-        private ComboBox colorComboBox;
+        private ComboBox sourceComboBox;
         private Label layerLabel;
         private TabControl mainTabs;
         private TabPage mainTab;
         private GroupBox pageGroup;
-        private ComboBox layerComboBox;
+        private ComboBox usedLanguageComboBox;
         private Button pageBrowseButton;
         private Button editDeleteButton;
         private GroupBox layerGroup;
@@ -95,7 +95,7 @@ namespace TranslationUi
         private Button helpButton;
         private Button closeButton;
         private Label editLabel;
-        private ComboBox linetypeComboBox;
+        private ComboBox targetComboBox;
         private Button defaultButton;
         private Button topButton4;
         private Button markAllButton;
@@ -117,74 +117,74 @@ namespace TranslationUi
         /// applied, and translationData must be set before LoadTranslations and LoadOptions read
         /// it.
         /// </summary>
-        public TranslationPanel(string d, string e, Dictionary<string, string> f, CadExtension g)
+        public TranslationPanel(string activeSource, string activeProfile, Dictionary<string, string> sourceMappings, CadExtension extension)
         {
-            DocumentEventHandlers h = new DocumentEventHandlers();
-            h.Document = g;
-            h.Panel = this;
+            DocumentEventHandlers handlers = new DocumentEventHandlers();
+            handlers.Document = extension;
+            handlers.Panel = this;
             this.InitializeComponent();
             ApplyButtonTexts();
-            selectedLayerKey = d;
-            selectedLanguage = e;
-            translationData = h.Document;
+            selectedSource = activeSource;
+            selectedLanguage = activeProfile;
+            translationData = handlers.Document;
             LoadTranslations();
-            Font i = SystemFonts.CaptionFont;
-            ApplyFonts(this, i);
+            Font captionFont = SystemFonts.CaptionFont;
+            ApplyFonts(this, captionFont);
             ApplyTheme();
             BuildLayout();
             ArrangeControls();
             // The handler object is shared by size changes and document switches, so it must hold
             // both the document and this panel before either event fires.
-            SizeChanged += new EventHandler(h.OnIdle);
+            SizeChanged += new EventHandler(handlers.OnIdle);
             LoadOptions();
-            LanlaZa.ApplicationServices.DocumentCollection l = LanlaZa.ApplicationServices.Core.Application.DocumentManager;
+            LanlaZa.ApplicationServices.DocumentCollection documentManager = LanlaZa.ApplicationServices.Core.Application.DocumentManager;
             // The subscription is made on the application-wide document manager; Dispose removes
             // it, so a closed panel is not kept reachable by the manager.
-            l.DocumentBecameCurrent += new LanlaZa.ApplicationServices.DocumentCollectionEventHandler(h.OnDocumentActivated);
-            documentHandlers = h;
+            documentManager.DocumentBecameCurrent += new LanlaZa.ApplicationServices.DocumentCollectionEventHandler(handlers.OnDocumentActivated);
+            documentHandlers = handlers;
         }
         public void LoadTranslations()
         {
-            colorComboBox.Items.Clear();
-            layerComboBox.Items.Clear();
-            linetypeComboBox.Items.Clear();
+            sourceComboBox.Items.Clear();
+            usedLanguageComboBox.Items.Clear();
+            targetComboBox.Items.Clear();
 
             // A fresh dictionary replaces the public field rather than clearing it, so any caller
             // holding the old instance keeps the previous contents.
             Translations = new Dictionary<string, string>();
 
             cachedFilePath = (string)LanlaZa.ApplicationServices.Core.Application.GetSystemVariable(StringTable.StringAt5080Len36());
-            colorComboBox.Items.Add(StringTable.StringAt862Len8());
-            layerComboBox.Items.Add(StringTable.StringAt2642Len16());
-            List<string> d = translationData.ListUsedLanguages(false, true);
+            sourceComboBox.Items.Add(StringTable.StringAt862Len8());
+            usedLanguageComboBox.Items.Add(StringTable.StringAt2642Len16());
+            List<string> usedLanguages = translationData.ListUsedLanguages(false, true);
             try
             {
                 // The file is read from the folder held in the host system variable, so the lookup
                 // depends on that variable ending in a path separator.
-                foreach (string f in File.ReadLines(cachedFilePath + StringTable.StringAt4646Len30()))
+                foreach (string line in File.ReadLines(cachedFilePath + StringTable.StringAt4646Len30()))
                 {
-                    if (!string.IsNullOrEmpty(f))
+                    if (!string.IsNullOrEmpty(line))
                     {
-                        string[] g = f.Split('|');
-                        string[] h = g[0].Split('>');
+                        string[] lineParts = line.Split('|');
+                        string[] nameParts = lineParts[0].Split('>');
                         // Each non-empty line must hold a '|' and a '>' before it, or the indexing
                         // throws and the catch below rebuilds the whole list; a duplicate key
                         // after '|' also throws through Add.
-                        Translations.Add(g[1], h[1]);
-                        colorComboBox.Items.Add(h[1]);
-                        linetypeComboBox.Items.Add(h[1]);
+                        Translations.Add(lineParts[1], nameParts[1]);
+                        sourceComboBox.Items.Add(nameParts[1]);
+                        targetComboBox.Items.Add(nameParts[1]);
                     }
                 }
-                foreach (string k in d)
+                foreach (string language in usedLanguages)
                 {
                     // Each key returned by GetTargetKeys is expected to exist in TargetMappings; a
                     // missing key throws KeyNotFoundException and sends the load into the catch.
-                    string m = translationData.TargetMappings[k];
-                    string[] n = m.Split('|');
-                    string[] o = n[0].Split('>');
+                    string mapping = translationData.TargetMappings[language];
+                    string[] mappingParts = mapping.Split('|');
+                    string[] mappingNameParts = mappingParts[0].Split('>');
                     // Only the text between '>' and '|' is shown, so a mapping value of the form
                     // "a>b|c" adds "b".
-                    layerComboBox.Items.Add(o[1]);
+                    usedLanguageComboBox.Items.Add(mappingNameParts[1]);
                 }
             }
             catch
@@ -193,66 +193,66 @@ namespace TranslationUi
                 // key, lands here; the config file is ensured and all three lists are cleared so
                 // no half-filled entries survive.
                 translationData.EnsureConfigFile();
-                colorComboBox.Items.Clear();
-                layerComboBox.Items.Clear();
-                linetypeComboBox.Items.Clear();
+                sourceComboBox.Items.Clear();
+                usedLanguageComboBox.Items.Clear();
+                targetComboBox.Items.Clear();
                 Translations = new Dictionary<string, string>();
                 // This second pass has no guard, so a file that still fails to parse lets the
                 // exception escape to the caller, which is the constructor on first load.
-                foreach (string q in File.ReadLines(cachedFilePath + StringTable.StringAt4646Len30()))
+                foreach (string line in File.ReadLines(cachedFilePath + StringTable.StringAt4646Len30()))
                 {
-                    if (!string.IsNullOrEmpty(q))
+                    if (!string.IsNullOrEmpty(line))
                     {
-                        string[] s = q.Split('|');
-                        string[] t = s[0].Split('>');
-                        Translations.Add(s[1], t[1]);
-                        colorComboBox.Items.Add(t[1]);
-                        linetypeComboBox.Items.Add(t[1]);
+                        string[] lineParts = line.Split('|');
+                        string[] nameParts = lineParts[0].Split('>');
+                        Translations.Add(lineParts[1], nameParts[1]);
+                        sourceComboBox.Items.Add(nameParts[1]);
+                        targetComboBox.Items.Add(nameParts[1]);
                     }
                 }
-                foreach (string v in d)
+                foreach (string language in usedLanguages)
                 {
-                    string w = translationData.TargetMappings[v];
-                    string[] x = w.Split('|');
-                    string[] y = x[0].Split('>');
-                    layerComboBox.Items.Add(y[1]);
+                    string mapping = translationData.TargetMappings[language];
+                    string[] mappingParts = mapping.Split('|');
+                    string[] mappingNameParts = mappingParts[0].Split('>');
+                    usedLanguageComboBox.Items.Add(mappingNameParts[1]);
                 }
             }
             // Two different key strings both select the same fixed entry that was added first to
-            // colorComboBox, so either spelling of the key maps to one item.
-            if (selectedLayerKey.Equals(StringTable.StringAt862Len8()) || selectedLayerKey.Equals(StringTable.StringAt2174Len8()))
+            // sourceComboBox, so either spelling of the key maps to one item.
+            if (selectedSource.Equals(StringTable.StringAt862Len8()) || selectedSource.Equals(StringTable.StringAt2174Len8()))
             {
-                colorComboBox.SelectedIndex = colorComboBox.Items.IndexOf(StringTable.StringAt862Len8());
+                sourceComboBox.SelectedIndex = sourceComboBox.Items.IndexOf(StringTable.StringAt862Len8());
             }
-            else if (Translations.ContainsKey(selectedLayerKey))
+            else if (Translations.ContainsKey(selectedSource))
             {
                 // When the key is absent from Translations the selection is left unchanged, which
                 // after the clear above means no item is selected.
-                colorComboBox.SelectedIndex = colorComboBox.Items.IndexOf(Translations[selectedLayerKey]);
+                sourceComboBox.SelectedIndex = sourceComboBox.Items.IndexOf(Translations[selectedSource]);
             }
             // The language comparison is case-insensitive only on this side; the lookup in the
             // else branch uses the exact case of selectedLanguage.
             if (selectedLanguage.ToLower().Equals(StringTable.StringAt2622Len6()))
             {
-                layerComboBox.SelectedIndex = layerComboBox.Items.IndexOf(StringTable.StringAt2642Len16());
-                // linetypeComboBox may not contain this entry, so the index is checked before
+                usedLanguageComboBox.SelectedIndex = usedLanguageComboBox.Items.IndexOf(StringTable.StringAt2642Len16());
+                // targetComboBox may not contain this entry, so the index is checked before
                 // assigning, because assigning -1 would clear the selection rather than fail.
-                int z = linetypeComboBox.Items.IndexOf(StringTable.StringAt2642Len16());
-                if (z != -1) { linetypeComboBox.SelectedIndex = z; }
+                int index = targetComboBox.Items.IndexOf(StringTable.StringAt2642Len16());
+                if (index != -1) { targetComboBox.SelectedIndex = index; }
             }
             else
             {
                 if (Translations.ContainsKey(selectedLanguage))
                 {
-                    layerComboBox.SelectedIndex = layerComboBox.Items.IndexOf(Translations[selectedLanguage]);
+                    usedLanguageComboBox.SelectedIndex = usedLanguageComboBox.Items.IndexOf(Translations[selectedLanguage]);
                     // IndexOf returns -1 when the display text is missing from a list, and
                     // assigning -1 leaves that combo box with no selection.
-                    linetypeComboBox.SelectedIndex = linetypeComboBox.Items.IndexOf(Translations[selectedLanguage]);
+                    targetComboBox.SelectedIndex = targetComboBox.Items.IndexOf(Translations[selectedLanguage]);
                 }
             }
             // The extra entry is appended after the selection is made, so it is always the last
             // item and never shifts the index chosen above.
-            linetypeComboBox.Items.Add(CadExtension.GetLocalizedText(126));
+            targetComboBox.Items.Add(CadExtension.GetLocalizedText(126));
         }
         private void ApplyButtonTexts()
         {
@@ -317,33 +317,33 @@ namespace TranslationUi
         /// Walks the control tree recursively and sets the font only on controls of the listed
         /// kinds that already show text, leaving empty ones at their designer font.
         /// </summary>
-        private void ApplyFonts(Control d, Font e)
+        private void ApplyFonts(Control parent, Font font)
         {
-            IEnumerator f = d.Controls.GetEnumerator();
+            IEnumerator enumerator = parent.Controls.GetEnumerator();
             try
             {
-                while (f.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Control g = (Control)f.Current;
-                    if (g is Label || g is Button || g is TextBox || g is ComboBox || g is TabPage || g is GroupBox || g is TabControl)
+                    Control control = (Control)enumerator.Current;
+                    if (control is Label || control is Button || control is TextBox || control is ComboBox || control is TabPage || control is GroupBox || control is TabControl)
                     {
-                        if (!string.IsNullOrEmpty(g.Text))
+                        if (!string.IsNullOrEmpty(control.Text))
                         {
-                            g.Font = e;
+                            control.Font = font;
                         }
                     }
-                    if (g.Controls.Count > 0)
+                    if (control.Controls.Count > 0)
                     {
-                        ApplyFonts(g, e);
+                        ApplyFonts(control, font);
                     }
                 }
             }
             finally
             {
-                IDisposable k = f as IDisposable;
-                if (k != null)
+                IDisposable disposable = enumerator as IDisposable;
+                if (disposable != null)
                 {
-                    k.Dispose();
+                    disposable.Dispose();
                 }
             }
         }
@@ -391,50 +391,50 @@ namespace TranslationUi
         /// Recurses through every child, so each nested control takes the same background and text
         /// colours as its parent.
         /// </summary>
-        private void ApplyThemeColors(Control d, Color e, Color f, Color g)
+        private void ApplyThemeColors(Control parent, Color backColor, Color foreColor, Color borderColor)
         {
-            IEnumerator h = d.Controls.GetEnumerator();
+            IEnumerator enumerator = parent.Controls.GetEnumerator();
             try
             {
-                while (h.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Control i = (Control)h.Current;
-                    i.BackColor = e;
-                    i.ForeColor = f;
-                    if (i is Button)
+                    Control control = (Control)enumerator.Current;
+                    control.BackColor = backColor;
+                    control.ForeColor = foreColor;
+                    if (control is Button)
                     {
-                        Button k = (Button)i;
-                        k.FlatStyle = FlatStyle.Flat;
-                        k.FlatAppearance.BorderColor = g;
+                        Button button = (Button)control;
+                        button.FlatStyle = FlatStyle.Flat;
+                        button.FlatAppearance.BorderColor = borderColor;
                         // Buttons switch to flat style so that the border colour takes effect; the
                         // standard style ignores FlatAppearance.
-                        k.FlatAppearance.BorderSize = 2;
+                        button.FlatAppearance.BorderSize = 2;
                     }
-                    else if (i is GroupBox)
+                    else if (control is GroupBox)
                     {
                         // Calling this again adds another Paint handler, so applying a theme more
                         // than once draws each frame once per call.
-                        HookGroupBoxPaint((GroupBox)i, g);
+                        HookGroupBoxPaint((GroupBox)control, borderColor);
                     }
-                    else if (i is TabControl)
+                    else if (control is TabControl)
                     {
-                        TabControl o = (TabControl)i;
+                        TabControl tabs = (TabControl)control;
                         // Button appearance is set before the tabs are hooked for owner drawing.
-                        o.Appearance = TabAppearance.Buttons;
-                        HookTabPaint(o, e, g, f);
+                        tabs.Appearance = TabAppearance.Buttons;
+                        HookTabPaint(tabs, backColor, borderColor, foreColor);
                     }
-                    if (i.Controls.Count > 0)
+                    if (control.Controls.Count > 0)
                     {
-                        ApplyThemeColors(i, e, f, g);
+                        ApplyThemeColors(control, backColor, foreColor, borderColor);
                     }
                 }
             }
             finally
             {
-                IDisposable q = h as IDisposable;
-                if (q != null)
+                IDisposable disposable = enumerator as IDisposable;
+                if (disposable != null)
                 {
-                    q.Dispose();
+                    disposable.Dispose();
                 }
             }
         }
@@ -442,12 +442,12 @@ namespace TranslationUi
         /// The painter object stays alive through the Paint event subscription and draws the frame
         /// of this group box in the given colour.
         /// </summary>
-        private void HookGroupBoxPaint(GroupBox d, Color e)
+        private void HookGroupBoxPaint(GroupBox groupBox, Color frameColor)
         {
-            GroupBoxPainter f = new GroupBoxPainter();
-            f.Frame = d;
-            f.FrameColor = e;
-            f.Frame.Paint += new PaintEventHandler(f.OnPaint);
+            GroupBoxPainter painter = new GroupBoxPainter();
+            painter.Frame = groupBox;
+            painter.FrameColor = frameColor;
+            painter.Frame.Paint += new PaintEventHandler(painter.OnPaint);
         }
         /// <summary>
         /// The dark set is used for themes 11 and 13; cancelButton and closeButton share one icon,
@@ -509,15 +509,15 @@ namespace TranslationUi
         /// Owner-drawn fixed mode is required, or DrawItem is never raised and the painter colours
         /// would not apply.
         /// </summary>
-        private void HookTabPaint(TabControl d, Color e, Color f, Color g)
+        private void HookTabPaint(TabControl tabs, Color backgroundColor, Color selectedColor, Color borderColor)
         {
-            TabPainter h = new TabPainter();
-            h.Tabs = d;
-            h.BackgroundColor = e;
-            h.SelectedColor = f;
-            h.BorderColor = g;
-            h.Tabs.DrawMode = TabDrawMode.OwnerDrawFixed;
-            h.Tabs.DrawItem += new DrawItemEventHandler(h.OnDrawItem);
+            TabPainter painter = new TabPainter();
+            painter.Tabs = tabs;
+            painter.BackgroundColor = backgroundColor;
+            painter.SelectedColor = selectedColor;
+            painter.BorderColor = borderColor;
+            painter.Tabs.DrawMode = TabDrawMode.OwnerDrawFixed;
+            painter.Tabs.DrawItem += new DrawItemEventHandler(painter.OnDrawItem);
         }
     }
 }
