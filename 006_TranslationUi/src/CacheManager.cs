@@ -232,11 +232,11 @@ namespace TranslationUi
 
         private PersistentCache.CacheEntry ReadEntry(XmlReader reader)
         {
-            bool flag = false;
+            bool entryEnd = false;
             PersistentCache.CacheEntry entry = new PersistentCache.CacheEntry();
             // Stops at the closing CE. Fields missing from the file stay null, and unknown fields
             // are ignored.
-            while (!flag && reader.Read())
+            while (!entryEnd && reader.Read())
             {
                 switch (reader.NodeType)
                 {
@@ -246,7 +246,7 @@ namespace TranslationUi
                     case XmlNodeType.EndElement:
                         if (reader.Name == "CE")
                         {
-                            flag = true;
+                            entryEnd = true;
                         }
                         break;
                 }

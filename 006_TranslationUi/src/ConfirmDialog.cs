@@ -84,18 +84,18 @@ namespace TranslationUi
             object value = Microsoft.Win32.Registry.GetValue(path, name, null);
             if (value != null)
             {
-                int num = System.Convert.ToInt32(value);
-                if (num == 0 || num == 1)
+                int answer = System.Convert.ToInt32(value);
+                if (answer == 0 || answer == 1)
                 {
                     if (!rememberYesOnly)
                     {
-                        return num;
+                        return answer;
                     }
                     else
                     {
-                        if (num == 1)
+                        if (answer == 1)
                         {
-                            return num;
+                            return answer;
                         }
                         else
                         {
@@ -131,14 +131,14 @@ namespace TranslationUi
             }
             // A stored answer skips the dialog entirely. In yes-only mode a stored 0 falls through
             // to ShowDialog, just as -1 does.
-            int num = ReadStoredAnswer(settingName);
-            if (num != -1)
+            int storedAnswer = ReadStoredAnswer(settingName);
+            if (storedAnswer != -1)
             {
-                if (num == 1)
+                if (storedAnswer == 1)
                 {
                     return DialogResult.Yes;
                 }
-                else if (num == 0 && !rememberYesOnly)
+                else if (storedAnswer == 0 && !rememberYesOnly)
                 {
                     return DialogResult.No;
                 }

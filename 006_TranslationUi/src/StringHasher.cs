@@ -2,21 +2,21 @@ using System.Windows.Forms;
 
 internal sealed class StringHasher
 {
-    internal static uint Fnv1aHash(string a)
+    internal static uint Fnv1aHash(string text)
     {
-        uint b = default(uint);
+        uint hash = default(uint);
         // Null returns 0, while empty returns the offset basis 2166136261.
-        if ((object)a != null)
+        if (text != null)
         {
-            b = 2166136261U;
-            int num = 0;
-            while (num < a.Length)
+            hash = 2166136261U;
+            int index = 0;
+            while (index < text.Length)
             {
                 // Each UTF-16 char, not byte, is XORed in; unchecked uint multiply wraps mod 2^32.
-                b = (a[num] ^ b) * 16777619U;
-                num++;
+                hash = (text[index] ^ hash) * 16777619U;
+                index++;
             }
         }
-        return b;
+        return hash;
     }
 }

@@ -407,7 +407,7 @@ namespace TranslationUi
         /// </summary>
         private void OnTargetComboChanged(object sender, EventArgs e)
         {
-            string _exportStr = StringTable.StringAt582Len6();
+            string key = StringTable.StringAt582Len6();
             if (this.targetComboBox.SelectedItem != null)
             {
                 // This item opens the languages dialog instead of choosing a language. Afterwards
@@ -426,19 +426,19 @@ namespace TranslationUi
                 // dictionary key and registered through AppendMapping.
                 if (this.targetComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt2622Len6())
                 {
-                    _exportStr = Translations.FirstOrDefault(x => x.Value == targetComboBox.SelectedItem.ToString()).Key;
-                    this.translationData.AppendMapping(_exportStr);
+                    key = Translations.FirstOrDefault(x => x.Value == targetComboBox.SelectedItem.ToString()).Key;
+                    this.translationData.AppendMapping(key);
                 }
             }
-            if (_exportStr == this.translationData.ActiveSource)
+            if (key == this.translationData.ActiveSource)
             {
-                MessageBox.Show(string.Format(CadExtension.GetLocalizedText(149), _exportStr), CadExtension.GetLocalizedText(151));
+                MessageBox.Show(string.Format(CadExtension.GetLocalizedText(149), key), CadExtension.GetLocalizedText(151));
                 LoadTranslations();
             }
             else
             {
-                this.translationData.ActiveProfile = _exportStr;
-                this.selectedLanguage = _exportStr;
+                this.translationData.ActiveProfile = key;
+                this.selectedLanguage = key;
             }
         }
 
@@ -448,22 +448,22 @@ namespace TranslationUi
         /// </summary>
         private void OnSourceComboChanged(object sender, EventArgs e)
         {
-            string _exportStr = StringTable.StringAt862Len8();
+            string key = StringTable.StringAt862Len8();
             // SelectedItem must not be null here, since ToString is called on it without a check.
             if (this.sourceComboBox.SelectedItem.ToString().ToLower() != StringTable.StringAt862Len8())
             {
-                _exportStr = Translations.FirstOrDefault(x => x.Value == sourceComboBox.SelectedItem.ToString()).Key;
-                this.translationData.AppendMapping(_exportStr);
+                key = Translations.FirstOrDefault(x => x.Value == sourceComboBox.SelectedItem.ToString()).Key;
+                this.translationData.AppendMapping(key);
             }
-            if (_exportStr == this.translationData.ActiveProfile)
+            if (key == this.translationData.ActiveProfile)
             {
-                MessageBox.Show(string.Format(CadExtension.GetLocalizedText(150), _exportStr), CadExtension.GetLocalizedText(152));
+                MessageBox.Show(string.Format(CadExtension.GetLocalizedText(150), key), CadExtension.GetLocalizedText(152));
                 LoadTranslations();
             }
             else
             {
-                this.translationData.ActiveSource = _exportStr;
-                this.selectedSource = _exportStr;
+                this.translationData.ActiveSource = key;
+                this.selectedSource = key;
             }
         }
 
