@@ -32,8 +32,7 @@ public partial class App : System.Windows.Application
         if (args.Length < 2)
             throw new StartupError(1);
 
-        var pid = -1;
-        if (!int.TryParse(args[0], out pid))
+        if (!int.TryParse(args[0], out var pid))
             throw new StartupError(2);
 
         Process proc;

@@ -27,7 +27,7 @@ public partial class MainWindow : Window
     // Set by the first share event that ends the share; the later ones find the window closed.
     private bool _shareEnded;
 
-    static readonly Guid _dtm_iid = new Guid(0xa5caee9b, 0x8708, 0x49d1, 0x8d, 0x36, 0x67, 0xd2, 0x5a, 0x8d, 0xa0, 0xc);
+    static readonly Guid _dataTransferManagerIid = new Guid(0xa5caee9b, 0x8708, 0x49d1, 0x8d, 0x36, 0x67, 0xd2, 0x5a, 0x8d, 0xa0, 0xc);
 
     public static readonly DependencyProperty FilePathProperty = DependencyProperty.Register("FilePath", typeof(string), typeof(MainWindow), new PropertyMetadata(""));
 
@@ -50,22 +50,22 @@ public partial class MainWindow : Window
         // rather than in the constructor.
         var hwnd = new WindowInteropHelper(this).Handle;
 
-        var interop_dtm = Windows.ApplicationModel.DataTransfer.DataTransferManager.As<IDataTransferManagerInterop>();
-        var iid = _dtm_iid;
-        var dtm = WinRT.MarshalInterface<Windows.ApplicationModel.DataTransfer.DataTransferManager>
-                            .FromAbi(interop_dtm.GetForWindow(hwnd, ref iid));
+        var dtmInterop = DataTransferManager.As<IDataTransferManagerInterop>();
+        var iid = _dataTransferManagerIid;
+        var dtm = WinRT.MarshalInterface<DataTransferManager>
+                            .FromAbi(dtmInterop.GetForWindow(hwnd, ref iid));
 
         // Subscribe before opening the share UI, since the UI raises DataRequested to fetch the
         // content.
         dtm.DataRequested += OnShareDataRequested;
-        interop_dtm.ShowShareUIForWindow(hwnd);
+        dtmInterop.ShowShareUIForWindow(hwnd);
     }
 
     async private void OnShareDataRequested(DataTransferManager sender, DataRequestedEventArgs args)
     {
         // The handler awaits, so without a deferral the request would count as finished at the
         // first await and reach the share UI empty.
-        Windows.ApplicationModel.DataTransfer.DataRequestDeferral deferral = args.Request.GetDeferral();
+        DataRequestDeferral deferral = args.Request.GetDeferral();
 
         // A missing or unreadable file throws rather than giving null; it then takes the error
         // branch below.
