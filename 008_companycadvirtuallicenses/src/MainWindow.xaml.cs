@@ -2,6 +2,7 @@ using company.cad.virtual_licenses.extensions;
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses {
 
@@ -9,20 +10,20 @@ namespace company.cad.virtual_licenses {
 		// mapping of "string resource name" in the xaml with the global id from the dll
 		// this allows to load translated strings into the controls
 		static Dictionary<string, int> StringResourceKeys = new Dictionary<string, int>() {
-			{ "WindowTitleStringRes", 9040 },
-			{ "LicenseGroupHeaderStringRes", 9041 },
-			{ "SelectLicenseStringRes", 9042 },
-			{ "ChangeLicenseStringRes", 9043 },
-			{ "ReleaseLicenseStringRes", 9044 },
-			{ "MiscGroupHeaderStringRes", 9045 },
-			{ "OnStartProgramStringRes", 9046 },
-			{ "WhileOwningLicenseStringRes", 9047 },
-			{ "WhileNotOwningLicenseStringRes", 9048 },
-			{ "OnExitProgramStringRes", 9053 },
-			{ "CloseStringRes", 9010 },
-			{ "ResetSettingsRes", 9081 },
-			{ "AlwaysShowSerialNumbersRes", 9098 },
-			{ "ReloadRes", 9009 }
+			{ "WindowTitleStringRes", StringResources.IDS_VIRTUAL_LICENSE_MANAGER_WINDOWTITLE },
+			{ "LicenseGroupHeaderStringRes", StringResources.IDS_LICENSE_GROUPBOX },
+			{ "SelectLicenseStringRes", StringResources.IDS_SELECT_LICENSE },
+			{ "ChangeLicenseStringRes", StringResources.IDS_CHANGE_LICENSE },
+			{ "ReleaseLicenseStringRes", StringResources.IDS_RELEASE_LICENSE },
+			{ "MiscGroupHeaderStringRes", StringResources.IDS_MISC_GROUPBOX },
+			{ "OnStartProgramStringRes", StringResources.IDS_ONSTART_PROGRAM_GROUPBOX },
+			{ "WhileOwningLicenseStringRes", StringResources.IDS_WHILE_HOLDING_LICENSE },
+			{ "WhileNotOwningLicenseStringRes", StringResources.IDS_WHILE_NOT_HOLDING_LICENSE },
+			{ "OnExitProgramStringRes", StringResources.IDS_ONEXIT_PROGRAM_GROUPBOX },
+			{ "CloseStringRes", StringResources.IDS_CLOSE },
+			{ "ResetSettingsRes", StringResources.IDS_RESET_TO_DEFAULT_VALUES },
+			{ "AlwaysShowSerialNumbersRes", StringResources.IDS_ALWAYS_SHOW_SERIAL_NUMBERS_LIST },
+			{ "ReloadRes", StringResources.IDS_RELOAD }
 		};
 
 
@@ -80,7 +81,7 @@ namespace company.cad.virtual_licenses {
 				} catch (Exception exc) {
 					// Failures of a license operation are shown to the user instead of ending the
 					// application; the title comes from resource 9057 with an English fallback.
-					MessageBox.Show(exc.Message, (string)new models.ResourceString(9057, "Failed to change license"), MessageBoxButton.OK, MessageBoxImage.Error);
+					MessageBox.Show(exc.Message, new models.ResourceString(StringResources.IDS_FAILED_TO_CHANGE_LICENSE, "Failed to change license"), MessageBoxButton.OK, MessageBoxImage.Error);
 				}
 			}
 		}
@@ -91,7 +92,7 @@ namespace company.cad.virtual_licenses {
 				try {
 					viewModel.ReleaseLicense();
 				} catch (Exception exc) {
-					MessageBox.Show(exc.Message, (string)new models.ResourceString(9058, "Failed to release license"), MessageBoxButton.OK, MessageBoxImage.Error);
+					MessageBox.Show(exc.Message, new models.ResourceString(StringResources.IDS_FAILED_TO_RELEASE_LICENSE, "Failed to release license"), MessageBoxButton.OK, MessageBoxImage.Error);
 				}
 			}
 		}
@@ -102,7 +103,7 @@ namespace company.cad.virtual_licenses {
 				try {
 					viewModel.SelectLicense();
 				} catch (Exception exc) {
-					MessageBox.Show(exc.Message, (string)new models.ResourceString(9059, "Failed to select license"), MessageBoxButton.OK, MessageBoxImage.Error);
+					MessageBox.Show(exc.Message, new models.ResourceString(StringResources.IDS_FAILED_TO_SELECT_LICENSE, "Failed to select license"), MessageBoxButton.OK, MessageBoxImage.Error);
 				}
 			}
 		}

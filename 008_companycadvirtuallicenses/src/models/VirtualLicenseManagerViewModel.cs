@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Media;
+using company.cad.virtual_licenses.localization;
 
 namespace company.cad.virtual_licenses.models
 {
@@ -83,21 +84,21 @@ namespace company.cad.virtual_licenses.models
 
         private void InitializeTokenPlugOutPromptOptions()
         {
-            this.AddTokenPlugOutPromptOption((string)new ResourceString(9054, "Ask"), TokenPlugOutPropmptOptionValues.Ask);
-            this.AddTokenPlugOutPromptOption((string)new ResourceString(9055, "Don't Ask, don't release the license"), TokenPlugOutPropmptOptionValues.KeepAndClose);
-            this.AddTokenPlugOutPromptOption((string)new ResourceString(9056, "Don't Ask, release license"), TokenPlugOutPropmptOptionValues.ReleaseAndClose);
+            this.AddTokenPlugOutPromptOption(new ResourceString(StringResources.IDS_SHOW_PLUGGED_TOKEN_DIALOGOPTION, "Ask"), TokenPlugOutPropmptOptionValues.Ask);
+            this.AddTokenPlugOutPromptOption(new ResourceString(StringResources.IDS_KEEP_AND_CLOSE_PLUGGED_TOKEN_DIALOGOPTION, "Don't Ask, don't release the license"), TokenPlugOutPropmptOptionValues.KeepAndClose);
+            this.AddTokenPlugOutPromptOption(new ResourceString(StringResources.IDS_RELEASE_AND_CLOSE_PLUGGED_TOKEN_DIALOGOPTION, "Don't Ask, release license"), TokenPlugOutPropmptOptionValues.ReleaseAndClose);
         }
 
         private void InitializeOptionsForShouldShowPromptOnStartup()
         {
-            this.OptionsForShouldShowPromptOnStartup.Add(new BoolValueDescriptor((string)new ResourceString(9049, "Ask before starting [PROGRAMNAME]"), true));
-            this.OptionsForShouldShowPromptOnStartup.Add(new BoolValueDescriptor((string)new ResourceString(9050, "Don't ask before starting"), false));
+            this.OptionsForShouldShowPromptOnStartup.Add(new BoolValueDescriptor(new ResourceString(StringResources.IDS_ASK_BEFORE_STARTING, "Ask before starting [PROGRAMNAME]"), true));
+            this.OptionsForShouldShowPromptOnStartup.Add(new BoolValueDescriptor(new ResourceString(StringResources.IDS_DONT_ASK_BEFORE_STARTING, "Don't ask before starting"), false));
         }
 
         private void InitializeOptionsForAlwaysAskUserToSelectLicense()
         {
-            this.OptionsForAlwaysAskUserToSelectLicense.Add(new BoolValueDescriptor((string)new ResourceString(9051, "Ask even if there is no choice to make"), true));
-            this.OptionsForAlwaysAskUserToSelectLicense.Add(new BoolValueDescriptor((string)new ResourceString(9052, "Don't ask if there is no choice to make"), false));
+            this.OptionsForAlwaysAskUserToSelectLicense.Add(new BoolValueDescriptor(new ResourceString(StringResources.IDS_ALWAYS_PROMPT_LICENSE_SELECTION, "Ask even if there is no choice to make"), true));
+            this.OptionsForAlwaysAskUserToSelectLicense.Add(new BoolValueDescriptor(new ResourceString(StringResources.IDS_AUTOMATICALLY_SELECT_LICENSE_WHEN_POSSIBLE, "Don't ask if there is no choice to make"), false));
         }
 
         public VirtualLicenseStatus LicenseStatus
@@ -221,7 +222,7 @@ namespace company.cad.virtual_licenses.models
 
             if (this.LicenseStatus != VirtualLicenseStatus.UnPlugged)
             {
-                throw new InvalidOperationException((string)new ResourceString(9060, "Cannot select a license, you already own a license!\nPlease, select \"Change license\" or \"Release license\"."));
+                throw new InvalidOperationException(new ResourceString(StringResources.IDS_CANNOT_SELECT_LICENSE_WHILE_HOLDING_LICENSE, "Cannot select a license, you already own a license!\nPlease, select \"Change license\" or \"Release license\"."));
             }
             else
             {
@@ -245,11 +246,11 @@ namespace company.cad.virtual_licenses.models
 
             if (this.LicenseStatus != VirtualLicenseStatus.Plugged)
             {
-                throw new InvalidOperationException((string)new ResourceString(9062, "Cannot release license. Currently, you are not owning any flexible license!"));
+                throw new InvalidOperationException(new ResourceString(StringResources.IDS_CANNOT_RELEASE_LICENSE_WHEN_NOT_HOLDING_LICENSE, "Cannot release license. Currently, you are not owning any flexible license!"));
             }
             else if (VirtualLicenseGUI_DLL.GetPluggedToken(out tokenGroupInfo) != 0)
             {
-                throw new InvalidOperationException((string)new ResourceString(9061, "Failed to get the owned license!"));
+                throw new InvalidOperationException(new ResourceString(StringResources.IDS_FAILED_TO_GET_OWNED_LICENSE, "Failed to get the owned license!"));
             }
             else
             {
@@ -277,7 +278,7 @@ namespace company.cad.virtual_licenses.models
 
             if (this.LicenseStatus != VirtualLicenseStatus.Plugged)
             {
-                throw new InvalidOperationException((string)new ResourceString(9063, "Cannot change license. Currently, you are not owning any flexible license!"));
+                throw new InvalidOperationException(new ResourceString(StringResources.IDS_CANNOT_CHANGE_LICENSE_WHEN_NOT_HOLDING_LICENSE, "Cannot change license. Currently, you are not owning any flexible license!"));
             }
             else
             {
@@ -326,11 +327,11 @@ namespace company.cad.virtual_licenses.models
                         // updated.
                         case GetPluggedTokenResultCodes.gptLicenseNotAvailable:
                         {
-                            string caption = (string)new ResourceString(9089, "License not available");
+                            string caption = new ResourceString(StringResources.IDS_LICENSE_NOT_AVAILABLE, "License not available");
 
                             if (0 == VirtualLicenseGUI_DLL.ReleasePluggedToken())
                             {
-                                string text = (string)new ResourceString(9090, "The license you currently hold has been acquired by another user, possibly due to a forced release.\nAs a result, your license was released. You can acquire another license if one is available.");
+                                string text = new ResourceString(StringResources.IDS_LICENSE_FORCED_RELEASE_WARNING, "The license you currently hold has been acquired by another user, possibly due to a forced release.\nAs a result, your license was released. You can acquire another license if one is available.");
 
                                 ShowMessage(text, caption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             }
@@ -339,7 +340,7 @@ namespace company.cad.virtual_licenses.models
                                 // The last Win32 error is read straight after the native call that
                                 // failed, before any other call can overwrite it.
                                 int errCode = Marshal.GetLastWin32Error();
-                                string format = (string)new ResourceString(9064, "Failed to release the license!\nError code: 0x{0:X8}");
+                                string format = new ResourceString(StringResources.IDS_FAILED_TO_RELEASE_LICENSE_ERRORFORMAT, "Failed to release the license!\nError code: 0x{0:X8}");
 
                                 ShowMessage(string.Format(format, errCode), caption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                                 
@@ -422,9 +423,9 @@ namespace company.cad.virtual_licenses.models
 
             if (result != 0)
             {
-                string caption = (string)new ResourceString(9081, "Reset to default values");
+                string caption = new ResourceString(StringResources.IDS_RESET_TO_DEFAULT_VALUES, "Reset to default values");
                 // The code is formatted as 4 hex digits, for example 5 gives 0x0005.
-                string format = (string)new ResourceString(9082, "Failed to reset settings to default values!\nError code: 0x{0:X4}");
+                string format = new ResourceString(StringResources.IDS_FAILED_RESET_TO_DEFAULT_VALUES, "Failed to reset settings to default values!\nError code: 0x{0:X4}");
 
                 string text = string.Format(format, result);
 
@@ -451,7 +452,7 @@ namespace company.cad.virtual_licenses.models
                 // succeeds.
                 if (VirtualLicenseGUI_DLL.GetFlexibleLicenseUserGuideUrl(sb, (uint)bufferLenInChars) == 0)
                 {
-                    this.OpenExternalUrl(sb.ToString(), (string)new ResourceString(9088, "Failed to open user guide URL!"));
+                    this.OpenExternalUrl(sb.ToString(), new ResourceString(StringResources.IDS_FAILED_OPEN_USERGUIDE, "Failed to open user guide URL!"));
                 }
             }
         }
@@ -467,7 +468,7 @@ namespace company.cad.virtual_licenses.models
             catch (Win32Exception)
             {
                 //show error message and do not throw this exception to consumer
-                this.ShowMessage(msgError, (string)new ResourceString(9040, "Flexible License Manager"), MessageBoxButton.OK, MessageBoxImage.Error);
+                this.ShowMessage(msgError, new ResourceString(StringResources.IDS_VIRTUAL_LICENSE_MANAGER_WINDOWTITLE, "Flexible License Manager"), MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -486,7 +487,7 @@ namespace company.cad.virtual_licenses.models
                 case ReleaseTokenResultCodes.PassportClientError:
                 {
                     int errCode = Marshal.GetLastWin32Error();
-                    throw new InvalidOperationException(string.Format((string)new ResourceString(9064, "Failed to release the license!\nError code: 0x{0:X8}"), errCode));
+                    throw new InvalidOperationException(string.Format(new ResourceString(StringResources.IDS_FAILED_TO_RELEASE_LICENSE_ERRORFORMAT, "Failed to release the license!\nError code: 0x{0:X8}"), errCode));
                 }
             }
 
