@@ -8,15 +8,15 @@ namespace TranslationUi
 
     public static class DatabaseSummaryExtensions
     {
-        public static string GetSummaryProperty(this Database d, string key)
+        public static string GetSummaryProperty(this Database database, string key)
         {
-            var builder = new DatabaseSummaryInfoBuilder(d.SummaryInfo);
+            var builder = new DatabaseSummaryInfoBuilder(database.SummaryInfo);
             IDictionary table = builder.CustomPropertyTable;
             // The cast fails if the stored value is not a string.
             var value = (string)table[key];
             return value;
         }
-        public static void SetSummaryProperty(this Database d, string key, string value)
+        public static void SetSummaryProperty(this Database database, string key, string value)
         {
             Document doc = LanlaZa.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             Editor editor = doc.Editor;
@@ -25,7 +25,7 @@ namespace TranslationUi
             DocumentLock docLock = doc.LockDocument();
             try
             {
-                var builder = new DatabaseSummaryInfoBuilder(d.SummaryInfo);
+                var builder = new DatabaseSummaryInfoBuilder(database.SummaryInfo);
                 IDictionary table = builder.CustomPropertyTable;
                 // Replaces an existing key in place, otherwise adds it.
                 if (table.Contains(key))
@@ -34,7 +34,7 @@ namespace TranslationUi
                     table.Add(key, value);
                 // Changes to the builder's table reach the drawing only through this assignment;
                 // without it the edited custom properties are discarded.
-                d.SummaryInfo = builder.ToDatabaseSummaryInfo();
+                database.SummaryInfo = builder.ToDatabaseSummaryInfo();
             }
             finally { if (docLock != null) docLock.Dispose(); }
         }

@@ -18,7 +18,7 @@ namespace TranslationUi {
         private CadExtension cadExtension;
 
         // Usage : Constructeur.
-        public SelectionForm(CadExtension d, Dictionary<string, string> e) {
+        public SelectionForm(CadExtension extension, Dictionary<string, string> valueLookup) {
             // LoadIcon runs before InitializeComponent. The texts below override the designer
             // captions and must follow InitializeComponent, which creates the controls.
             this.LoadIcon();
@@ -36,8 +36,8 @@ namespace TranslationUi {
             this.btnSave.Text = CadExtension.GetLocalizedText(43);
             this.btnCancel.Text = CadExtension.GetLocalizedText(44);
             this.btnPreview.Text = CadExtension.GetLocalizedText(106);
-            this.ValueLookup = e;
-            this.cadExtension = d;
+            this.ValueLookup = valueLookup;
+            this.cadExtension = extension;
         }
 
         // Usage : Chargement du logo de l'application.

@@ -8,15 +8,15 @@ namespace TranslationUi
         /// The reader must be on, or able to move to, a start element. Otherwise an XmlException is
         /// thrown. Returns the concatenated text, or an empty string for an empty element.
         /// </summary>
-        public static string ReadElementText(this XmlReader d)
+        public static string ReadElementText(this XmlReader reader)
         {
             // An empty element has no content; the reader stays on it, as it stays before the
             // end tag of one with content.
-            if (d.IsEmptyElement)
+            if (reader.IsEmptyElement)
                 return string.Empty;
-            ReaderCalls.ReadStart(d);
+            ReaderCalls.ReadStart(reader);
             // Stops at the end tag or at a child element and leaves the end tag unread.
-            return ReaderCalls.ReadContentText(d);
+            return ReaderCalls.ReadContentText(reader);
         }
 
         internal class ReaderCalls
